@@ -10,7 +10,6 @@ using System;
 using System.Data;
 using System.Drawing;
 
-using TORDEREL.Factoring.Data;
 using TORDEREL.Factoring.FS.ObleZo.Types;
 using TORDEREL.Factoring.Interfaces;
 
@@ -21,6 +20,35 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
     /// </summary>
     public class DataGridViewDebitors
     {
+        /// <summary>
+        /// Die Positionen der Columns in der Datatable von CreateColumnsForBindingsource.
+        /// </summary>
+        public enum Columns
+        {
+            ColumnExport = 0,
+            ColumnInfo = 1,
+            ColumnExported = 2,
+            ColumnWithFactoringNr = 3,
+            ColumAFNr = 4,
+            ColumnKundenNr = 5,
+            ColumnName = 6,
+            ColumnLimitKennzeichen = 7,
+            ColumnLimitantrag = 8,
+            ColumnLimitantwort = 9,
+            ColumnIntLimit = 10,
+            ColumnStrasse = 11,
+            ColumnOrt = 12,
+            ColumnPlz = 13,
+            ColumnTelefon = 14,
+            ColumnFax = 15,
+            ColumnLaenderKz = 16,
+            ColumnPostfach = 17,
+            ColumnBasisWaehrung = 18,
+            ColumnEMail = 19,
+            ColumnInvalidItems = 20,
+            ColumnInvalidMessageTxt = 21
+        }
+
         /// <summary>
         /// Diese Methode erstellt alle Column für die BindingSource
         /// </summary>

@@ -35,6 +35,20 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 			return instance;
 		}
 		/// <summary>
+		/// Opens the list of special revenue accounts (mode 0) with the key in column 0.
+		/// </summary>
+		public static FormGegenkonten CreateInstance(DataTable dataTable)
+		{
+			return CreateInstance(dataTable, 0, ModeErloesGegenkonten);
+		}
+		/// <summary>
+		/// Opens the list that the page names; the page's number is the mode.
+		/// </summary>
+		public static FormGegenkonten CreateInstance(DataTable dataTable, int primaryColumn, TabPages tabPage)
+		{
+			return CreateInstance(dataTable, primaryColumn, (int)tabPage);
+		}
+		/// <summary>
 		/// Handles the add button. Each mode shows its prompts in turn and stops at the first
 		/// Cancel, because &amp;&amp; skips the later ShowDialog calls. A prompt's text must parse
 		/// before a row is added. The new entry goes into the grid and into the service's in-memory

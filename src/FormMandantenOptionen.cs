@@ -17,13 +17,8 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using TORDEREL.Factoring.FactorManager;
 using TORDEREL.Factoring.Interfaces;
-using TORDEREL.Factoring.ProcedureController;
-using TORDEREL.Factoring.ObleZo.Business;
-using TORDEREL.Factoring.ObleZo.Types;
 
-using DiversePresentation;
 
 using Cursors = System.Windows.Forms.Cursors;
 using TabControl = TORDEREL.Factoring.Interfaces.TabControl;

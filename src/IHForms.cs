@@ -2,27 +2,7 @@
  * Declares one internal enumeration that names screens, reports and file-processing steps, so
  * callers can say which one they mean by picking a member; it holds no state or behaviour.
  */
-using TORDEREL.Factoring.ObleZo.Business;
-using TORDEREL.Factoring.ObleZo.Business.DC;
-using TORDEREL.Factoring.ObleZo.Types;
-using TORDEREL.Factoring.ObleZo.Types.Enumerables;
-using TORDEREL.Factoring.ObleZo.Types.Common;
-using TORDEREL.Factoring.BaseWin32.Database;
-using TORDEREL.Factoring.BaseWin32.Core;
-using TORDEREL.Factoring.BaseWin32.Presentation;
-using TORDEREL.Factoring.BaseWin32.Business;
-using TORDEREL.Factoring.BaseWin32.Types;
-using TORDEREL.Factoring.BaseWin32.Types.Common;
-using TORDEREL.Factoring.BaseWin32.Types.Enumerables;
-using TORDEREL.Factoring.BaseWin32.Types.UbAndIhBinding;
-using TORDEREL.Factoring.BaseWin32.Interfaces;
-using TORDEREL.Factoring.BaseWin32.FactorManager;
 using System.Windows.Forms;
-using TORDEREL.Factoring.BaseWin32.Presentation.Controls;
-using TORDEREL.Factoring.ObleZo.Business.DAO;
-using TORDEREL.Factoring.BaseWin32.IrwKommunikation;
-using TORDEREL.Factoring.BaseWin32.Types.UI;
-using TORDEREL.Factoring.ObleZo.Types.DAO;
 
 namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 {

@@ -18,13 +18,8 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using TORDEREL.Factoring.Core;
-using TORDEREL.Factoring.Entities;
 using TORDEREL.Factoring.Interfaces;
 using TORDEREL.Factoring.Presentation.Common;
-using TORDEREL.Factoring.Presentation.IRW;
-using TORDEREL.Factoring.Properties;
-using TORDEREL.Factoring.Settings.Serialisable;
-using TORDEREL.Factoring.Types;
 using Microsoft.Win32;
 
 namespace TORDEREL.Factoring.FS.ObleZo.Presentation

@@ -8,9 +8,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using TORDEREL.Factoring.BaseWin32.Core;
-using TORDEREL.Factoring.BaseWin32.Interfaces;
-using TORDEREL.Factoring.Business;
 using TORDEREL.Factoring.Core;
 using TORDEREL.Factoring.FS.ObleZo.Business;
 using TORDEREL.Factoring.Interfaces;

@@ -15,11 +15,9 @@ using TORDEREL.Factoring.Interfaces;
 using TORDEREL.Factoring.IH.Types.Common;
 using TORDEREL.Factoring.IH.Database;
 using TORDEREL.Factoring.IH.Business.Common;
-using TORDEREL.Factoring.IH.FactorManager;
 using TORDEREL.Factoring.Core;
 using TORDEREL.Factoring.FS.ObleZo.Business;
 using TORDEREL.Factoring.FS.ObleZo.Types;
-using TORDEREL.Factoring.IH.Types.AWK;
 using System.Windows.Forms;
 using System.Data;
 

@@ -26,7 +26,7 @@ using TORDEREL.Factoring.Interfaces;
 using TORDEREL.Factoring.Presentation.Common;
 using TORDEREL.Factoring.FS.ObleZo.Presentation.Properties;
 using TORDEREL.Factoring.FS.ObleZo.Types;
-using WizardController;
+using TORDEREL.Factoring.WizardController;
 using Debug = System.Diagnostics.Debug;
 
 #endregion

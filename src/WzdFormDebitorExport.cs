@@ -25,7 +25,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Strings = TORDEREL.Factoring.FS.ObleZo.Presentation.Properties.Resources;
-using TORDEREL.Factoring.Interfaces.Misc;
 
 namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 {

@@ -20,7 +20,7 @@ using TORDEREL.Factoring.Interfaces;
 using TORDEREL.Factoring.FS.ObleZo.Business;
 using TORDEREL.Factoring.FS.ObleZo.Types;
 using TORDEREL.Factoring.FS.ObleZo.Presentation.Properties;
-using WizardController;
+using TORDEREL.Factoring.WizardController;
 
 namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 {

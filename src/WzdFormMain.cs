@@ -11,7 +11,7 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using TORDEREL.Factoring.Interfaces;
-using WizardController;
+using TORDEREL.Factoring.WizardController;
 
 namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 {

@@ -13,10 +13,9 @@ using System.Collections;
 
 using TORDEREL.Factoring.Interfaces;
 using TORDEREL.Factoring.Core;
-using TORDEREL.Factoring.Types;
 using TORDEREL.Factoring.Presentation.Common;
 
-using WizardController;
+using TORDEREL.Factoring.WizardController;
 
 namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 {

@@ -702,6 +702,15 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation.Properties {
         }
         
         /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Pflichtfeld ähnelt.
+        /// </summary>
+        internal static string Pflichtfeld {
+            get {
+                return ResourceManager.GetString("Pflichtfeld", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Sucht eine lokalisierte Ressource vom Typ System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap ProgrammIcon_Torderel_Arbeitsplatz_TORDEREL_16x16 {

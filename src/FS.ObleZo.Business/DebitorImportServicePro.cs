@@ -1,0 +1,59 @@
+/*
+ * Reads the client's debtors from the accounting system (through IrwImportLogikBase) and maps
+ * them to Debitor objects; the optional filters are applied to the result.
+ */
+using System;
+using System.Collections.Generic;
+
+using TORDEREL.Factoring.FS.ObleZo.Types;
+using TORDEREL.Factoring.IH.Business.Common;
+using TORDEREL.Factoring.Interfaces;
+
+namespace TORDEREL.Factoring.FS.ObleZo.Business
+{
+	/// <summary>
+	/// Import der Debitoren aus der Buchhaltung.
+	/// </summary>
+	public class DebitorImportServicePro : IDebitorImportService
+	{
+		private readonly IMandantInhouse mandant;
+
+		private readonly IDebitorFilter[] filter;
+
+		private SortedList<int, IDebitor> debitoren;
+
+		private DebitorImportServicePro(IMandantInhouse mandant, IDebitorFilter[] filter)
+		{
+			this.mandant = mandant;
+			this.filter = filter;
+		}
+
+		/// <summary>
+		/// Legt den Import für den Mandanten an; filter darf null sein.
+		/// </summary>
+		public static IDebitorImportService GetService(IMandantInhouse mandant, IDebitorFilter[] filter)
+		{
+			return new DebitorImportServicePro(mandant, filter);
+		}
+
+		/// <summary>
+		/// Die Debitoren der Buchhaltung; beim ersten Zugriff gelesen.
+		/// </summary>
+		public SortedList<int, IDebitor> Debitoren
+		{
+			get
+			{
+				if (debitoren == null)
+				{
+					debitoren = LeseDebitoren();
+				}
+				return debitoren;
+			}
+		}
+
+		private SortedList<int, IDebitor> LeseDebitoren()
+		{
+			throw new NotImplementedException("issue 3");
+		}
+	}
+}

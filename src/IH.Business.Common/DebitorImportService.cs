@@ -1,0 +1,72 @@
+/*
+ * Changes single debtors of the debtor export page and stores them: the limit request
+ * (EditDebitorInDb) and the AF number (EditAfNr, which also goes back to the accounting system).
+ * InitObligoNrs refreshes the client's contract numbers. A new instance is made for every call.
+ */
+using System;
+using System.Collections.Generic;
+
+using TORDEREL.Factoring.FS.ObleZo.Types;
+using TORDEREL.Factoring.IH.Database;
+using TORDEREL.Factoring.Interfaces;
+
+namespace TORDEREL.Factoring.IH.Business.Common
+{
+	/// <summary>
+	/// Speichert Änderungen an Debitoren.
+	/// </summary>
+	public class DebitorImportService
+	{
+		private readonly IMandantInhouse mandant;
+
+		private readonly SortedList<int, IDebitor> debitoren;
+
+		private readonly IFactoringDbService dbService;
+
+		private readonly DebitorManagerService debitorManagerService;
+
+		private readonly TransactionManagerService transactionManagerService;
+
+		private DebitorImportService(IMandantInhouse mandant, SortedList<int, IDebitor> debitoren, IFactoringDbService dbService,
+			DebitorManagerService debitorManagerService, TransactionManagerService transactionManagerService)
+		{
+			this.mandant = mandant;
+			this.debitoren = debitoren;
+			this.dbService = dbService;
+			this.debitorManagerService = debitorManagerService;
+			this.transactionManagerService = transactionManagerService;
+		}
+
+		public static DebitorImportService GetService(IMandantInhouse mandant, SortedList<int, IDebitor> debitoren, IFactoringDbService dbService,
+			DebitorManagerService debitorManagerService, TransactionManagerService transactionManagerService)
+		{
+			return new DebitorImportService(mandant, debitoren, dbService, debitorManagerService, transactionManagerService);
+		}
+
+		/// <summary>
+		/// Speichert den Debitor (Limitantrag) in der Datenbank; er gilt danach als geändert.
+		/// </summary>
+		public void EditDebitorInDb(IDebitor debitor)
+		{
+			debitor.NeuOderGeaendert = true;
+			dbService.Procedures.InsertDebitor(debitor);
+		}
+
+		/// <summary>
+		/// Setzt die AF-Nummer des Debitors ("" verwirft sie), speichert sie in der Datenbank und
+		/// schreibt sie in die Buchhaltung zurück.
+		/// </summary>
+		public void EditAfNr(IDebitor debitor, string afNr)
+		{
+			throw new NotImplementedException("issue 5");
+		}
+
+		/// <summary>
+		/// Aktualisiert die Obligonummern (Vertragsnummern) des Mandanten.
+		/// </summary>
+		public void InitObligoNrs()
+		{
+			throw new NotImplementedException("issue 3");
+		}
+	}
+}

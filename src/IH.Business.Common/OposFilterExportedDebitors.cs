@@ -1,0 +1,36 @@
+/*
+ * Keeps the open items of debtors that have an AF number, i.e. that were exported to the factor.
+ */
+using System.Collections.Generic;
+using TORDEREL.Factoring.FS.ObleZo.Types;
+
+namespace TORDEREL.Factoring.IH.Business.Common
+{
+	public class OposFilterExportedDebitors : IOposFilter
+	{
+		private readonly SortedList<int, IDebitor> debitoren;
+
+		public OposFilterExportedDebitors(SortedList<int, IDebitor> debitoren)
+		{
+			this.debitoren = debitoren;
+		}
+
+		public SortedList<string, IOPOS> DoFilterJob(SortedList<string, IOPOS> opos)
+		{
+			SortedList<string, IOPOS> ret = new SortedList<string, IOPOS>();
+			foreach (KeyValuePair<string, IOPOS> pair in opos)
+			{
+				if (Behalten(pair.Value))
+					ret.Add(pair.Key, pair.Value);
+			}
+			return ret;
+		}
+
+		private bool Behalten(IOPOS item)
+		{
+			IDebitor deb;
+			return debitoren.TryGetValue(item.KontoNummer, out deb)
+				&& !string.IsNullOrEmpty(deb.Masterdebitornummer2) && deb.Masterdebitornummer2 != "0";
+		}
+	}
+}

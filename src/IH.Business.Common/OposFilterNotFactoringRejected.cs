@@ -1,0 +1,42 @@
+/*
+ * Keeps the open items of debtors allowed for factoring: the debtor is in the given list, is not
+ * marked with the client's exclusion marker, and the item is not excluded together with it.
+ */
+using System.Collections.Generic;
+using TORDEREL.Factoring.Interfaces;
+using TORDEREL.Factoring.IH.Types.Common;
+using TORDEREL.Factoring.FS.ObleZo.Types;
+
+namespace TORDEREL.Factoring.IH.Business.Common
+{
+	public class OposFilterNotFactoringRejected : IOposFilter
+	{
+		private readonly SortedList<int, IDebitor> debitoren;
+		private readonly IMandantInhouse mandant;
+
+		public OposFilterNotFactoringRejected(SortedList<int, IDebitor> debitoren, IMandantInhouse mandant)
+		{
+			this.debitoren = debitoren;
+			this.mandant = mandant;
+		}
+
+		public SortedList<string, IOPOS> DoFilterJob(SortedList<string, IOPOS> opos)
+		{
+			SortedList<string, IOPOS> ret = new SortedList<string, IOPOS>();
+			foreach (KeyValuePair<string, IOPOS> pair in opos)
+			{
+				if (Behalten(pair.Value))
+					ret.Add(pair.Key, pair.Value);
+			}
+			return ret;
+		}
+
+		private bool Behalten(IOPOS item)
+		{
+			IDebitor deb;
+			return item.Status != OposStatus.DebitorZuOposAusgeschlossen
+				&& debitoren.TryGetValue(item.KontoNummer, out deb)
+				&& deb.IndividuellesFeld10 != mandant.AusschlussKennzeichen;
+		}
+	}
+}

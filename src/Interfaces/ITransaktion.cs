@@ -1,0 +1,23 @@
+/*
+ * One export transaction (a debtor export with limit requests, or an open-item export) with the
+ * files it wrote. TransactionManagerService keeps them in the database.
+ */
+using System;
+using System.Collections.Generic;
+
+namespace TORDEREL.Factoring.Interfaces
+{
+	/// <summary>
+	/// Eine Export-Transaktion.
+	/// </summary>
+	public interface ITransaktion
+	{
+		DateTime TransaktionsDatum { get; }
+
+		/// <summary>
+		/// The files of the transaction; Dateiname of the first is the export's folder name
+		/// relative to the client's export folder.
+		/// </summary>
+		IList<ITransaktionsDatei> Dateien { get; }
+	}
+}
