@@ -85,9 +85,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 							// resource message and adds nothing.
 							if (int.TryParse(gegenkontoEingabe.ValueAsstring, out account))
 							{
-								// The second value fills the next grid column, so in this mode the
-								// grid needs at least two columns.
-								dataGridView.Rows.Add(account, String.Empty);
+								// The grid has the one column of the DataTable, so the row gets one
+								// value; the cast picks Add(params object[]), not Add(int count).
+								dataGridView.Rows.Add((object)account);
 
 								SondergegenkontoErloesFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten.Add(account);
 							}
@@ -132,6 +132,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 							}
 
 						}
+						btn_SearchAccount.Enabled = true;
 						break;
 					case 2: // steuerschlüssel
 						buEingabe = InputBox.Create("Bitte geben Sie die BU ein:", "BU-Schlüssel", string.Empty);
@@ -168,6 +169,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 							}
 
 						}
+						btn_SearchAccount.Enabled = true;
 						break;
 					case 3:
 						sonstigeSollpostenEingabe = InputBox.Create("Bitte geben Sie die Gegenkontonummer ein:",
@@ -177,7 +179,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 							int account;
 							if (int.TryParse(sonstigeSollpostenEingabe.ValueAsstring, out account))
 							{
-								dataGridView.Rows.Add(account, String.Empty);
+								dataGridView.Rows.Add((object)account);
 
 								SondergegenkontoSonstigeSollpostenFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten.Add(account);
 							}
@@ -196,7 +198,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 							int account;
 							if (int.TryParse(gutschriftEingabe.ValueAsstring, out account))
 							{
-								dataGridView.Rows.Add(account, String.Empty);
+								dataGridView.Rows.Add((object)account);
 
 								SondergegenkontoGutschriftenFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten.Add(account);
 							}
@@ -215,7 +217,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 							int account;
 							if (int.TryParse(teilrechnungsEingabe.ValueAsstring, out account))
 							{
-								dataGridView.Rows.Add(account, String.Empty);
+								dataGridView.Rows.Add((object)account);
 
 								SondergegenkontoTeilrechnungenFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten.Add(account);
 							}

@@ -5,8 +5,9 @@
  * trailing backslashes and decode the six-character range string. UpdateLocalMandant reads the
  * same properties back into the client object. CheckValues runs again after every path or
  * contract-number change and enables or disables the accept button. BtnAcceptClick sets formClose,
- * and FormClosing cancels the close without it; the client object is written to the database only
- * when the form was opened from the menu.
+ * and FormClosing cancels the close without it, unless the user cancelled (Abbrechen), which closes
+ * without saving; the client object is written to the database only when the form was opened from
+ * the menu.
  */
 #region Using directives
 
@@ -33,8 +34,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 	public partial class FormMandantenOptionen : Form, IMdiChild, IInbetriebnahme
 	{
 		/// <summary>
-		/// Set only by a successful accept; FormClosing cancels every close while this is false, so
-		/// it controls whether the form can close at all.
+		/// Set only by a successful accept; FormClosing cancels every close but Abbrechen while this
+		/// is false.
 		/// </summary>
 		private bool formClose;
 		/// <summary>
@@ -188,10 +189,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             // The setter only appends, so values already in the list box stay.
             FactoringKundenummern = mandant.Obligonummern;
 
-			// DateTime.MinValue marks "no start date". The checkbox starts checked in the
-			// designer, so unchecking it fires CheckBoxOposEingrenzenCheckedChanged, which hides
-			// the picker and sets it to its minimum.
-			if (mandant.OPOSUebernahmeDatum == DateTime.MinValue)
+			// DateTime.MinValue, or the picker's minimum that an unchecked box stores, marks "no
+			// start date". The checkbox starts checked in the designer, so unchecking it fires
+			// CheckBoxOposEingrenzenCheckedChanged, which hides the picker and sets it to its minimum.
+			if (mandant.OPOSUebernahmeDatum <= DateTimePicker.MinimumDateTime)
 			{
 				checkBoxOposEingrenzen.CheckState = CheckState.Unchecked;
 			}
@@ -816,8 +817,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		/// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
 		private void BtnCancelClick(object sender, EventArgs e)
 		{
-			// Goes through FormMandantenOptionenFormClosing, which still copies and, for menu
-			// calls, saves the settings before deciding whether to cancel.
+			// The button's DialogResult is Cancel, so FormMandantenOptionenFormClosing lets the form
+			// close without copying or saving; the modal dialog returns Cancel.
 			Close();
 		}
 
@@ -965,8 +966,14 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		/// <param name="e">The <see cref="System.Windows.Forms.FormClosingEventArgs"/> instance containing the event data.</param>
 		private void FormMandantenOptionenFormClosing(object sender, FormClosingEventArgs e)
 		{
-			// Runs on every close attempt, even one that is cancelled below, so the shared client
-			// object always reflects the controls.
+			// Abbrechen (in the modal dialog also the close box) closes without copying or saving.
+			if (DialogResult == DialogResult.Cancel)
+			{
+				return;
+			}
+
+			// Runs on every other close attempt, even one that is cancelled below, so the shared
+			// client object always reflects the controls.
 			this.UpdateLocalMandant();
 			
 			// Only menu calls persist here; other callers get the values through the client
