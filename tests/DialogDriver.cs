@@ -34,6 +34,11 @@ namespace ObleZo.Tests
 
 		private Exception error;
 
+		public int PendingInputs
+		{
+			get { return inputs.Count; }
+		}
+
 		/// <summary>Values for the next InputBoxes, in order.</summary>
 		public DialogDriver Input(params string[] values)
 		{
