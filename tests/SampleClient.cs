@@ -7,12 +7,16 @@
  *   MainForm main = client.OpenMainForm();        // new MainForm(client.Settings)
  *   client.Start();                               // a second start on the same folders
  *
+ *   int shown = SampleClient.CloseDialogsDuring(() => ...);  // closes modal boxes the code shows
+ *
  * Each start first clears the program's process-wide singletons (ResetProcessState), because in
  * the real program every start is a new process.
  */
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using TORDEREL.Factoring.Core;
 using TORDEREL.Factoring.FS.ObleZo.Presentation;
 using TORDEREL.Factoring.Interfaces;
@@ -107,6 +111,40 @@ namespace ObleZo.Tests
 		public MainForm OpenMainForm()
 		{
 			return new MainForm(Settings);
+		}
+
+		/// <summary>
+		/// Runs the action while a timer closes every modal dialog (e.g. a MessageBox) the program
+		/// shows meanwhile, as a user would; returns how many it closed. Without it, a MessageBox
+		/// blocks the test run.
+		/// </summary>
+		public static int CloseDialogsDuring(Action action)
+		{
+			int closed = 0;
+			using (Timer timer = new Timer { Interval = 200 })
+			{
+				timer.Tick += (sender, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+					{
+						if (form.Modal)
+						{
+							form.Close();
+							closed++;
+						}
+					}
+				};
+				timer.Start();
+				// Under Mono, for a while after a main window was shown and closed, a message box ends
+				// at once (Cancel); throwaway boxes wait until one really shows.
+				for (int i = 0; i < 20 && closed == 0; i++)
+				{
+					MessageBox.Show(string.Empty);
+				}
+				closed = 0;
+				action();
+			}
+			return closed;
 		}
 
 		/// <summary>

@@ -2,9 +2,10 @@
  * Reads the client's debtors from the accounting system (through IrwImportLogikBase) and maps
  * them to Debitor objects; the optional filters are applied to the result.
  */
-using System;
 using System.Collections.Generic;
+using System.Data;
 
+using TORDEREL.Factoring.Core;
 using TORDEREL.Factoring.FS.ObleZo.Types;
 using TORDEREL.Factoring.IH.Business.Common;
 using TORDEREL.Factoring.Interfaces;
@@ -53,7 +54,42 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 
 		private SortedList<int, IDebitor> LeseDebitoren()
 		{
-			throw new NotImplementedException("issue 3");
+			SortedList<int, IDebitor> ret = new SortedList<int, IDebitor>();
+			DataSet ds = new IrwImportLogikBase().importDebitoren(mandant.Key);
+			foreach (DataRow row in ds.Tables[0].Rows)
+			{
+				Debitor debitor = new Debitor
+				{
+					KontonummerRewe = (int)row["KontoNummer"],
+					Name = Text(row, "Name"),
+					Name2 = Text(row, "Name2"),
+					Strasse = Text(row, "Strasse"),
+					Plz = Text(row, "Plz"),
+					Ort = Text(row, "Ort"),
+					Land = Text(row, "Land"),
+					Postfach = Text(row, "Postfach"),
+					Telefonnummer = Text(row, "Telefon"),
+					Faxnummer = Text(row, "Telefax"),
+					EMail = Text(row, "EMail"),
+					KrwLimit = row.IsNull("KrwLimit") ? 0m : (decimal)row["KrwLimit"],
+					Masterdebitornummer2 = Text(row, "FactoringNummer"),
+					IndividuellesFeld10 = Text(row, "IndividuellesFeld10")
+				};
+				ret.Add(debitor.KontonummerRewe, debitor);
+			}
+			if (filter != null)
+			{
+				foreach (IDebitorFilter f in filter)
+				{
+					ret = f.DoFilterJob(ret);
+				}
+			}
+			return ret;
+		}
+
+		private static string Text(DataRow row, string column)
+		{
+			return row.IsNull(column) ? string.Empty : (string)row[column];
 		}
 	}
 }

@@ -62,11 +62,25 @@ namespace TORDEREL.Factoring.IH.Business.Common
 		}
 
 		/// <summary>
-		/// Aktualisiert die Obligonummern (Vertragsnummern) des Mandanten.
+		/// Aktualisiert die Obligonummern (Vertragsnummern) des Mandanten: AF-Nummern, die Debitoren
+		/// tragen, die der Mandant aber noch nicht kennt, kommen hinzu und werden gespeichert.
 		/// </summary>
 		public void InitObligoNrs()
 		{
-			throw new NotImplementedException("issue 3");
+			bool changed = false;
+			foreach (IDebitor debitor in debitoren.Values)
+			{
+				string afNr = debitor.Masterdebitornummer2;
+				if (!string.IsNullOrEmpty(afNr) && afNr != "0" && !mandant.Obligonummern.Contains(afNr))
+				{
+					mandant.Obligonummern.Add(afNr);
+					changed = true;
+				}
+			}
+			if (changed)
+			{
+				dbService.Procedures.UpdateMandantFactor(mandant);
+			}
 		}
 	}
 }

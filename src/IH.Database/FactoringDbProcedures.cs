@@ -47,7 +47,11 @@ namespace TORDEREL.Factoring.IH.Database
 			row["FactoringKundenNummer2"] = (object)mandant.FactoringKundenNummer2 ?? DBNull.Value;
 			row["Obligonummern"] = mandant.Obligonummern == null ? string.Empty : string.Join(";", mandant.Obligonummern);
 			row["OPOSUebernahmeDatum"] = mandant.OPOSUebernahmeDatum;
-			row["Nummernkreise"] = (object)mandant.Nummernkreise ?? DBNull.Value;
+			// A file before version 1.9 has no number ranges yet (see Transformation).
+			if (table.Columns.Contains("Nummernkreise"))
+			{
+				row["Nummernkreise"] = (object)mandant.Nummernkreise ?? DBNull.Value;
+			}
 			row["KNRFactoringForderungenKonto"] = mandant.KNRFactoringForderungenKonto;
 			db.Speichern();
 		}
@@ -88,7 +92,12 @@ namespace TORDEREL.Factoring.IH.Database
 			mandant.Obligonummern = row.IsNull("Obligonummern") ? new List<string>()
 				: new List<string>(((string)row["Obligonummern"]).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries));
 			mandant.OPOSUebernahmeDatum = row.IsNull("OPOSUebernahmeDatum") ? DateTime.MinValue : (DateTime)row["OPOSUebernahmeDatum"];
-			mandant.Nummernkreise = row.IsNull("Nummernkreise") ? null : (string)row["Nummernkreise"];
+			// A file before version 1.9 has no number ranges yet: the client keeps its own until
+			// the transformation's RefreshMandant reads them.
+			if (row.Table.Columns.Contains("Nummernkreise"))
+			{
+				mandant.Nummernkreise = row.IsNull("Nummernkreise") ? null : (string)row["Nummernkreise"];
+			}
 			mandant.KNRFactoringForderungenKonto = row.IsNull("KNRFactoringForderungenKonto") ? 0 : (int)row["KNRFactoringForderungenKonto"];
 			return true;
 		}

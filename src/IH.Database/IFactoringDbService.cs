@@ -4,6 +4,7 @@
  * with their files.
  */
 using System.Data;
+using TORDEREL.Factoring.Interfaces;
 
 namespace TORDEREL.Factoring.IH.Database
 {
@@ -20,6 +21,9 @@ namespace TORDEREL.Factoring.IH.Database
 
 		/// <summary>The loaded database; null before DbStartUp.</summary>
 		DataSet Datenbank { get; }
+
+		/// <summary>The version of the loaded database (its Info row; none = V1Point6).</summary>
+		DbVersion Version { get; set; }
 
 		/// <summary>Writes the database with its schema to PathToDb.</summary>
 		void Speichern();

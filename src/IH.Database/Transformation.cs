@@ -6,6 +6,7 @@
  * date, -1 on failure.
  */
 using System;
+using System.Data;
 using TORDEREL.Factoring.Interfaces;
 
 namespace TORDEREL.Factoring.IH.Database
@@ -25,11 +26,65 @@ namespace TORDEREL.Factoring.IH.Database
 		}
 
 		/// <summary>
-		/// Runs the upgrade; returns the follow-up code (see the file header).
+		/// Runs the upgrade; returns the follow-up code (see the file header). A file more than one
+		/// version behind gets all steps and the code of its oldest step. The file is written only
+		/// when every step succeeded; a file newer than the target fails.
 		/// </summary>
 		public int StartTransformation()
 		{
-			throw new NotImplementedException("issue 3");
+			try
+			{
+				DbVersion version = db.Version;
+				if (version > target)
+				{
+					return -1;
+				}
+				if (version == target)
+				{
+					return 0;
+				}
+
+				DataSet ds = db.Datenbank;
+				int code = 0;
+				if (version < DbVersion.V1Point7 && target >= DbVersion.V1Point7)
+				{
+					AddColumns(ds.Tables[FactoringDbService.TabelleDebitor], FactoringDbService.AddDebitorV1Point7Columns);
+					code = 4;
+				}
+				if (version < DbVersion.V1Point8 && target >= DbVersion.V1Point8)
+				{
+					AddColumns(ds.Tables[FactoringDbService.TabelleOpos], FactoringDbService.AddOposV1Point8Columns);
+					code = code == 0 ? 5 : code;
+				}
+				if (version < DbVersion.V1Point9 && target >= DbVersion.V1Point9)
+				{
+					AddColumns(ds.Tables[FactoringDbService.TabelleMandant], FactoringDbService.AddMandantV1Point9Columns);
+					code = code == 0 ? 10 : code;
+				}
+				db.Version = target;
+				db.Speichern();
+				return code;
+			}
+			catch (Exception)
+			{
+				return -1;
+			}
+		}
+
+		/// <summary>
+		/// Adds a version's columns to the table; rows already there get the columns' defaults.
+		/// </summary>
+		private static void AddColumns(DataTable table, Action<DataTable> addColumns)
+		{
+			int before = table.Columns.Count;
+			addColumns(table);
+			foreach (DataRow row in table.Rows)
+			{
+				for (int i = before; i < table.Columns.Count; i++)
+				{
+					row[i] = table.Columns[i].DefaultValue;
+				}
+			}
 		}
 	}
 }

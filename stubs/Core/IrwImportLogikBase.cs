@@ -6,6 +6,7 @@
  * It has only the members the program's own import services call.
  */
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 
@@ -19,6 +20,9 @@ namespace TORDEREL.Factoring.Core
 		/// <summary>Master data of the client: table Stammdaten, one row.</summary>
 		public const string MandantDatei = "mandant.xml";
 
+		/// <summary>Debtors of the client: table Debitor, one row per debtor account.</summary>
+		public const string DebitorenDatei = "debitoren.xml";
+
 		/// <summary>Open items with their movements: table OpBewegung, one row per movement.</summary>
 		public const string OposDatei = "opos.xml";
 
@@ -31,6 +35,38 @@ namespace TORDEREL.Factoring.Core
 			DataSet ds = CreateMandantSchema();
 			ds.ReadXml(Path.Combine(key.Datenpfad, MandantDatei), XmlReadMode.IgnoreSchema);
 			return ds;
+		}
+
+		/// <summary>
+		/// Reads the client's debtors. Tables[0] ("Debitor") has one row per debtor: KontoNummer,
+		/// Name, Name2, Strasse, Plz, Ort, Land, Postfach, Telefon, Telefax, EMail, UStIdNr,
+		/// KrwLimit, FactoringNummer and IndividuellesFeld10.
+		/// </summary>
+		public DataSet importDebitoren(IIrwMandantenKey key)
+		{
+			DataSet ds = CreateDebitorenSchema();
+			ds.ReadXml(Path.Combine(key.Datenpfad, DebitorenDatei), XmlReadMode.IgnoreSchema);
+			return ds;
+		}
+
+		/// <summary>
+		/// Writes factoring numbers (AF numbers) back to the client's debtors, keyed by debtor
+		/// account; "" removes a debtor's number. Accounts the client does not have are ignored.
+		/// </summary>
+		public void exportFactoringNummern(IIrwMandantenKey key, IDictionary<int, string> factoringNummern)
+		{
+			string file = Path.Combine(key.Datenpfad, DebitorenDatei);
+			DataSet ds = CreateDebitorenSchema();
+			ds.ReadXml(file, XmlReadMode.IgnoreSchema);
+			foreach (DataRow row in ds.Tables[0].Rows)
+			{
+				string nummer;
+				if (factoringNummern.TryGetValue((int)row["KontoNummer"], out nummer))
+				{
+					row["FactoringNummer"] = nummer;
+				}
+			}
+			ds.WriteXml(file, XmlWriteMode.IgnoreSchema);
 		}
 
 		/// <summary>
@@ -77,6 +113,21 @@ namespace TORDEREL.Factoring.Core
 			t.Columns.Add("Ort", typeof(string));
 			t.Columns.Add("Kontenrahmen", typeof(int));
 			t.Columns.Add("SachKontoLaenge", typeof(int));
+			return ds;
+		}
+
+		private static DataSet CreateDebitorenSchema()
+		{
+			DataSet ds = new DataSet("Debitoren");
+			DataTable t = ds.Tables.Add("Debitor");
+			t.Columns.Add("KontoNummer", typeof(int));
+			foreach (string column in new[] { "Name", "Name2", "Strasse", "Plz", "Ort", "Land", "Postfach", "Telefon", "Telefax", "EMail", "UStIdNr" })
+			{
+				t.Columns.Add(column, typeof(string));
+			}
+			t.Columns.Add("KrwLimit", typeof(decimal));
+			t.Columns.Add("FactoringNummer", typeof(string));
+			t.Columns.Add("IndividuellesFeld10", typeof(string));
 			return ds;
 		}
 
