@@ -896,6 +896,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 				// accepted.
 				settingsservice.ClearOposLists();
 
+				// Mono already closed at the button's DialogResult, before this handler; that close
+				// was cancelled and the result reset, so the modal dialog is given OK again.
+				DialogResult = DialogResult.OK;
 				Close();
 			}
 			else
@@ -966,7 +969,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		/// <param name="e">The <see cref="System.Windows.Forms.FormClosingEventArgs"/> instance containing the event data.</param>
 		private void FormMandantenOptionenFormClosing(object sender, FormClosingEventArgs e)
 		{
-			// Abbrechen (in the modal dialog also the close box) closes without copying or saving.
+			// Abbrechen closes without copying or saving.
 			if (DialogResult == DialogResult.Cancel)
 			{
 				return;

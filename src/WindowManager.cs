@@ -476,9 +476,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation {
 				e.Cancel = true;
 				// Form.CloseReason has no public setter, so reflection resets the stored reason to
 				// None. This clears the UserClosing value left by the cancelled close, so the
-				// hidden form does not carry it into later events.
+				// hidden form does not carry it into later events. Mono's Form has no such
+				// property, and there is nothing to reset.
 				PropertyInfo closereasonprop = typeof(Form).GetProperty("CloseReason", BindingFlags.Instance | BindingFlags.NonPublic);
-				closereasonprop.SetValue(sender, CloseReason.None, null);
+				closereasonprop?.SetValue(sender, CloseReason.None, null);
 			}
 		}
 
