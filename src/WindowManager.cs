@@ -447,6 +447,12 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation {
 				((IChangeVisibility) (IMdiChild) m_windows[IHForms.DispoInfo]).ChangeVisibility += new ChangeVisibilityEventHandler(SetVisibility);
 			}
 
+			// The options form is no IChangeVisibility, but it raises ChangeVisibility (Inhouse) like
+			// the others; without it the toolbar kept the previous window's buttons, which throw there.
+			if(m_windows.ContainsKey(IHForms.Mandantenoptionen)) {
+				((FormMandantenOptionen) m_windows[IHForms.Mandantenoptionen]).ChangeVisibility += new ChangeVisibilityEventHandler(SetVisibility);
+			}
+
 
 		}
 
@@ -476,9 +482,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation {
 				e.Cancel = true;
 				// Form.CloseReason has no public setter, so reflection resets the stored reason to
 				// None. This clears the UserClosing value left by the cancelled close, so the
-				// hidden form does not carry it into later events.
+				// hidden form does not carry it into later events. Mono's Form has no such
+				// property and keeps no reason to clear.
 				PropertyInfo closereasonprop = typeof(Form).GetProperty("CloseReason", BindingFlags.Instance | BindingFlags.NonPublic);
-				closereasonprop.SetValue(sender, CloseReason.None, null);
+				closereasonprop?.SetValue(sender, CloseReason.None, null);
 			}
 		}
 
