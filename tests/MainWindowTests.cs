@@ -1,62 +1,53 @@
-// Part 8: Extras | Archiv-Dateien entpacken (FormUnzipArchiv) and the main window's commands.
+/*
+ * Part 8: Extras | Archiv-Dateien entpacken (FormUnzipArchiv), ? | Info, and the main window's
+ * window menu, toolbar relays and closing, on the sample client started as Program.Main does.
+ */
 using System;
+using System.Collections;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using TORDEREL.Factoring.Core;
+using TORDEREL.Factoring.FS.ObleZo.Presentation;
 using TORDEREL.Factoring.Interfaces;
 using TORDEREL.Factoring.Presentation.Common;
 using Xunit;
 
 namespace ObleZo.Tests
 {
-	public class MainWindowTests : IDisposable
+	public class MainWindowTests
 	{
-		private readonly string root = Path.Combine(Path.GetTempPath(), "ObleZoP8_" + Guid.NewGuid().ToString("N"));
-
-		private readonly string passwort;
-
-		public MainWindowTests()
+		/// <summary>
+		/// Files of an exchange zipped as the exports do: into the program's temp folder, then with
+		/// the password of the sample configuration into the client's export folder.
+		/// </summary>
+		private static string Archiv(string password)
 		{
-			// The sample client's folders: the database folder holds the configuration with the zip password.
-			string data = AppDomain.CurrentDomain.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(data, "stubs", "data")))
-			{
-				data = Path.GetDirectoryName(data.TrimEnd(Path.DirectorySeparatorChar));
-			}
-			data = Path.Combine(data, "stubs", "data");
-			Directory.CreateDirectory(Path.Combine(root, "ObleZo"));
-			File.Copy(Path.Combine(data, "ObleZo", AppConfigManager.DateiName), Path.Combine(root, "ObleZo", AppConfigManager.DateiName));
-			Directory.CreateDirectory(Path.Combine(root, "Mandant10001"));
-			Konfig.CreateInstance(new MandantenKey(1000, 10001, 20240101, Path.Combine(root, "Mandant10001"), Factors.ObleZoInhouse), Factors.ObleZoInhouse);
-			passwort = Encryption.GetPassword(AppConfigManager.GetInstance(Path.Combine(root, "ObleZo")).ConnectingString);
-		}
-
-		public void Dispose()
-		{
-			Directory.Delete(root, true);
-		}
-
-		private string Archiv(string name, string password)
-		{
-			string quelle = Path.Combine(root, "quelle_" + name);
-			Directory.CreateDirectory(quelle);
+			string quelle = DynaZipFilePathInfoService.Instanz.GetDebitorExportDateienUserTempDir;
 			File.WriteAllText(Path.Combine(quelle, "Limitantrag.csv"), "Debitor;Limit\n10001;5000\n");
 			File.WriteAllText(Path.Combine(quelle, "Protokoll.txt"), "2 Debitoren exportiert\n");
-			string zip = Path.Combine(root, "export", name + ".zip");
-			Assert.True(DynaZip.GetInstance(password).Zip(quelle, zip, DynaZip.FileTyp.ExportDebitoren, false, false));
+			string zip = DynaZipFilePathInfoService.Instanz.GetDebitorExportDateienZipFile;
+			Assert.True(DynaZip.GetInstance(password).Zip(quelle, zip, DynaZip.FileTyp.ExportDebitoren, false, true));
 			return zip;
+		}
+
+		private static string Passwort(SampleClient client)
+		{
+			return Encryption.GetPassword(AppConfigManager.GetInstance(Path.Combine(client.Root, Konfig.DatenbankOrdner)).ConnectingString);
 		}
 
 		[Fact]
 		public void UnzipDialogUnpacksAnArchiveOfTheProgramWithItsPassword()
 		{
-			Assert.Equal("Muster-2024", passwort);
-			string zip = Archiv("Limitantrag_20240101_120000", passwort);
+			SampleClient client = SampleClient.Started();
+			string zip = Archiv(Passwort(client));
+			Assert.Equal(client.Mandant.ExportPfad, Path.GetDirectoryName(zip));
 
-			using (FormUnzipArchiv dialog = new FormUnzipArchiv(Factors.ObleZoInhouse))
+			using (FormUnzipArchiv dialog = new FormUnzipArchiv(client.Mandant.FactorID))
 			{
 				string ziel = FormUnzipArchiv.ZielOrdner(zip);
 				Assert.Null(dialog.Entpacken(zip, ziel));
-				Assert.Equal(Path.Combine(root, "export", "Limitantrag_20240101_120000"), ziel);
+				Assert.Equal(Path.Combine(client.Mandant.ExportPfad, Path.GetFileNameWithoutExtension(zip)), ziel);
 				Assert.Equal("Debitor;Limit\n10001;5000\n", File.ReadAllText(Path.Combine(ziel, "Limitantrag.csv")));
 				Assert.Equal("2 Debitoren exportiert\n", File.ReadAllText(Path.Combine(ziel, "Protokoll.txt")));
 			}
@@ -65,21 +56,88 @@ namespace ObleZo.Tests
 		[Fact]
 		public void UnzipDialogGivesAMessageForAWrongPasswordOrADamagedArchive()
 		{
-			string fremd = Archiv("fremd", "anderes Passwort");
-			string kaputt = Path.Combine(root, "export", "kaputt.zip");
+			SampleClient client = SampleClient.Started();
+			string fremd = Archiv("anderes Passwort");
+			string kaputt = Path.Combine(client.Mandant.ExportPfad, "kaputt.zip");
 			File.WriteAllText(kaputt, "kein Zip-Archiv");
 
-			using (FormUnzipArchiv dialog = new FormUnzipArchiv(Factors.ObleZoInhouse))
+			using (FormUnzipArchiv dialog = new FormUnzipArchiv(client.Mandant.FactorID))
 			{
 				foreach (string zip in new[] { fremd, kaputt })
 				{
 					string ziel = FormUnzipArchiv.ZielOrdner(zip);
-					string meldung = dialog.Entpacken(zip, ziel);
-					Assert.Contains("konnte nicht entpackt werden", meldung);
+					Assert.Contains("konnte nicht entpackt werden", dialog.Entpacken(zip, ziel));
 					// No folder of half-written (empty) files stays behind.
 					Assert.False(Directory.Exists(ziel));
 				}
 			}
+		}
+
+		private static readonly string[] Relays =
+		{
+			"toolStripButtonRefresh", "toolStripButtonMark", "toolStripButtonDeMark", "toolStripButtonDeMarkAll",
+			"toolStripButtonMarkAll", "toolStripButtonSuchen", "toolStripButtonBeleginformationen", "toolStripButtonDebitor",
+			"toolStripButtonOpos"
+		};
+
+		private static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+		}
+
+		private static void Call(object owner, string name, params object[] args)
+		{
+			owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+		}
+
+		/// <summary>Clicks every relay the toolbar shows; none may throw on the active window.</summary>
+		private static void ClickShownRelays(MainForm main)
+		{
+			foreach (string name in Relays)
+			{
+				ToolStripItem item = Field<ToolStripItem>(main, name);
+				if (item.Available)
+				{
+					item.PerformClick();
+				}
+			}
+		}
+
+		[Fact]
+		public void WindowsGetTheirToolbarInfoShowsVersionAndClosingEnds()
+		{
+			SampleClient client = SampleClient.Started();
+			MainForm main = client.OpenMainForm();
+			main.Show();
+			Application.DoEvents();
+			ClickShownRelays(main);
+
+			// A wizard page left its list commands on the toolbar; the options window (shown from
+			// the menu) then sets its own, where every list command throws.
+			Call(main, "GetInstance_ChangeVisibility", DisplayOptionButtons.Reload | DisplayOptionButtons.Filter | DisplayOptionButtons.Erase, new ArrayList(), 0m);
+			Form optionen = WindowManager.GetInstance.GetWindow(IHForms.Mandantenoptionen);
+			Call(optionen, "FormMandantenOptionenShown", optionen, EventArgs.Empty);
+			Assert.False(Field<ToolStripItem>(main, "toolStripButtonMark").Available);
+			ClickShownRelays(main);
+
+			// ? | Info
+			Call(main, "ActionInfoClick", main, EventArgs.Empty);
+			Form info = WindowManager.GetInstance.GetWindow(IHForms.Info);
+			Assert.Same(info, main.ActiveMdiChild);
+			Assert.Equal(Konfig.Instanz.ComponentVersion, Field<TextBox>(info, "txtb_Version").Text);
+			Assert.Equal("Copyright © TORDEREL eG, " + Konfig.Instanz.Copyright, Field<Label>(info, "lbl_copy").Text);
+			ClickShownRelays(main);
+
+			// Fenster | Close All only hides the program's windows; the overview opens again.
+			Call(main, "CloseAllToolStripMenuItem_Click", main, EventArgs.Empty);
+			Form overview = WindowManager.GetInstance.GetWindow(IHForms.Overview);
+			Assert.False(info.Visible || overview.Visible || info.IsDisposed || overview.IsDisposed);
+			Call(main, "ActionOverviewClick", main, EventArgs.Empty);
+			Assert.Same(overview, main.ActiveMdiChild);
+			ClickShownRelays(main);
+
+			main.Close();
+			Assert.True(main.IsDisposed);
 		}
 	}
 }
