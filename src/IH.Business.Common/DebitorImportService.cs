@@ -58,7 +58,9 @@ namespace TORDEREL.Factoring.IH.Business.Common
 		/// </summary>
 		public void EditAfNr(IDebitor debitor, string afNr)
 		{
-			throw new NotImplementedException("issue 5");
+			debitor.Masterdebitornummer2 = afNr;
+			debitor.NeuOderGeaendert = true;
+			dbService.Procedures.InsertDebitor(debitor);
 		}
 
 		/// <summary>

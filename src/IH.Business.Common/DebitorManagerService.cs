@@ -176,7 +176,68 @@ namespace TORDEREL.Factoring.IH.Business.Common
 		/// </summary>
 		private SortedList<int, IDebitor> LadeDebitoren()
 		{
-			throw new NotImplementedException("issue 5");
+			SortedList<int, IDebitor> gespeichert = dbService.Procedures.RefreshDebitoren();
+			SortedList<int, IDebitor> ret = new SortedList<int, IDebitor>();
+			foreach (KeyValuePair<int, IDebitor> eintrag in importService.Debitoren)
+			{
+				IDebitor debitor = eintrag.Value;
+				IDebitor gespeicherterDebitor;
+				if (gespeichert.TryGetValue(eintrag.Key, out gespeicherterDebitor))
+				{
+					UebernimmFactoringdaten(gespeicherterDebitor, debitor);
+				}
+				else
+				{
+					// Noch nie in der Datenbank: der Debitor ist neu.
+					debitor.NeuOderGeaendert = true;
+				}
+				ret.Add(eintrag.Key, debitor);
+			}
+			return ret;
+		}
+
+		/// <summary>
+		/// Die Daten, die das Programm am Debitor pflegt (Limitdaten, Ausschlusskennzeichen, Exportstand),
+		/// gelten aus der Datenbank; Stammdaten und AF-Nummer kommen aus der Buchhaltung.
+		/// </summary>
+		private static void UebernimmFactoringdaten(IDebitor von, IDebitor nach)
+		{
+			nach.Limit.LimitAnfrageBetrag = von.Limit.LimitAnfrageBetrag;
+			nach.Limit.LimitAntwortBetrag = von.Limit.LimitAntwortBetrag;
+			nach.Limit.StatusLimitStatusID = von.Limit.StatusLimitStatusID;
+			nach.Limit.SaisonAnfrageBetrag = von.Limit.SaisonAnfrageBetrag;
+			nach.Limit.Waehrung = von.Limit.Waehrung;
+			nach.IndividuellesFeld10 = von.IndividuellesFeld10;
+			nach.NeuOderGeaendert = von.NeuOderGeaendert;
+		}
+
+		/// <summary>
+		/// True, wenn sich Stammdaten oder AF-Nummer des Debitors in der Buchhaltung gegenüber
+		/// der Datenbank geändert haben.
+		/// </summary>
+		private static bool StammdatenGeaendert(IDebitor buchhaltung, IDebitor gespeichert)
+		{
+			return Anders(buchhaltung.Name, gespeichert.Name) || Anders(buchhaltung.Name2, gespeichert.Name2)
+				|| Anders(buchhaltung.Strasse, gespeichert.Strasse) || Anders(buchhaltung.Plz, gespeichert.Plz)
+				|| Anders(buchhaltung.Ort, gespeichert.Ort) || Anders(buchhaltung.Land, gespeichert.Land)
+				|| Anders(buchhaltung.Postfach, gespeichert.Postfach) || Anders(buchhaltung.Telefonnummer, gespeichert.Telefonnummer)
+				|| Anders(buchhaltung.Faxnummer, gespeichert.Faxnummer) || Anders(buchhaltung.EMail, gespeichert.EMail)
+				|| Anders(buchhaltung.Masterdebitornummer2, gespeichert.Masterdebitornummer2)
+				|| buchhaltung.KrwLimit != gespeichert.KrwLimit;
+		}
+
+		private static bool Anders(string a, string b)
+		{
+			return (a ?? string.Empty) != (b ?? string.Empty);
+		}
+
+		/// <summary>
+		/// Speichert einen Debitor, dessen Factoringdaten (z.B. das Ausschlusskennzeichen) geändert
+		/// wurden, in der Datenbank.
+		/// </summary>
+		public void SpeichereDebitor(IDebitor debitor)
+		{
+			dbService.Procedures.InsertDebitor(debitor);
 		}
 
 		/// <summary>
@@ -184,7 +245,23 @@ namespace TORDEREL.Factoring.IH.Business.Common
 		/// </summary>
 		private void SynchronisiereBuchhaltungUndDatenbank()
 		{
-			throw new NotImplementedException("issue 5");
+			SortedList<int, IDebitor> gespeichert = dbService.Procedures.RefreshDebitoren();
+			foreach (KeyValuePair<int, IDebitor> eintrag in importService.Debitoren)
+			{
+				IDebitor debitor = eintrag.Value;
+				IDebitor gespeicherterDebitor;
+				if (!gespeichert.TryGetValue(eintrag.Key, out gespeicherterDebitor))
+				{
+					debitor.NeuOderGeaendert = true;
+					dbService.Procedures.InsertDebitor(debitor);
+				}
+				else if (StammdatenGeaendert(debitor, gespeicherterDebitor))
+				{
+					UebernimmFactoringdaten(gespeicherterDebitor, debitor);
+					debitor.NeuOderGeaendert = true;
+					dbService.Procedures.UpdateDebitor(debitor);
+				}
+			}
 		}
 
 		private void OnDebitorListChanged(DebitorSynchronization synchronisation)
