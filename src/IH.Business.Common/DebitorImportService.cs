@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 
+using TORDEREL.Factoring.Core;
 using TORDEREL.Factoring.FS.ObleZo.Types;
 using TORDEREL.Factoring.IH.Database;
 using TORDEREL.Factoring.Interfaces;
@@ -61,6 +62,8 @@ namespace TORDEREL.Factoring.IH.Business.Common
 			debitor.Masterdebitornummer2 = afNr;
 			debitor.NeuOderGeaendert = true;
 			dbService.Procedures.InsertDebitor(debitor);
+			new IrwImportLogikBase().exportFactoringNummern(mandant.Key,
+				new Dictionary<int, string> { { debitor.KontonummerRewe, afNr } });
 		}
 
 		/// <summary>
