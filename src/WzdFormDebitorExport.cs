@@ -1619,6 +1619,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
             // Columns are generated from the bound table, replacing the designer's false setting.
             dGV_DebitorOverview.AutoGenerateColumns = true;
+            // Mono generates the columns only when the data source is bound again.
+            dGV_DebitorOverview.DataSource = null;
+            dGV_DebitorOverview.DataSource = bindingSourceDebitoren;
 
             DataGridViewColumn myColumnExport = dGV_DebitorOverview.Columns["ColumnExport"];
             if (myColumnExport != null)

@@ -119,9 +119,12 @@ namespace ObleZo.Tests
 				}
 			}
 
+			/// <summary>Opens the grid's context menu (as a right-click does) and clicks the item.</summary>
 			public void Menu(string item)
 			{
+				Grid.ContextMenuStrip.Show(Grid, 10, 10);
 				Field<ToolStripMenuItem>(Form, item).PerformClick();
+				Grid.ContextMenuStrip.Close();
 			}
 
 			public IDebitor Debitor(int kundenNr)
@@ -140,6 +143,8 @@ namespace ObleZo.Tests
 			}
 			client.Start();
 			beforeWizard?.Invoke(client);
+			// The page's OnLoad reads the open items; without them it would fail inside the window.
+			Assert.NotNull(client.Settings.AlloposListGathered);
 			Page page = new Page { Client = client, Main = client.OpenMainForm() };
 			page.Main.Show();
 			WindowManager.GetInstance.ShowWizard(WizardAction.DebitorExport, page.Main);
@@ -300,9 +305,10 @@ namespace ObleZo.Tests
 				Assert.Equal(new[] { "10002", "20002" }, page.Show(8));
 
 				page.Select(20002, 10002);
-				using (new DialogAnswerer(f => DialogAnswerer.Click(f, DialogResult.OK)))
+				using (DialogAnswerer dialogs = new DialogAnswerer(f => DialogAnswerer.Click(f, DialogResult.OK)))
 				{
 					page.Menu("toolStripMenuItemZumFactoringFreigeben");
+					Assert.Single(dialogs.Seen);
 				}
 				Assert.Empty(page.Show(8));
 				Assert.Equal(new[] { "10001", "10002", "20001", "20002" }, page.Show(0));

@@ -3,8 +3,8 @@
  * database) and hands out filtered views of it: every call returns a new SortedList keyed by
  * account number that holds the same debtor objects, so a change made through one view is seen by
  * the next. The filters for excluded and allowed debtors are requested through the two
- * initializer events, because they need the client. DebitorListChanged is raised whenever the local
- * list is reloaded.
+ * initializer events, because they need the client. DebitorListChanged is raised after each
+ * synchronisation with the accounting data.
  */
 using System;
 using System.Collections.Generic;
@@ -137,17 +137,18 @@ namespace TORDEREL.Factoring.IH.Business.Common
 
 		/// <summary>
 		/// Local lädt die lokale Liste beim nächsten Zugriff neu aus der Datenbank; Both und All
-		/// gleichen vorher die Debitoren der Buchhaltung mit der Datenbank ab. Danach wird
-		/// DebitorListChanged ausgelöst.
+		/// gleichen vorher die Debitoren der Buchhaltung mit der Datenbank ab und lösen danach
+		/// DebitorListChanged aus. Local löst es nicht aus: die Debitorenseite ruft es mitten in
+		/// der Bearbeitung ihrer markierten Zeilen auf, die ein Neuaufbau verwerfen würde.
 		/// </summary>
 		public void Refresh(DebitorSynchronization synchronisation)
 		{
+			localDebitoren = null;
 			if (synchronisation != DebitorSynchronization.Local)
 			{
 				SynchronisiereBuchhaltungUndDatenbank();
+				OnDebitorListChanged(synchronisation);
 			}
-			localDebitoren = null;
-			OnDebitorListChanged(synchronisation);
 		}
 
 		/// <summary>
