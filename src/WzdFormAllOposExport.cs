@@ -1496,9 +1496,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 foreach (IOPOS newOpos in itemstoInclude)
                 {
                     if (SollHabenKennzeichen.Soll.Equals(newOpos.SollHaben))
-                        saldo -= newOpos.Basisbetrag;
-                    else
                         saldo += newOpos.Basisbetrag;
+                    else
+                        saldo -= newOpos.Basisbetrag;
                 }
                 ChangeVisibility(default(DisplayOptionButtons), null, saldo);
 

@@ -31,7 +31,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		/// </summary>
 		public OposExportProtocol GetOpExportProtocol(IEnumerable<IOPOS> exportierteOpos, IMandantInhouse mandant)
 		{
-			throw new NotImplementedException("issue 7");
+			return new OposExportProtocol(exportierteOpos, mandant);
 		}
 
 		/// <summary>

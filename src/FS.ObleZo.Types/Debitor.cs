@@ -33,6 +33,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Types
 
 		public string EMail { get; set; }
 
+		public string UStIdNr { get; set; }
+
 		public decimal KrwLimit { get; set; }
 
 		public string Masterdebitornummer2 { get; set; }

@@ -40,6 +40,11 @@ namespace TORDEREL.Factoring.FS.ObleZo.Types
 		string EMail { get; }
 
 		/// <summary>
+		/// Umsatzsteuer-Identifikationsnummer (UStIdNr der Buchhaltung).
+		/// </summary>
+		string UStIdNr { get; }
+
+		/// <summary>
 		/// Internes Limit aus der Buchhaltung.
 		/// </summary>
 		decimal KrwLimit { get; set; }

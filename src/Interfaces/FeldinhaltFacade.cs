@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -103,7 +104,7 @@ namespace TORDEREL.Factoring.Interfaces
 		#region Offene Posten
 
 		/// <summary>
-		/// True, wenn die Belegdatei des Postens im Exportpfad liegt.
+		/// True, wenn die Belegdatei des Postens im Belegordner des Exportpfads (AktuelleBelege) liegt.
 		/// </summary>
 		public static bool BelegFileExists(IOPOS opos, string exportPfad)
 		{
@@ -112,7 +113,7 @@ namespace TORDEREL.Factoring.Interfaces
 			{
 				return false;
 			}
-			return File.Exists(Path.Combine(exportPfad, datei));
+			return File.Exists(Path.Combine(exportPfad + "AktuelleBelege", datei));
 		}
 
 		/// <summary>
@@ -123,45 +124,81 @@ namespace TORDEREL.Factoring.Interfaces
 			return opos.BelegdateiName ?? string.Empty;
 		}
 
+		/// <summary>
+		/// Die Mitgliedsnummer des Debitors beim Factor: seine Kontonummer in der Buchhaltung.
+		/// </summary>
 		public static string GetMitgliednummer(IDebitor deb)
 		{
-			throw new NotImplementedException("issue 7");
+			return deb.KontonummerRewe.ToString(CultureInfo.InvariantCulture);
 		}
 
+		/// <summary>
+		/// Die Umsatzsteuer-Identifikationsnummer des Debitors, "" wenn er keine hat.
+		/// </summary>
 		public static string GetUmsatzsteuerEid(IDebitor deb)
 		{
-			throw new NotImplementedException("issue 7");
+			return (deb.UStIdNr ?? string.Empty).Trim();
 		}
 
+		/// <summary>
+		/// Der Steuerschlüssel des Postens: der abweichende Steuerschlüssel seines Gegenkontos, sonst
+		/// der seines BU-Schlüssels, sonst sein Steuersatz in Prozent (z.B. "19").
+		/// </summary>
 		public static string GetSteuerart(IOPOS opos, List<Tax> taxes, List<Tax> buTaxes)
 		{
-			throw new NotImplementedException("issue 7");
+			if (taxes != null)
+			{
+				foreach (Tax tax in taxes)
+				{
+					if (tax.Account == opos.Gegenkonto)
+					{
+						return tax.Steuerschluessel ?? string.Empty;
+					}
+				}
+			}
+			int bu;
+			if (buTaxes != null && int.TryParse(opos.BuSchluessel, NumberStyles.Integer, CultureInfo.InvariantCulture, out bu))
+			{
+				foreach (Tax tax in buTaxes)
+				{
+					if (tax.Account == bu)
+					{
+						return tax.Steuerschluessel ?? string.Empty;
+					}
+				}
+			}
+			return opos.Umsatzsteuer.ToString("0.##", CultureInfo.InvariantCulture);
 		}
 
 		public static string GetNettotage(IOPOS opos)
 		{
-			throw new NotImplementedException("issue 7");
+			return opos.Nettotage.ToString(CultureInfo.InvariantCulture);
 		}
 
+		/// <summary>
+		/// Skontosatz in Prozent mit zwei Nachkommastellen und Komma (z.B. "2,00").
+		/// </summary>
 		public static string GetSkontosatz1(IOPOS opos)
 		{
-			throw new NotImplementedException("issue 7");
+			return opos.Skontosatz1.ToString("0.00", Deutsch);
 		}
 
 		public static string GetSkontotage1(IOPOS opos)
 		{
-			throw new NotImplementedException("issue 7");
+			return opos.Skontotage1.ToString(CultureInfo.InvariantCulture);
 		}
 
 		public static string GetSkontosatz2(IOPOS opos)
 		{
-			throw new NotImplementedException("issue 7");
+			return opos.Skontosatz2.ToString("0.00", Deutsch);
 		}
 
 		public static string GetSkontotage2(IOPOS opos)
 		{
-			throw new NotImplementedException("issue 7");
+			return opos.Skontotage2.ToString(CultureInfo.InvariantCulture);
 		}
+
+		private static readonly CultureInfo Deutsch = CultureInfo.GetCultureInfo("de-DE");
 
 		#endregion Offene Posten
 	}

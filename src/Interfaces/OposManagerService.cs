@@ -111,12 +111,29 @@ namespace TORDEREL.Factoring.Interfaces
 		}
 
 		/// <summary>
-		/// Reads the open items again from the accounting system (DisoToSuedOPOS) and joins them with
-		/// the database (All, Both).
+		/// Reads the open items again from the accounting system and joins them with what the
+		/// database holds about them (export id, status, document type and file): an item found
+		/// there is ExistInDB. Every kind of synchronisation does both; the database is written only
+		/// by the open-item export.
 		/// </summary>
 		public void RefreshList(OposSynchronisation synchronisation)
 		{
-			throw new NotImplementedException("issue 7");
+			SortedList<string, IOPOS> neu = importService.ImportOpenItems();
+			SortedList<string, IOPOS> gespeichert = dbService.Data.DBOpenItems;
+			foreach (IOPOS item in neu.Values)
+			{
+				IOPOS db;
+				if (gespeichert != null && gespeichert.TryGetValue(item.FactoringId, out db))
+				{
+					item.ExistInDB = true;
+					item.OposExportId = db.OposExportId;
+					item.Status = db.Status;
+					item.BelegdateiName = db.BelegdateiName;
+					if (db.OPOSType != null)
+						item.OPOSType = db.OPOSType;
+				}
+			}
+			offenePosten = neu;
 		}
 
 		/// <summary>
