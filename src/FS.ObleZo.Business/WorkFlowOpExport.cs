@@ -171,10 +171,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 					opos.Status = OposStatus.Exportiert;
 				eindeutig[opos.FactoringId] = opos;
 			}
-			dbService.Procedures.SaveOpenItems(eindeutig.Values);
 			foreach (IOPOS opos in eindeutig.Values)
 			{
-				opos.ExistInDB = true;
+				dbService.Procedures.InsertOpenItem(opos);
 				opos.BelegdateiNameChanged = false;
 			}
 		}

@@ -13,10 +13,5 @@ namespace TORDEREL.Factoring.IH.Database
 		{
 			throw new NotImplementedException("issue 3");
 		}
-
-		public void UpdateOpenItem(IOPOS opos)
-		{
-			throw new NotImplementedException("issue 3");
-		}
 	}
 }
