@@ -150,9 +150,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		}
 
 		/// <summary>
-		/// Stores the export in the database: the new single items (insert list) and the changed
-		/// ones (update list); items with an export id count as exported. Items the customer
-		/// excluded are stored with that status as well, so the exclusion holds for later exports.
+		/// Stores the export in the database: the new single items (insert list), the changed ones
+		/// (update list) and the exported items themselves, gathered ones included; items with an
+		/// export id count as exported. Items the customer excluded are stored with that status as
+		/// well, so the exclusion holds for later exports.
 		/// </summary>
 		private void Speichern(List<IOPOS> exportOpos)
 		{
@@ -161,8 +162,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 			speichern.AddRange(oposExportService.ToUpdateOpenItems ?? new List<IOPOS>());
 			speichern.AddRange(oposManagerService.GetOpenItems(OposFilterOpportunities.None).Values
 				.Where(elem => elem.Status == OposStatus.VomKundenAusgeblendet));
-			foreach (IOPOS opos in exportOpos.Where(elem => !elem.Gerafft))
-				speichern.Add(opos);
+			speichern.AddRange(exportOpos);
 
 			Dictionary<string, IOPOS> eindeutig = new Dictionary<string, IOPOS>();
 			foreach (IOPOS opos in speichern)
