@@ -1518,6 +1518,13 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         protected override void OnLoad(EventArgs e)
         {
             dGV_OposOverview.AutoGenerateColumns = true;
+            // Mono does not generate the columns when AutoGenerateColumns turns true (.NET does);
+            // binding the grid again does.
+            if (dGV_OposOverview.Columns.Count == 0)
+            {
+                dGV_OposOverview.DataSource = null;
+                dGV_OposOverview.DataSource = bindingSourceOPOS;
+            }
             dGV_OposOverview.EditMode = DataGridViewEditMode.EditOnEnter;
             dGV_OposOverview.ReadOnly = false;
 

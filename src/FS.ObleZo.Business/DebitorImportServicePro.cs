@@ -71,6 +71,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 					Telefonnummer = Text(row, "Telefon"),
 					Faxnummer = Text(row, "Telefax"),
 					EMail = Text(row, "EMail"),
+					UStIdNr = Text(row, "UStIdNr"),
 					KrwLimit = row.IsNull("KrwLimit") ? 0m : (decimal)row["KrwLimit"],
 					Masterdebitornummer2 = Text(row, "FactoringNummer"),
 					IndividuellesFeld10 = Text(row, "IndividuellesFeld10")
