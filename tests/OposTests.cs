@@ -1,0 +1,218 @@
+/*
+ * Tests of part 6: the open-item page (gathered list with its sum, search), the filter flags of
+ * OposManagerService, the saldiert rule, exclusion and release, and the open-item export with its
+ * file, zip, transaction and database entries, and the simulation export.
+ */
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using TORDEREL.Factoring.Core;
+using TORDEREL.Factoring.FS.ObleZo.Presentation;
+using TORDEREL.Factoring.FS.ObleZo.Business;
+using TORDEREL.Factoring.FS.ObleZo.Types;
+using TORDEREL.Factoring.IH.Business.Common;
+using TORDEREL.Factoring.IH.Types.Common;
+using TORDEREL.Factoring.Interfaces;
+using TORDEREL.Factoring.Presentation.Common;
+using Xunit;
+
+namespace ObleZo.Tests
+{
+	public class OposTests
+	{
+		private static SampleClient client;
+
+		/// <summary>
+		/// The sample client started as Inhouse client, its open items read again as the main
+		/// window does before a wizard.
+		/// </summary>
+		private static SettingsService Start()
+		{
+			client = SampleClient.Started(Factors.ObleZoInhouse);
+			client.Settings.ClearOposLists();
+			client.Settings.OposManagerService.RefreshList(OposSynchronisation.DisoToSuedOPOS);
+			return client.Settings;
+		}
+
+		/// <summary>The first page of the open-item wizard, opened as the main window opens it.</summary>
+		private static WzdFormAllOposExport OpenWizard(WizardAction action)
+		{
+			MainForm main = client.OpenMainForm();
+			main.Show();
+			WindowManager.GetInstance.ShowWizard(action, main);
+			return (WzdFormAllOposExport)WindowManager.GetInstance.WizardController.Controls[0];
+		}
+
+		private static DataTable Grid(WzdFormAllOposExport page)
+		{
+			DataGridView grid = (DataGridView)page.Controls.Find("dGV_OposOverview", true)[0];
+			return (DataTable)((BindingSource)grid.DataSource).DataSource;
+		}
+
+		private static IOPOS Beleg(SortedList<string, IOPOS> opos, string rechnungsNummer)
+		{
+			return opos.Values.Single(elem => elem.RechnungsNummer == rechnungsNummer);
+		}
+
+		[Fact]
+		public void OpenItemPageShowsTheItemsGatheredPerInvoiceWithTheirSum()
+		{
+			Start();
+			WzdFormAllOposExport page = OpenWizard(WizardAction.OffposExport);
+			decimal summe = -1;
+			page.ChangeVisibility += (option, list, s) => summe = s;
+			page.RefreshView();
+
+			DataTable rows = Grid(page);
+			Assert.Equal(new[] { "GS-2024-001", "RE-2024-001", "RE-2024-002", "RE-2024-004", "SP-2024-001", "TR-2024-001" },
+				rows.Rows.Cast<DataRow>().Select(row => (string)row["ColumnBelegNr"]).OrderBy(nr => nr));
+			DataRow teilbezahlt = rows.Select("ColumnBelegNr = 'RE-2024-002'")[0];
+			Assert.Equal(3950m, (decimal)teilbezahlt["ColumnBetragBasisWaehrung"]);
+			Assert.Equal("4711", teilbezahlt["ColumnAfNr"]);
+			Assert.Equal(11900m + 3950m - 595m + 8000m + 3570m + 45m, summe);
+		}
+
+		[Fact]
+		public void SearchSelectsTheMatchingRows()
+		{
+			Start();
+			WzdFormAllOposExport page = OpenWizard(WizardAction.OffposExport);
+			SelectOpos dialog = SelectOpos.Instance;
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += (sender, e) =>
+			{
+				timer.Stop();
+				dialog.Controls.OfType<TextBox>().First().Text = "RE-2024-002";
+				dialog.DialogResult = DialogResult.OK;
+			};
+			timer.Start();
+			page.Search();
+
+			DataGridView grid = (DataGridView)page.Controls.Find("dGV_OposOverview", true)[0];
+			Assert.Equal(new[] { "RE-2024-002" }, grid.SelectedRows.Cast<DataGridViewRow>().Select(row => (string)row.Cells["ColumnBelegNr"].Value));
+		}
+
+		[Fact]
+		public void FilterFlagsChooseTheItems()
+		{
+			SettingsService settings = Start();
+			OposManagerService manager = settings.OposManagerService;
+			settings.Mandant.OPOSUebernahmeDatum = new DateTime(2024, 1, 1);
+
+			Assert.Equal(13, manager.GetOpenItems(OposFilterOpportunities.None).Count);
+			Assert.Equal(12, manager.GetOpenItems(OposFilterOpportunities.NotFactoringRejected).Count);
+			Assert.Equal(new[] { "RE-2024-006" }, manager.GetOpenItems(OposFilterOpportunities.FactoringRejected).Values.Select(elem => elem.RechnungsNummer));
+			Assert.DoesNotContain(manager.GetOpenItems(OposFilterOpportunities.InvoiceDate).Values, elem => elem.RechnungsNummer == "RE-2023-117");
+			Assert.Equal(9, manager.GetOpenItems(OposFilterOpportunities.ExportedDebitors).Count);
+
+			IOPOS exportiert = Beleg(manager.GetOpenItems(OposFilterOpportunities.None), "RE-2024-001");
+			exportiert.OposExportId = exportiert.BuchungsGuid + "#1";
+			IOPOS ausgeblendet = Beleg(manager.GetOpenItems(OposFilterOpportunities.None), "RE-2024-003");
+			ausgeblendet.Status = OposStatus.VomKundenAusgeblendet;
+			Assert.DoesNotContain(exportiert, manager.GetOpenItems(OposFilterOpportunities.NewOPs).Values);
+			Assert.Contains(exportiert, manager.GetOpenItems(OposFilterOpportunities.ExportedOPs).Values);
+			Assert.DoesNotContain(ausgeblendet, manager.GetOpenItems(OposFilterOpportunities.ExportedOPs).Values);
+		}
+
+		[Fact]
+		public void GatheringJoinsTheMovementsOfAnInvoiceAndTheSaldiertRuleDropsBalancedOnes()
+		{
+			SettingsService settings = Start();
+			SortedList<string, IOPOS> ungerafft = settings.OposManagerService.GetOpenItems(OposFilterOpportunities.None);
+			SortedList<string, IOPOS> gerafft = settings.OposManagerService.GetOpenItems(OposFilterOpportunities.Gerafft);
+
+			Assert.Equal(11, gerafft.Count);
+			IOPOS teilbezahlt = Beleg(gerafft, "RE-2024-002");
+			Assert.True(teilbezahlt.Gerafft);
+			Assert.Equal(3950m, teilbezahlt.Basisbetrag);
+			Assert.Equal(SollHabenKennzeichen.Soll, teilbezahlt.SollHaben);
+			IOPOS gutschrift = Beleg(gerafft, "GS-2024-001");
+			Assert.Same(Beleg(ungerafft, "GS-2024-001"), gutschrift);
+
+			SortedList<string, IOPOS> offen = new OposFilterSaldiertObleZo(ungerafft).DoFilterJob(gerafft);
+			Assert.Equal(10, offen.Count);
+			Assert.DoesNotContain(offen.Values, elem => elem.RechnungsNummer == "RE-2024-005");
+			Assert.Contains(gutschrift, offen.Values);
+		}
+
+		[Fact]
+		public void ExcludedItemMovesToTheExcludedViewAndReleaseBringsItBack()
+		{
+			SettingsService settings = Start();
+			IOPOS item = Beleg(settings.GeraffteOposToExport, "RE-2024-001");
+			settings.OposManagerService.ExcludeOpos(new List<IOPOS> { item },
+				settings.DebManagerService.GetDebitors(DebitorFilterOpportunities.Aktive), OposStatus.VomKundenAusgeblendet);
+
+			WzdFormAllOposExport page = OpenWizard(WizardAction.OffposExport);
+			Assert.Empty(Grid(page).Select("ColumnBelegNr = 'RE-2024-001'"));
+			page.RefreshAll(1);
+			Assert.Equal(new[] { "RE-2024-001" }, Grid(page).Rows.Cast<DataRow>().Select(row => (string)row["ColumnBelegNr"]));
+
+			item.Status = OposStatus.NeuEingelesen;
+			item.ExistInDB = false;
+			settings.OposManagerService.IncludeOpos(new List<IOPOS> { item });
+			Assert.Contains(item, settings.GeraffteOposToExport.Values);
+			Assert.Empty(settings.RejectedOpenItemsList);
+		}
+
+		[Fact]
+		public void OposExportWritesFileZipTransactionAndDatabaseAndTheSimulationListsEverything()
+		{
+			SettingsService settings = Start();
+			settings.Mandant.AutoIndexFile = true;
+			settings.Mandant.CreateBackup = true;
+			SettingsManager.Settings.ShowMessageExport = false;
+			IOPOS ausgeschlossen = Beleg(settings.GeraffteOposToExport, "SP-2024-001");
+			settings.OposManagerService.ExcludeOpos(new List<IOPOS> { ausgeschlossen },
+				settings.DebManagerService.GetDebitors(DebitorFilterOpportunities.Aktive), OposStatus.VomKundenAusgeblendet);
+
+			WzdFormAllOposExport page = OpenWizard(WizardAction.OffposExport);
+			string key = (string)Grid(page).Select("ColumnBelegNr = 'RE-2024-001'")[0]["ColumnOpKey"];
+			page.SetBelegdateiName(key, "Scan-RE1.pdf");
+			WindowManager.GetInstance.WizardController.NavigateForward();
+			WindowManager.GetInstance.WizardController.NavigateForward();
+
+			ITransaktion transaktion = settings.TransactionManagerService.GetLastOPExportTransaktion(true);
+			Assert.NotNull(transaktion);
+			Assert.Single(Directory.GetFiles(settings.Mandant.ExportPfad, "OPExport_*.zip"));
+			string[] zeilen = File.ReadAllLines(Path.Combine(settings.Mandant.ExportPfad, transaktion.Dateien[1].Dateiname));
+			Assert.Equal(WorkFlowOpExport.Kopfzeile, zeilen[0]);
+			Assert.Equal(6, zeilen.Length);
+			IOPOS re1 = Beleg(settings.OposManagerService.GetOpenItems(OposFilterOpportunities.None), "RE-2024-001");
+			Assert.Contains(zeilen, z => z == "4711;10001;Rechnung;RE-2024-001;20240201;EUR;11900,00;0,00;S;19;30;2,00;10;0,00;0;10001;DE123456789;Scan-RE1.pdf;"
+				+ re1.BuchungsGuid + "#1");
+			Assert.Contains(zeilen, z => z.StartsWith("4711;10001;Rechnung;RE-2024-002;20240215;EUR;3950,00;"));
+			Assert.DoesNotContain(zeilen, z => z.Contains("SP-2024-001") || z.Contains("RE-2024-005"));
+
+			SortedList<string, IOPOS> db = settings.DBService.Data.DBOpenItems;
+			Assert.Equal(OposStatus.Exportiert, db[re1.FactoringId].Status);
+			Assert.Equal("Scan-RE1.pdf", db[re1.FactoringId].BelegdateiName);
+			Assert.Equal(OposStatus.VomKundenAusgeblendet, db[ausgeschlossen.FactoringId].Status);
+
+			// A new start finds nothing new to export, the exclusion kept; the simulation lists the
+			// complete holdings again and records no transaction.
+			client.Start(Factors.ObleZoInhouse);
+			settings = client.Settings;
+			settings.OposManagerService.RefreshList(OposSynchronisation.DisoToSuedOPOS);
+			Assert.Empty(settings.GeraffteOposToExport);
+			Assert.Contains(ausgeschlossen.FactoringId, settings.RejectedOpenItemsList.Keys);
+
+			page = OpenWizard(WizardAction.OffposKomplettExport);
+			Assert.Contains(Grid(page).Rows.Cast<DataRow>(), row => (string)row["ColumnBelegNr"] == "RE-2024-001");
+			foreach (KeyValuePair<string, IOPOS> pair in settings.AlloposListGathered.ToList())
+			{
+				if (string.IsNullOrEmpty(pair.Value.BelegdateiName) && (pair.Value.OPOSType == OposType.TypeRechnung || pair.Value.OPOSType == OposType.TypeGutschrift))
+					page.SetBelegdateiName(pair.Key, pair.Value.RechnungsNummer + ".pdf");
+			}
+			WindowManager.GetInstance.WizardController.NavigateForward();
+			Assert.False(settings.WorkFlowOposExport.DoOposExportWorkFlow(true, settings.Konfiguration.ExportPfad, new Action(settings.ClearOposLists),
+				settings.DebManagerService.GetDebitors(DebitorFilterOpportunities.exportierte), false, settings.Mandant.CreateBackup, settings.Konfiguration.Datapath));
+			string simulation = File.ReadAllText(Path.Combine(DynaZipFilePathInfoService.Instanz.GetOposExportDateienUserTempDir, WorkFlowOpExport.ExportDateiName));
+			Assert.Contains(";RE-2024-001;", simulation);
+			Assert.Equal(transaktion.TransaktionsDatum.ToString("s"), settings.TransactionManagerService.GetLastOPExportTransaktion(true).TransaktionsDatum.ToString("s"));
+		}
+	}
+}
