@@ -1,11 +1,16 @@
 /*
- * Last page of every wizard: shows the protocols of the wizard's run in a read-only text box and
- * carries the text of the finish button ("&Beenden"), which closes the wizard. The toolbar
- * commands of the main window have nothing to do here. The protocols themselves come with the
- * export and import jobs; until then the box stays empty.
+ * Last page of every wizard: shows the protocols of the wizard's run (WindowManager's WizardAction)
+ * in a read-only text box, each as its ToString gives it: the debtor export's limit-request
+ * protocol and debtor protocol, the open-item exports' export protocol, the synchronisation's new
+ * answers. It carries the text of the finish button ("&Beenden"), with which the wizard controller
+ * closes the wizard (WizardNavigateFinish, as WindowManager.NavigateWizardToFinish does). When
+ * shown it sets the main toolbar like the summary page: the overview button only.
  */
+using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using TORDEREL.Factoring.Interfaces;
 using TORDEREL.Factoring.WizardController;
@@ -25,6 +30,38 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		{
 			InitializeComponent();
 			FinishButtonText = finishButtonText;
+			shown += WzdFormProtocolsShown;
+		}
+
+		/// <summary>
+		/// Shows the protocols of the wizard's action. After a debtor export the chosen debtors
+		/// have been handed over, so the export's selection is emptied for the next export.
+		/// </summary>
+		public override void ReadData()
+		{
+			SettingsService settings = SettingsService.GetInstance;
+			List<object> protokolle = new List<object>();
+			switch (WindowManager.GetInstance.WizardAction)
+			{
+				case WizardAction.DebitorExport:
+					protokolle.Add(settings.RequestedLimits);
+					protokolle.Add(settings.DebitorExportProtocol);
+					settings.DebitorExportService.ToExportDebitors.Clear();
+					break;
+				case WizardAction.OffposExport:
+				case WizardAction.OffposKomplettExport:
+					protokolle.Add(settings.OPExportProt);
+					break;
+				case WizardAction.Sync:
+					protokolle.Add(settings.NeueRueckmeldungenProt);
+					break;
+			}
+			textBoxProtocol.Text = string.Join(Environment.NewLine + Environment.NewLine, protokolle.Select(p => p.ToString()).ToArray());
+		}
+
+		private void WzdFormProtocolsShown(object sender, EventArgs e)
+		{
+			LoadView();
 		}
 
 		#region IMdiChild Member
@@ -71,13 +108,13 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		}
 
 		/// <summary>
-		/// Shows no toolbar items and no combo entries.
+		/// Shows the overview button only (like the summary page) and no combo entries.
 		/// </summary>
 		public void LoadView()
 		{
 			if (ChangeVisibility != null)
 			{
-				ChangeVisibility(DisplayOptionButtons.None, new ArrayList(), 0);
+				ChangeVisibility(DisplayOptionButtons.Weiter, new ArrayList(), 0);
 			}
 		}
 

@@ -1,9 +1,12 @@
 /*
  * Names the folders and zip files of the exchanges with the factoring company: each export (debtors
  * with limit requests, open items) and each import of return files is first written into its own
- * temp folder and then zipped into the client's export folder.
+ * temp folder and then zipped into the client's export folder. An archive is named after the time
+ * its exchange began, i.e. when its temp folder was last asked for while empty, so the workflow that
+ * fills the folder and the page that zips it later name the same archive.
  */
 using System;
+using System.Collections.Generic;
 using System.IO;
 using TORDEREL.Factoring.Interfaces;
 
@@ -15,6 +18,11 @@ namespace TORDEREL.Factoring.Core
 	public class DynaZipFilePathInfoService
 	{
 		private readonly string tempRoot;
+
+		/// <summary>
+		/// Beginn des laufenden Austauschs je temporärem Verzeichnis.
+		/// </summary>
+		private readonly Dictionary<string, DateTime> beginn = new Dictionary<string, DateTime>();
 
 		private DynaZipFilePathInfoService(Factors factor)
 		{
@@ -39,10 +47,10 @@ namespace TORDEREL.Factoring.Core
 			get { return TempDir("DebitorExport"); }
 		}
 
-		/// <summary>A new zip file name in the export folder for the debtor export.</summary>
+		/// <summary>The archive of the current debtor export in the export folder.</summary>
 		public string GetDebitorExportDateienZipFile
 		{
-			get { return ZipFile("Limitantrag"); }
+			get { return ZipFile("Limitantrag", "DebitorExport"); }
 		}
 
 		/// <summary>Temp folder of the open-item export (created on read).</summary>
@@ -51,10 +59,10 @@ namespace TORDEREL.Factoring.Core
 			get { return TempDir("OposExport"); }
 		}
 
-		/// <summary>A new zip file name in the export folder for the open-item export.</summary>
+		/// <summary>The archive of the current open-item export in the export folder.</summary>
 		public string GetOposExportDateienZipFile
 		{
-			get { return ZipFile("OPExport"); }
+			get { return ZipFile("OPExport", "OposExport"); }
 		}
 
 		/// <summary>Temp folder of the imported return files (created on read).</summary>
@@ -63,25 +71,38 @@ namespace TORDEREL.Factoring.Core
 			get { return TempDir("DebitorImport"); }
 		}
 
-		/// <summary>A new zip file name in the export folder for the imported return files.</summary>
+		/// <summary>The archive of the current import of return files in the export folder.</summary>
 		public string GetDebitorImportDateienZipFile
 		{
-			get { return ZipFile("Rueckdateien"); }
+			get { return ZipFile("Rueckdateien", "DebitorImport"); }
 		}
 
+		/// <summary>
+		/// Creates the folder; read while it holds no file, it starts a new exchange.
+		/// </summary>
 		private string TempDir(string name)
 		{
 			string dir = Path.Combine(tempRoot, name);
 			Directory.CreateDirectory(dir);
+			if (Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Length == 0)
+			{
+				beginn[name] = DateTime.Now;
+			}
 			return dir;
 		}
 
 		/// <summary>
-		/// The name carries the time of the read, so each read gives a new archive.
+		/// The name carries the beginning of the exchange in <paramref name="tempName"/> (the time
+		/// of the read when none began yet).
 		/// </summary>
-		private static string ZipFile(string name)
+		private string ZipFile(string name, string tempName)
 		{
-			return Path.Combine(Konfig.Instanz.ExportPfad, name + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".zip");
+			DateTime zeit;
+			if (!beginn.TryGetValue(tempName, out zeit))
+			{
+				zeit = DateTime.Now;
+			}
+			return Path.Combine(Konfig.Instanz.ExportPfad, name + "_" + zeit.ToString("yyyyMMdd_HHmmss") + ".zip");
 		}
 	}
 }

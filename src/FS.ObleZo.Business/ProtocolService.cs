@@ -1,6 +1,8 @@
 /*
  * Builds the protocols that the protocols page shows after a wizard: the open-item export
- * protocol, the new answers of the factor, the debtor protocol and the requested limits.
+ * protocol, the new answers of the factor, the debtor protocol and the requested limits. Every
+ * protocol renders its text the same way: ToString gives a title line, a column line, one line per
+ * entry and a closing count line (WzdFormProtocols shows it, the exports write it to a file).
  */
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,12 @@
 /*
- * The protocol of the limit requests sent with a debtor export (including short-term ones): the
- * client and the exported debtors with their requested limits, shown on the protocols page.
+ * The limit-request protocol (Limitanfrageprotokoll) of a debtor export: the client and the exported
+ * debtors with their requested limits (including short-term ones), one line each, and the count and
+ * sum. Like every protocol its ToString gives its text; the export writes it beside the
+ * limit-request file and the protocols page shows it.
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 using TORDEREL.Factoring.FS.ObleZo.Types;
@@ -16,16 +19,29 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 	/// </summary>
 	public class RequestedLimits
 	{
+		private static readonly CultureInfo deutsch = CultureInfo.GetCultureInfo("de-DE");
+
 		public RequestedLimits(IEnumerable<IDebitor> debitoren, IMandantInhouse mandant)
 		{
 			Debitoren = debitoren.ToList();
 			Mandant = mandant;
 			Erstellt = DateTime.Now;
+			Zeilen = new List<string>();
+			Zeilen.Add(string.Format(deutsch, "{0} - {1} - {2:dd.MM.yyyy HH:mm}", Titel, mandant == null ? string.Empty : mandant.NameLang, Erstellt));
+			Zeilen.Add("Kunden-Nr.;AF-Nummer;Name;PLZ;Ort;Land;Limitantrag;Währung");
+			foreach (IDebitor debitor in Debitoren)
+			{
+				Zeilen.Add(string.Format(deutsch, "{0};{1};{2};{3};{4};{5};{6:N2};{7}", debitor.KontonummerRewe,
+					FeldinhaltFacade.GetAfNummer(debitor, mandant), FeldinhaltFacade.GetName(debitor.Name, debitor.Name2, Feldinhalt.Name),
+					FeldinhaltFacade.GetValue(debitor.Plz, Feldinhalt.Postleitzahl), FeldinhaltFacade.GetValue(debitor.Ort, Feldinhalt.Ort),
+					FeldinhaltFacade.GetValue(debitor.Land, Feldinhalt.Länderkennzeichen), debitor.Limit.LimitAnfrageBetrag, debitor.Limit.Waehrung));
+			}
+			Zeilen.Add(string.Format(deutsch, "Anzahl: {0}; Summe Limitanträge: {1:N2}", Debitoren.Count, Debitoren.Sum(d => d.Limit.LimitAnfrageBetrag)));
 		}
 
 		public string Titel
 		{
-			get { return "Limitanträge"; }
+			get { return "Limitanfrageprotokoll"; }
 		}
 
 		public IList<IDebitor> Debitoren { get; private set; }
@@ -33,5 +49,12 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		public IMandantInhouse Mandant { get; private set; }
 
 		public DateTime Erstellt { get; private set; }
+
+		public List<string> Zeilen { get; private set; }
+
+		public override string ToString()
+		{
+			return string.Join(Environment.NewLine, Zeilen);
+		}
 	}
 }
