@@ -1,0 +1,158 @@
+/*
+ * Tests of the debtor export's pages 2 and 3 (issue 6): the wizard "Debitoren exportieren" run from
+ * the main window with two sample debtors ticked on page 1 and "Fertig" on the summary: archive,
+ * transaction, overview, protocols page and "Beenden"; the limit-request file in the archive with
+ * its password and the debtors stored as exported; "Fertig" without a debtor.
+ */
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using TORDEREL.Factoring.Core;
+using TORDEREL.Factoring.FS.ObleZo.Presentation;
+using TORDEREL.Factoring.FS.ObleZo.Types;
+using TORDEREL.Factoring.Interfaces;
+using TORDEREL.Factoring.WizardController;
+using Xunit;
+
+namespace ObleZo.Tests
+{
+	public class DebitorExportTests
+	{
+		private const string Passwort = "Muster-2024";
+
+		[Fact]
+		public void ExportOfTwoDebtorsRecordsTransactionShowsProtocolsAndClosesOnBeenden()
+		{
+			SampleClient client = SampleClient.Started();
+			using (MainForm main = client.OpenMainForm())
+			{
+				main.Show();
+				WizardController wizard = RunExport(main, 10001, 20001);
+
+				ITransaktion transaktion = client.Settings.TransactionManagerService.GetLastDebitorExportTransaktion(true);
+				Assert.True(DateTime.Now - transaktion.TransaktionsDatum < TimeSpan.FromMinutes(1));
+				List<string> dateien = transaktion.Dateien.Select(d => d.Dateiname).ToList();
+				Assert.Equal(3, dateien.Count);
+				Assert.StartsWith("Limitantrag_", dateien[0]);
+				Assert.True(File.Exists(Path.Combine(client.Mandant.ExportPfad, dateien[0])));
+				Assert.EndsWith(".csv", dateien[1]);
+				Assert.StartsWith("Limitanfrageprotokoll_", dateien[2]);
+
+				Form overview = WindowManager.GetInstance.GetWindow(IHForms.Overview);
+				Assert.Equal(transaktion.TransaktionsDatum.ToShortDateString() + " " + transaktion.TransaktionsDatum.ToShortTimeString(),
+					Find(overview, "textBoxLetzteDebExport").Text);
+
+				string protokoll = Find((Control)wizard.Controls[2], "textBoxProtocol").Text;
+				Assert.Contains("Limitanfrageprotokoll", protokoll);
+				Assert.Contains("10001;4711;Albrecht Werkzeuge KG", protokoll);
+				Assert.Contains("20001;4711;", protokoll);
+				Assert.Contains("Anzahl: 2;", protokoll);
+				Assert.Contains("Debitorenprotokoll", protokoll);
+				// The handed-over selection is used up; a next export starts empty.
+				Assert.Empty(client.Settings.DebitorExportService.ToExportDebitors);
+
+				((Button)WzdFormMain.GetWzdFormMain("").NavigateFinish).PerformClick();
+				Assert.False(WzdFormMain.DoesWindowExist());
+			}
+		}
+
+		[Fact]
+		public void ArchiveHoldsLimitRequestFileOpensOnlyWithPasswordAndDebtorsAreStoredAsExported()
+		{
+			SampleClient client = SampleClient.Started();
+			string archiv;
+			using (MainForm main = client.OpenMainForm())
+			{
+				main.Show();
+				RunExport(main, 10001, 20001);
+				archiv = Path.Combine(client.Mandant.ExportPfad,
+					client.Settings.TransactionManagerService.GetLastDebitorExportTransaktion(true).Dateien[0].Dateiname);
+			}
+			// The temp folder was emptied into the archive.
+			Assert.Empty(Directory.GetFiles(DynaZipFilePathInfoService.Instanz.GetDebitorExportDateienUserTempDir));
+
+			string ziel = Path.Combine(client.Root, "entpackt");
+			Assert.ThrowsAny<Exception>(() => DynaZip.GetInstance("falsch").Unzip(archiv, ziel));
+			DynaZip.GetInstance(Passwort).Unzip(archiv, ziel);
+			string csv = Directory.GetFiles(ziel, "Limitantrag_*.csv").Single();
+			string[] zeilen = File.ReadAllLines(csv, Encoding.UTF8);
+			Assert.Equal(new[]
+			{
+				"AF-Nummer;Kunden-Nr.;Name;Strasse;PLZ;Ort;Land;Postfach;Telefon;Telefax;E-Mail;Limitantrag;Waehrung",
+				"4711;10001;Albrecht Werkzeuge KG;Hauptstraße 1;80331;München;DE;;089 123456;089 123457;info@albrecht-werkzeuge.example;25000;",
+			}, zeilen.Take(2));
+			Assert.StartsWith("4711;20001;Colombo Meccanica S.r.l.;", zeilen[2]);
+			Assert.Equal(3, zeilen.Length);
+			Assert.Single(Directory.GetFiles(ziel, "Limitanfrageprotokoll_*.txt"));
+
+			// A new start reads the debtors from the database as exported with their request.
+			client.Start();
+			SortedList<int, IDebitor> gespeichert = client.Settings.DBService.Procedures.RefreshDebitoren();
+			Assert.Equal(LimitStatus.LimitAnfrageGestellt, gespeichert[10001].Limit.StatusLimitStatusID);
+			Assert.False(gespeichert[20001].NeuOderGeaendert);
+			Assert.Equal(25000m, gespeichert[20001].Limit.LimitAnfrageBetrag);
+		}
+
+		[Fact]
+		public void FertigWithoutDebtorGivesMessageAndExportsNothing()
+		{
+			SampleClient client = SampleClient.Started();
+			using (MainForm main = client.OpenMainForm())
+			{
+				main.Show();
+				WindowManager.GetInstance.ShowWizard(WizardAction.DebitorExport, main);
+				WzdFormSummary summary = (WzdFormSummary)WindowManager.GetInstance.WizardController.Controls[1];
+				summary.ReadData();
+				Assert.Contains("Sie haben 0 Debitoren", Find(summary, "rtBx_Summary").Text);
+
+				bool weiter = true;
+				int meldungen = SampleClient.CloseDialogsDuring(() => weiter = summary.OnForwardClicked());
+				Assert.False(weiter);
+				Assert.Equal(1, meldungen);
+				Assert.Null(client.Settings.TransactionManagerService.GetLastDebitorExportTransaktion(true));
+				Assert.Empty(Directory.GetFiles(client.Mandant.ExportPfad));
+				WindowManager.GetInstance.NavigateWizardToFinish(true);
+			}
+		}
+
+		/// <summary>
+		/// Opens "Debitoren exportieren", gives the two debtors a limit request, ticks them on page 1,
+		/// goes on with "Weiter" and "Fertig" (closing the export note the summary shows) and returns
+		/// the wizard, which then shows the protocols page.
+		/// </summary>
+		private static WizardController RunExport(MainForm main, params int[] konten)
+		{
+			SettingsService settings = SettingsService.GetInstance;
+			foreach (int konto in konten)
+			{
+				settings.DebManagerService.GetDebitors(DebitorFilterOpportunities.AlleDebitoren)[konto].Limit.LimitAnfrageBetrag = 25000m;
+			}
+			WindowManager.GetInstance.ShowWizard(WizardAction.DebitorExport, main);
+			WizardController wizard = WindowManager.GetInstance.WizardController;
+			DataGridView grid = (DataGridView)Find((Control)wizard.Controls[0], "dGV_DebitorOverview");
+			DataTable table = (DataTable)((BindingSource)grid.DataSource).DataSource;
+			foreach (int konto in konten)
+			{
+				table.Select("ColumnKundenNr = '" + konto + "'")[0]["ColumnExport"] = true;
+			}
+			IWizardDialog dialog = WzdFormMain.GetWzdFormMain("");
+			((Button)dialog.NavigateNext).PerformClick();
+			Assert.Same(wizard.Controls[1], dialog.UIRoot.Controls[0]);
+			Assert.Contains("Sie haben " + konten.Length + " Debitoren", Find(dialog.UIRoot, "rtBx_Summary").Text);
+
+			SettingsManager.Settings.ShowMessageExport = true;
+			Assert.Equal(1, SampleClient.CloseDialogsDuring(() => ((Button)dialog.Post).PerformClick()));
+			Assert.Same(wizard.Controls[2], dialog.UIRoot.Controls[0]);
+			return wizard;
+		}
+
+		private static Control Find(Control parent, string name)
+		{
+			return parent.Controls.Find(name, true).Single();
+		}
+	}
+}
