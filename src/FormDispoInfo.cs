@@ -60,7 +60,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         private const int ColumnIndexUstId = 25;
         /// <summary>
         /// This value serves twice: as the index of the last formatted column in ModifyColumns, and
-        /// in GetDispoData as the exact column count a loaded table must have to count as valid.
+        /// in GetDispoData, plus one, as the exact column count a loaded table must have to count as valid.
         /// </summary>
         private const int ColumIndexSaldoDelkredere = 26;
         #endregion
@@ -330,10 +330,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                     // succeeded; its result is overruled on the next line when the column count is
                     // off.
                     bool tableCreated = FileService.GetTableFromCsv(csvFile, ref dataTableView);
-                    // A table with a column count other than ColumIndexSaldoDelkredere is treated
-                    // as not created, whatever the reader returned, so it never reaches the grid
-                    // and is reported as invalid below.
-                    tableCreated = dataTableView.Columns.Count != ColumIndexSaldoDelkredere ? false : tableCreated;
+                    // A table with a column count other than the 27 fields up to
+                    // ColumIndexSaldoDelkredere is treated as not created, whatever the reader
+                    // returned, so it never reaches the grid and is reported as invalid below.
+                    tableCreated = dataTableView.Columns.Count != ColumIndexSaldoDelkredere + 1 ? false : tableCreated;
                     if (tableCreated)
                     {
                         // Detaches the double-click reload once a valid table has loaded, so later

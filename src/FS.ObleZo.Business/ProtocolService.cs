@@ -39,7 +39,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		/// </summary>
 		public NeueRueckmeldungenProtocol GetNeueRueckmeldungenProtocol(IDictionary<int, IRueckInfo> rueckmeldungen, IMandantInhouse mandant)
 		{
-			throw new NotImplementedException("issue 8");
+			return new NeueRueckmeldungenProtocol(rueckmeldungen, mandant);
 		}
 
 		/// <summary>

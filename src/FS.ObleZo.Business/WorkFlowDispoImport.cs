@@ -107,8 +107,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		}
 
 		/// <summary>
-		/// The limit answers of the files found, one per debtor (key: the debtor's account number);
-		/// lines of unknown debtors are left out. Kept until ResetRueckinfo.
+		/// The new limit answers of the files found, one per debtor (key: the debtor's account
+		/// number): answers that differ from the debtor's stored answer or limit code, or that
+		/// answer a pending limit request. Lines of unknown debtors are left out. Kept until
+		/// ResetRueckinfo.
 		/// </summary>
 		public SortedList<int, IRueckInfo> MergeDispoAndLimitantragInfo()
 		{
@@ -119,9 +121,23 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 			foreach (string datei in neueDateien)
 			{
 				foreach (RueckInfo info in LeseDispoDatei(datei, debitoren))
-					rueckInfos[info.KundenNummer] = info;
+				{
+					if (IstNeu(info))
+						rueckInfos[info.KundenNummer] = info;
+				}
 			}
 			return rueckInfos;
+		}
+
+		/// <summary>
+		/// True when the answer is not yet stored in its debtor.
+		/// </summary>
+		public static bool IstNeu(IRueckInfo info)
+		{
+			ILimit limit = info.Debitor.Limit;
+			return limit.StatusLimitStatusID == LimitStatus.LimitAnfrageGestellt
+				|| limit.LimitAntwortBetrag != info.LimitAntwort
+				|| limit.SaisonAnfrageBetrag != info.LimitKennzeichen;
 		}
 
 		/// <summary>
@@ -164,12 +180,31 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		}
 
 		/// <summary>
-		/// Writes the merged limit answers into the debtors, stores them and records the import.
+		/// Writes the merged limit answers into the debtors of the passed list (a debtor missing
+		/// there: the one the merge found), stores them in the database and reloads the debtor list.
 		/// </summary>
 		public void SyncDebitorsDispo(DebitorManagerService debitorManagerService, IFactoringDbService dbService,
 			SortedList<int, IDebitor> debitoren, TransactionManagerService transactionManagerService)
 		{
-			throw new NotImplementedException("issue 8");
+			foreach (IRueckInfo info in MergeDispoAndLimitantragInfo().Values)
+			{
+				IDebitor debitor;
+				if (debitoren == null || !debitoren.TryGetValue(info.KundenNummer, out debitor))
+					debitor = info.Debitor;
+
+				Uebernehmen(info, debitor.Limit);
+				if (debitor != info.Debitor)
+					Uebernehmen(info, info.Debitor.Limit);
+				dbService.Procedures.InsertDebitor(debitor);
+			}
+			debitorManagerService.Refresh(DebitorSynchronization.Local);
+		}
+
+		private static void Uebernehmen(IRueckInfo info, ILimit limit)
+		{
+			limit.LimitAntwortBetrag = info.LimitAntwort;
+			limit.SaisonAnfrageBetrag = info.LimitKennzeichen;
+			limit.StatusLimitStatusID = LimitStatus.LimitAntwortErhalten;
 		}
 	}
 }
