@@ -373,6 +373,11 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
                         if (!alreadyFormatted)
                         {
+                            // Mono's grid builds its columns only when its own data source is set,
+                            // not when the binding source gets a new table.
+                            this.dataGridViewDispoFile.DataSource = null;
+                            this.dataGridViewDispoFile.DataSource = this.bindingSourceDispoInfo;
+
                             // Column headers, widths and formats are set only for the first table;
                             // merged tables share its columns, so the settings stay in place.
                             this.ModifyColumns();

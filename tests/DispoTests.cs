@@ -1,0 +1,167 @@
+/*
+ * Tests of the factor's return files (Part 7): the "Rückdateien synchronisieren" wizard, the
+ * "Dispoinformationen" window, reading a D2 dispo file, the merge of the new limit answers, the
+ * sync into the debtors and a malformed file. The sample client carries D2M4711.CSV in its import
+ * folder (debtors 10001 and 20001 known, 30005 unknown).
+ */
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TORDEREL.Factoring.Core;
+using TORDEREL.Factoring.FS.ObleZo.Business;
+using TORDEREL.Factoring.FS.ObleZo.Presentation;
+using TORDEREL.Factoring.FS.ObleZo.Types;
+using TORDEREL.Factoring.Interfaces;
+using Xunit;
+
+namespace ObleZo.Tests
+{
+	public class DispoTests
+	{
+		private const string D2Datei = "D2M4711.CSV";
+
+		private static T Feld<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+		}
+
+		private static IDebitor Debitor(SampleClient client, int konto)
+		{
+			return client.Settings.DebManagerService.GetDebitors(DebitorFilterOpportunities.AlleDebitoren)[konto];
+		}
+
+		private static string Zeile(string kunde, string limit, string kennzeichen, int felder = 27)
+		{
+			string[] f = Enumerable.Repeat("0", felder).ToArray();
+			f[0] = "4711";
+			f[2] = kunde;
+			f[3] = "Name " + kunde;
+			f[9] = limit;
+			f[10] = kennzeichen;
+			f[11] = "20240301";
+			return string.Join(";", f);
+		}
+
+		[Fact]
+		public void SyncWizardListsTheNewAnswersStoresThemAndZipsTheFiles()
+		{
+			SampleClient client = SampleClient.Started();
+			MainForm main = client.OpenMainForm();
+			string export = client.Mandant.ExportPfad;
+			client.Mandant.Obligonummern = new List<string> { "4711" };
+
+			WindowManager.GetInstance.ShowWizard(WizardAction.Sync, main);
+			WzdFormMain dialog = WzdFormMain.GetWzdFormMain("Rückdateien synchronisieren");
+			WzdFormDebitorFileImport page = Assert.IsType<WzdFormDebitorFileImport>(dialog.UIRoot.Controls[0]);
+			DataTable rows = (DataTable)Feld<BindingSource>(page, "bindingSourceDebitorImport").DataSource;
+			Assert.Equal(new[] { "10001", "20001" }, rows.Rows.Cast<DataRow>().Select(r => (string)r["ColumnKundenNr"]));
+			Assert.Equal(40000m.ToString("N2"), rows.Rows[0]["ColumnLimitantwort"]);
+			Assert.Equal("Limit erteilt", rows.Rows[0]["ColumLimitkennzeichen"]);
+
+			((Button)dialog.NavigateNext).PerformClick();
+
+			Assert.IsType<WzdFormProtocols>(dialog.UIRoot.Controls[0]);
+			Assert.Equal(40000m, Debitor(client, 10001).Limit.LimitAntwortBetrag);
+			Assert.Equal(2m, Debitor(client, 20001).Limit.SaisonAnfrageBetrag);
+			Assert.Single(Directory.GetFiles(export, "Rueckdateien_*.zip"));
+			Assert.Empty(Directory.GetFiles(DynaZipFilePathInfoService.Instanz.GetDebitorImportDateienUserTempDir));
+			string protokoll = client.Settings.NeueRueckmeldungenProt.ToString();
+			Assert.Contains("Albrecht Werkzeuge KG", protokoll);
+			Assert.Contains(D2Datei, protokoll);
+
+			// A new start reads the answers from the database; the same file then has no new data.
+			client.Start();
+			IDebitor debitor = Debitor(client, 10001);
+			Assert.Equal(40000m, debitor.Limit.LimitAntwortBetrag);
+			Assert.Equal(1m, debitor.Limit.SaisonAnfrageBetrag);
+			Assert.Equal(LimitStatus.LimitAntwortErhalten, debitor.Limit.StatusLimitStatusID);
+			WorkFlowDispoImport workflow = client.Settings.WorkFlowDispoImportService;
+			workflow.GetNewFiles(client.Settings.Konfiguration.Datapath);
+			workflow.ResetRueckinfo();
+			Assert.True(workflow.CheckDispoFile());
+			Assert.Empty(workflow.MergeDispoAndLimitantragInfo());
+		}
+
+		[Fact]
+		public void DispoInfoShowsTheD2FilesOfEveryContractNumberAndAsksForAMissingOne()
+		{
+			SampleClient client = SampleClient.Started();
+			client.Mandant.Obligonummern = new List<string> { "4711", "4712", "4713" };
+			File.WriteAllLines(Path.Combine(client.Mandant.ImportPfad, "D2M4712.CSV"), new[] { Zeile("20002", "5000", "4").Replace("4711;", "4712;") });
+			using (MainForm main = client.OpenMainForm())
+			{
+				main.Show();
+
+				// D2M4713.CSV is missing: the question for another source is closed (not "Ja"), the file skipped.
+				int gefragt = SampleClient.CloseDialogsDuring(() => Feld<ToolStripMenuItem>(main, "toolStripMenuItemImportDispofile").PerformClick());
+
+				Assert.True(gefragt > 0);
+				Form form = WindowManager.GetInstance.GetWindow(IHForms.DispoInfo);
+				DataGridView grid = Feld<DataGridView>(form, "dataGridViewDispoFile");
+				DataTable table = (DataTable)Feld<BindingSource>(form, "bindingSourceDispoInfo").DataSource;
+				Assert.Equal(27, table.Columns.Count);
+				Assert.Equal(new[] { "10001", "20001", "30005", "20002" }, table.Rows.Cast<DataRow>().Select(r => (string)r[2]));
+				Assert.Equal(4, grid.Rows.Count);
+				Assert.Equal("Limitkennzeichen", grid.Columns[10].HeaderText);
+				Assert.Equal("Saldo in Delkredere", grid.Columns[26].HeaderText);
+			}
+		}
+
+		[Fact]
+		public void MergeTakesOnlyNewAnswersOfKnownDebtors()
+		{
+			SampleClient client = SampleClient.Started();
+			WorkFlowDispoImport workflow = client.Settings.WorkFlowDispoImportService;
+			ILimit bekannt = Debitor(client, 10001).Limit;
+			bekannt.LimitAntwortBetrag = 40000m;
+			bekannt.SaisonAnfrageBetrag = 1m;
+			bekannt.StatusLimitStatusID = LimitStatus.LimitAntwortErhalten;
+			ILimit beantragt = Debitor(client, 20001).Limit;
+			beantragt.LimitAntwortBetrag = 15000m;
+			beantragt.SaisonAnfrageBetrag = 2m;
+			beantragt.StatusLimitStatusID = LimitStatus.LimitAnfrageGestellt;
+
+			workflow.GetNewFiles(client.Settings.Konfiguration.Datapath);
+			workflow.ResetRueckinfo();
+			SortedList<int, IRueckInfo> neu = workflow.MergeDispoAndLimitantragInfo();
+
+			// 10001 is answered already, 30005 is no debtor of the client; 20001 answers a request.
+			RueckInfo info = Assert.IsType<RueckInfo>(Assert.Single(neu.Values));
+			Assert.Same(Debitor(client, 20001), info.Debitor);
+			Assert.Equal("4711", info.FactoringNummer);
+			Assert.Equal(15000m, info.LimitAntwort);
+			Assert.Equal(2, info.LimitKennzeichen);
+			Assert.Equal(new DateTime(2024, 3, 1), info.LimitGueltigAb);
+			Assert.Equal(D2Datei, info.Dateiname);
+			Assert.Same(neu, workflow.MergeDispoAndLimitantragInfo());
+		}
+
+		[Fact]
+		public void MalformedD2FileIsRefused()
+		{
+			SampleClient client = SampleClient.Started();
+			string datei = Path.Combine(client.Mandant.ImportPfad, D2Datei);
+			WorkFlowDispoImport workflow = client.Settings.WorkFlowDispoImportService;
+			DataTable table = new DataTable();
+
+			// 26 fields: readable, but no D2 file.
+			File.WriteAllLines(datei, new[] { Zeile("10001", "40000", "1", 26) });
+			workflow.GetNewFiles(client.Settings.Konfiguration.Datapath);
+			workflow.ResetRueckinfo();
+			Assert.True(FileService.GetTableFromCsv(datei, ref table));
+			Assert.False(workflow.CheckDispoFile());
+			Assert.Empty(workflow.MergeDispoAndLimitantragInfo());
+
+			// Lines of different length, an empty file, no file.
+			File.WriteAllLines(datei, new[] { Zeile("10001", "40000", "1"), Zeile("20001", "15000", "2", 26) });
+			Assert.False(FileService.GetTableFromCsv(datei, ref table));
+			File.WriteAllText(datei, string.Empty);
+			Assert.False(FileService.GetTableFromCsv(datei, ref table));
+			Assert.False(FileService.GetTableFromCsv(string.Empty, ref table));
+		}
+	}
+}
