@@ -34,10 +34,10 @@ namespace ObleZo.Tests
 			return client.Settings.DebManagerService.GetDebitors(DebitorFilterOpportunities.AlleDebitoren)[konto];
 		}
 
-		private static string Zeile(string kunde, string limit, string kennzeichen, int felder = 27)
+		private static string Zeile(string kunde, string limit, string kennzeichen, int felder = 27, string vertrag = "4711")
 		{
 			string[] f = Enumerable.Repeat("0", felder).ToArray();
-			f[0] = "4711";
+			f[0] = vertrag;
 			f[2] = kunde;
 			f[3] = "Name " + kunde;
 			f[9] = limit;
@@ -50,40 +50,46 @@ namespace ObleZo.Tests
 		public void SyncWizardListsTheNewAnswersStoresThemAndZipsTheFiles()
 		{
 			SampleClient client = SampleClient.Started();
-			MainForm main = client.OpenMainForm();
 			string export = client.Mandant.ExportPfad;
-			client.Mandant.Obligonummern = new List<string> { "4711" };
+			using (MainForm main = client.OpenMainForm())
+			{
+				main.Show();
+				WindowManager.GetInstance.ShowWizard(WizardAction.Sync, main);
+				WzdFormMain dialog = WzdFormMain.GetWzdFormMain("");
+				WzdFormDebitorFileImport page = Assert.IsType<WzdFormDebitorFileImport>(dialog.UIRoot.Controls[0]);
+				DataTable rows = (DataTable)Feld<BindingSource>(page, "bindingSourceDebitorImport").DataSource;
+				Assert.Equal(new[] { "10001", "20001" }, rows.Rows.Cast<DataRow>().Select(r => (string)r["ColumnKundenNr"]));
+				Assert.Equal(40000m.ToString("N2"), rows.Rows[0]["ColumnLimitantwort"]);
+				Assert.Equal("Limit erteilt", rows.Rows[0]["ColumLimitkennzeichen"]);
 
-			WindowManager.GetInstance.ShowWizard(WizardAction.Sync, main);
-			WzdFormMain dialog = WzdFormMain.GetWzdFormMain("Rückdateien synchronisieren");
-			WzdFormDebitorFileImport page = Assert.IsType<WzdFormDebitorFileImport>(dialog.UIRoot.Controls[0]);
-			DataTable rows = (DataTable)Feld<BindingSource>(page, "bindingSourceDebitorImport").DataSource;
-			Assert.Equal(new[] { "10001", "20001" }, rows.Rows.Cast<DataRow>().Select(r => (string)r["ColumnKundenNr"]));
-			Assert.Equal(40000m.ToString("N2"), rows.Rows[0]["ColumnLimitantwort"]);
-			Assert.Equal("Limit erteilt", rows.Rows[0]["ColumLimitkennzeichen"]);
+				((Button)dialog.NavigateNext).PerformClick();
 
-			((Button)dialog.NavigateNext).PerformClick();
+				Assert.IsType<WzdFormProtocols>(dialog.UIRoot.Controls[0]);
+				Assert.Equal(40000m, Debitor(client, 10001).Limit.LimitAntwortBetrag);
+				Assert.Equal(2m, Debitor(client, 20001).Limit.SaisonAnfrageBetrag);
+				Assert.Single(Directory.GetFiles(export, "Rueckdateien_*.zip"));
+				Assert.Empty(Directory.GetFiles(DynaZipFilePathInfoService.Instanz.GetDebitorImportDateienUserTempDir));
+				string protokoll = client.Settings.NeueRueckmeldungenProt.ToString();
+				Assert.Contains("Albrecht Werkzeuge KG", protokoll);
+				Assert.Contains(D2Datei, protokoll);
+				WindowManager.GetInstance.NavigateWizardToFinish(true);
 
-			Assert.IsType<WzdFormProtocols>(dialog.UIRoot.Controls[0]);
-			Assert.Equal(40000m, Debitor(client, 10001).Limit.LimitAntwortBetrag);
-			Assert.Equal(2m, Debitor(client, 20001).Limit.SaisonAnfrageBetrag);
-			Assert.Single(Directory.GetFiles(export, "Rueckdateien_*.zip"));
-			Assert.Empty(Directory.GetFiles(DynaZipFilePathInfoService.Instanz.GetDebitorImportDateienUserTempDir));
-			string protokoll = client.Settings.NeueRueckmeldungenProt.ToString();
-			Assert.Contains("Albrecht Werkzeuge KG", protokoll);
-			Assert.Contains(D2Datei, protokoll);
+				// The same file again has no new data: the page says so and stays.
+				WindowManager.GetInstance.ShowWizard(WizardAction.Sync, main);
+				page = Assert.IsType<WzdFormDebitorFileImport>(WindowManager.GetInstance.WizardController.Controls[0]);
+				Assert.Empty(((DataTable)Feld<BindingSource>(page, "bindingSourceDebitorImport").DataSource).Rows);
+				bool weiter = true;
+				Assert.Equal(1, SampleClient.CloseDialogsDuring(() => weiter = page.OnForwardClicked()));
+				Assert.False(weiter);
+				WindowManager.GetInstance.NavigateWizardToFinish(true);
+			}
 
-			// A new start reads the answers from the database; the same file then has no new data.
+			// A new start reads the answers from the database.
 			client.Start();
 			IDebitor debitor = Debitor(client, 10001);
 			Assert.Equal(40000m, debitor.Limit.LimitAntwortBetrag);
 			Assert.Equal(1m, debitor.Limit.SaisonAnfrageBetrag);
 			Assert.Equal(LimitStatus.LimitAntwortErhalten, debitor.Limit.StatusLimitStatusID);
-			WorkFlowDispoImport workflow = client.Settings.WorkFlowDispoImportService;
-			workflow.GetNewFiles(client.Settings.Konfiguration.Datapath);
-			workflow.ResetRueckinfo();
-			Assert.True(workflow.CheckDispoFile());
-			Assert.Empty(workflow.MergeDispoAndLimitantragInfo());
 		}
 
 		[Fact]
@@ -91,7 +97,7 @@ namespace ObleZo.Tests
 		{
 			SampleClient client = SampleClient.Started();
 			client.Mandant.Obligonummern = new List<string> { "4711", "4712", "4713" };
-			File.WriteAllLines(Path.Combine(client.Mandant.ImportPfad, "D2M4712.CSV"), new[] { Zeile("20002", "5000", "4").Replace("4711;", "4712;") });
+			File.WriteAllLines(Path.Combine(client.Mandant.ImportPfad, "D2M4712.CSV"), new[] { Zeile("20002", "5000", "4", vertrag: "4712") });
 			using (MainForm main = client.OpenMainForm())
 			{
 				main.Show();
