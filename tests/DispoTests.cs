@@ -147,31 +147,6 @@ namespace ObleZo.Tests
 		}
 
 		[Fact]
-		public void SyncStoresTheAnswerInTheCurrentDebtorAfterTheListWasReloaded()
-		{
-			SampleClient client = SampleClient.Started();
-			SettingsService settings = client.Settings;
-			WorkFlowDispoImport workflow = settings.WorkFlowDispoImportService;
-
-			// The debtor list is reloaded and a limit request is stored (as a debtor export does).
-			settings.DebManagerService.Refresh(DebitorSynchronization.Local);
-			IDebitor aktuell = Debitor(client, 10001);
-			aktuell.Limit.LimitAnfrageBetrag = 60000m;
-			aktuell.Limit.StatusLimitStatusID = LimitStatus.LimitAnfrageGestellt;
-			settings.DBService.Procedures.InsertDebitor(aktuell);
-
-			workflow.GetNewFiles(settings.Konfiguration.Datapath);
-			workflow.ResetRueckinfo();
-			Assert.Equal(2, workflow.MergeDispoAndLimitantragInfo().Count);
-			workflow.SyncDebitorsDispo(settings.DebManagerService, settings.DBService, null, settings.TransactionManagerService);
-
-			IDebitor gespeichert = settings.DBService.Procedures.RefreshDebitoren()[10001];
-			Assert.Equal(60000m, gespeichert.Limit.LimitAnfrageBetrag);
-			Assert.Equal(40000m, gespeichert.Limit.LimitAntwortBetrag);
-			Assert.Equal(40000m, Debitor(client, 10001).Limit.LimitAntwortBetrag);
-		}
-
-		[Fact]
 		public void MalformedD2FileIsRefused()
 		{
 			SampleClient client = SampleClient.Started();

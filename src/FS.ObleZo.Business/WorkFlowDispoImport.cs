@@ -180,24 +180,21 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		}
 
 		/// <summary>
-		/// Writes the merged limit answers into the debtors: the debtor manager's current one (the
-		/// debtor the merge found when the manager has none), which is stored in the database, and
-		/// the same debtor of the passed list; then reloads the debtor list.
+		/// Writes the merged limit answers into the debtors of the passed list (a debtor missing
+		/// there: the one the merge found), stores them in the database and reloads the debtor list.
 		/// </summary>
 		public void SyncDebitorsDispo(DebitorManagerService debitorManagerService, IFactoringDbService dbService,
 			SortedList<int, IDebitor> debitoren, TransactionManagerService transactionManagerService)
 		{
-			SortedList<int, IDebitor> aktuelle = debitorManagerService.GetDebitors(DebitorFilterOpportunities.AlleDebitoren);
 			foreach (IRueckInfo info in MergeDispoAndLimitantragInfo().Values)
 			{
 				IDebitor debitor;
-				if (debitoren != null && debitoren.TryGetValue(info.KundenNummer, out debitor))
-					Uebernehmen(info, debitor.Limit);
-				if (!aktuelle.TryGetValue(info.KundenNummer, out debitor))
+				if (debitoren == null || !debitoren.TryGetValue(info.KundenNummer, out debitor))
 					debitor = info.Debitor;
 
-				Uebernehmen(info, info.Debitor.Limit);
 				Uebernehmen(info, debitor.Limit);
+				if (debitor != info.Debitor)
+					Uebernehmen(info, info.Debitor.Limit);
 				dbService.Procedures.InsertDebitor(debitor);
 			}
 			debitorManagerService.Refresh(DebitorSynchronization.Local);
