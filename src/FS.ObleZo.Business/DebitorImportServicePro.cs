@@ -58,24 +58,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 			DataSet ds = new IrwImportLogikBase().importDebitoren(mandant.Key);
 			foreach (DataRow row in ds.Tables[0].Rows)
 			{
-				Debitor debitor = new Debitor
-				{
-					KontonummerRewe = (int)row["KontoNummer"],
-					Name = Text(row, "Name"),
-					Name2 = Text(row, "Name2"),
-					Strasse = Text(row, "Strasse"),
-					Plz = Text(row, "Plz"),
-					Ort = Text(row, "Ort"),
-					Land = Text(row, "Land"),
-					Postfach = Text(row, "Postfach"),
-					Telefonnummer = Text(row, "Telefon"),
-					Faxnummer = Text(row, "Telefax"),
-					EMail = Text(row, "EMail"),
-					UStIdNr = Text(row, "UStIdNr"),
-					KrwLimit = row.IsNull("KrwLimit") ? 0m : (decimal)row["KrwLimit"],
-					Masterdebitornummer2 = Text(row, "FactoringNummer"),
-					IndividuellesFeld10 = Text(row, "IndividuellesFeld10")
-				};
+				Debitor debitor = Debitor.AusZeile(row, "FactoringNummer", string.Empty);
+				debitor.UStIdNr = row.IsNull("UStIdNr") ? string.Empty : (string)row["UStIdNr"];
 				ret.Add(debitor.KontonummerRewe, debitor);
 			}
 			if (filter != null)
@@ -86,11 +70,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 				}
 			}
 			return ret;
-		}
-
-		private static string Text(DataRow row, string column)
-		{
-			return row.IsNull(column) ? string.Empty : (string)row[column];
 		}
 	}
 }

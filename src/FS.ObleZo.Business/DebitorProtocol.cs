@@ -4,9 +4,7 @@
  * each. Like every protocol its ToString gives its text: a title line, a column line, the entries
  * and a count line; the protocols page shows it.
  */
-using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 
 using TORDEREL.Factoring.FS.ObleZo.Types;
@@ -17,44 +15,20 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 	/// <summary>
 	/// Debitorenprotokoll.
 	/// </summary>
-	public class DebitorProtocol
+	public class DebitorProtocol : Protocol
 	{
-		private static readonly CultureInfo deutsch = CultureInfo.GetCultureInfo("de-DE");
-
 		public DebitorProtocol(IEnumerable<IDebitor> debitoren, IMandantInhouse mandant)
+			: base("Debitorenprotokoll", mandant, "Kunden-Nr.;AF-Nummer;Name;Ort;Limitantrag;Limitantwort;Limitstatus")
 		{
-			Debitoren = debitoren.ToList();
-			Mandant = mandant;
-			Erstellt = DateTime.Now;
-			Zeilen = new List<string>();
-			Zeilen.Add(string.Format("{0} - {1}", Titel, mandant == null ? string.Empty : mandant.NameLang));
-			Zeilen.Add("Kunden-Nr.;AF-Nummer;Name;Ort;Limitantrag;Limitantwort;Limitstatus");
-			foreach (IDebitor debitor in Debitoren)
+			List<IDebitor> liste = debitoren.ToList();
+			foreach (IDebitor debitor in liste)
 			{
 				Zeilen.Add(string.Format(deutsch, "{0};{1};{2};{3};{4:N2};{5:N2};{6}", debitor.KontonummerRewe,
 					FeldinhaltFacade.GetAfNummer(debitor, mandant), FeldinhaltFacade.GetName(debitor.Name, debitor.Name2, Feldinhalt.Name),
 					FeldinhaltFacade.GetValue(debitor.Ort, Feldinhalt.Ort), debitor.Limit.LimitAnfrageBetrag,
 					debitor.Limit.LimitAntwortBetrag, debitor.Limit.StatusLimitStatusID));
 			}
-			Zeilen.Add(string.Format("Anzahl: {0}", Debitoren.Count));
-		}
-
-		public string Titel
-		{
-			get { return "Debitorenprotokoll"; }
-		}
-
-		public IList<IDebitor> Debitoren { get; private set; }
-
-		public IMandantInhouse Mandant { get; private set; }
-
-		public DateTime Erstellt { get; private set; }
-
-		public List<string> Zeilen { get; private set; }
-
-		public override string ToString()
-		{
-			return string.Join(Environment.NewLine, Zeilen);
+			Zeilen.Add(string.Format("Anzahl: {0}", liste.Count));
 		}
 	}
 }

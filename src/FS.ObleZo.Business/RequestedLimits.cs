@@ -6,7 +6,6 @@
  */
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 
 using TORDEREL.Factoring.FS.ObleZo.Types;
@@ -17,44 +16,21 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 	/// <summary>
 	/// Protokoll der beantragten Limite.
 	/// </summary>
-	public class RequestedLimits
+	public class RequestedLimits : Protocol
 	{
-		private static readonly CultureInfo deutsch = CultureInfo.GetCultureInfo("de-DE");
-
 		public RequestedLimits(IEnumerable<IDebitor> debitoren, IMandantInhouse mandant)
+			: base("Limitanfrageprotokoll", mandant, "Kunden-Nr.;AF-Nummer;Name;PLZ;Ort;Land;Limitantrag;Währung")
 		{
-			Debitoren = debitoren.ToList();
-			Mandant = mandant;
-			Erstellt = DateTime.Now;
-			Zeilen = new List<string>();
-			Zeilen.Add(string.Format(deutsch, "{0} - {1} - {2:dd.MM.yyyy HH:mm}", Titel, mandant == null ? string.Empty : mandant.NameLang, Erstellt));
-			Zeilen.Add("Kunden-Nr.;AF-Nummer;Name;PLZ;Ort;Land;Limitantrag;Währung");
-			foreach (IDebitor debitor in Debitoren)
+			List<IDebitor> liste = debitoren.ToList();
+			Zeilen[0] += DateTime.Now.ToString(" - dd.MM.yyyy HH:mm", deutsch);
+			foreach (IDebitor debitor in liste)
 			{
 				Zeilen.Add(string.Format(deutsch, "{0};{1};{2};{3};{4};{5};{6:N2};{7}", debitor.KontonummerRewe,
 					FeldinhaltFacade.GetAfNummer(debitor, mandant), FeldinhaltFacade.GetName(debitor.Name, debitor.Name2, Feldinhalt.Name),
 					FeldinhaltFacade.GetValue(debitor.Plz, Feldinhalt.Postleitzahl), FeldinhaltFacade.GetValue(debitor.Ort, Feldinhalt.Ort),
 					FeldinhaltFacade.GetValue(debitor.Land, Feldinhalt.Länderkennzeichen), debitor.Limit.LimitAnfrageBetrag, debitor.Limit.Waehrung));
 			}
-			Zeilen.Add(string.Format(deutsch, "Anzahl: {0}; Summe Limitanträge: {1:N2}", Debitoren.Count, Debitoren.Sum(d => d.Limit.LimitAnfrageBetrag)));
-		}
-
-		public string Titel
-		{
-			get { return "Limitanfrageprotokoll"; }
-		}
-
-		public IList<IDebitor> Debitoren { get; private set; }
-
-		public IMandantInhouse Mandant { get; private set; }
-
-		public DateTime Erstellt { get; private set; }
-
-		public List<string> Zeilen { get; private set; }
-
-		public override string ToString()
-		{
-			return string.Join(Environment.NewLine, Zeilen);
+			Zeilen.Add(string.Format(deutsch, "Anzahl: {0}; Summe Limitanträge: {1:N2}", liste.Count, liste.Sum(d => d.Limit.LimitAnfrageBetrag)));
 		}
 	}
 }

@@ -41,24 +41,21 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 
 		private readonly IFactoringDbService dbService;
 
-		private readonly DebitorManagerService debitorManagerService;
-
 		private readonly TransactionManagerService transactionManagerService;
 
 		private WorkFlowLimitAntragExport(DebitorExportService debitorExportService, IMandantInhouse mandant, IFactoringDbService dbService,
-			DebitorManagerService debitorManagerService, TransactionManagerService transactionManagerService)
+			TransactionManagerService transactionManagerService)
 		{
 			this.debitorExportService = debitorExportService;
 			this.mandant = mandant;
 			this.dbService = dbService;
-			this.debitorManagerService = debitorManagerService;
 			this.transactionManagerService = transactionManagerService;
 		}
 
 		public static WorkFlowLimitAntragExport GetWorkflow(DebitorExportService debitorExportService, IMandantInhouse mandant, IFactoringDbService dbService,
 			DebitorManagerService debitorManagerService, TransactionManagerService transactionManagerService)
 		{
-			return new WorkFlowLimitAntragExport(debitorExportService, mandant, dbService, debitorManagerService, transactionManagerService);
+			return new WorkFlowLimitAntragExport(debitorExportService, mandant, dbService, transactionManagerService);
 		}
 
 		/// <summary>

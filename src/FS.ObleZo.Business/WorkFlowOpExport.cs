@@ -30,30 +30,22 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		private readonly IFactoringDbService dbService;
 		private readonly IMandantInhouse mandant;
 		private readonly TransactionManagerService transactionManagerService;
-		private readonly DebitorManagerService debitorManagerService;
-		private readonly DebitorExportService debitorExportService;
-		private readonly Kontenrahmen kontenrahmen;
 
 		private WorkFlowOpExport(OposManagerService oposManagerService, OposExportService oposExportService, IFactoringDbService dbService,
-			IMandantInhouse mandant, TransactionManagerService transactionManagerService, DebitorManagerService debitorManagerService,
-			DebitorExportService debitorExportService, Kontenrahmen kontenrahmen)
+			IMandantInhouse mandant, TransactionManagerService transactionManagerService)
 		{
 			this.oposManagerService = oposManagerService;
 			this.oposExportService = oposExportService;
 			this.dbService = dbService;
 			this.mandant = mandant;
 			this.transactionManagerService = transactionManagerService;
-			this.debitorManagerService = debitorManagerService;
-			this.debitorExportService = debitorExportService;
-			this.kontenrahmen = kontenrahmen;
 		}
 
 		public static WorkFlowOpExport GetWorkFlow(OposManagerService oposManagerService, OposExportService oposExportService, IFactoringDbService dbService,
 			IMandantInhouse mandant, TransactionManagerService transactionManagerService, DebitorManagerService debitorManagerService,
 			DebitorExportService debitorExportService, Kontenrahmen kontenrahmen)
 		{
-			return new WorkFlowOpExport(oposManagerService, oposExportService, dbService, mandant, transactionManagerService,
-				debitorManagerService, debitorExportService, kontenrahmen);
+			return new WorkFlowOpExport(oposManagerService, oposExportService, dbService, mandant, transactionManagerService);
 		}
 
 		/// <summary>

@@ -10,14 +10,9 @@ namespace TORDEREL.Factoring.IH.Business.Common
 	/// </summary>
 	public class DebitorFilterExportierte : DebitorFilterBase
 	{
-		private static bool HatAfNummer(IDebitor debitor)
-		{
-			return !string.IsNullOrEmpty(debitor.Masterdebitornummer2) && debitor.Masterdebitornummer2.Trim() != "0";
-		}
-
 		protected override bool Passt(IDebitor debitor)
 		{
-			return HatAfNummer(debitor) || debitor.Limit.StatusLimitStatusID != LimitStatus.KeinLimitantrag;
+			return DebitorFilterMasterdebitor.HatAfNummer(debitor) || debitor.Limit.StatusLimitStatusID != LimitStatus.KeinLimitantrag;
 		}
 	}
 }

@@ -10,9 +10,14 @@ namespace TORDEREL.Factoring.IH.Business.Common
 	/// </summary>
 	public class DebitorFilterMasterdebitor : DebitorFilterBase
 	{
-		protected override bool Passt(IDebitor debitor)
+		internal static bool HatAfNummer(IDebitor debitor)
 		{
 			return !string.IsNullOrEmpty(debitor.Masterdebitornummer2) && debitor.Masterdebitornummer2.Trim() != "0";
+		}
+
+		protected override bool Passt(IDebitor debitor)
+		{
+			return HatAfNummer(debitor);
 		}
 	}
 }

@@ -6,7 +6,7 @@ using TORDEREL.Factoring.FS.ObleZo.Types;
 
 namespace TORDEREL.Factoring.IH.Business.Common
 {
-	public class OposFilterExportedDebitors : IOposFilter
+	public class OposFilterExportedDebitors : OposFilterBase
 	{
 		private readonly SortedList<int, IDebitor> debitoren;
 
@@ -15,18 +15,7 @@ namespace TORDEREL.Factoring.IH.Business.Common
 			this.debitoren = debitoren;
 		}
 
-		public SortedList<string, IOPOS> DoFilterJob(SortedList<string, IOPOS> opos)
-		{
-			SortedList<string, IOPOS> ret = new SortedList<string, IOPOS>();
-			foreach (KeyValuePair<string, IOPOS> pair in opos)
-			{
-				if (Behalten(pair.Value))
-					ret.Add(pair.Key, pair.Value);
-			}
-			return ret;
-		}
-
-		private bool Behalten(IOPOS item)
+		protected override bool Behalten(IOPOS item)
 		{
 			IDebitor deb;
 			return debitoren.TryGetValue(item.KontoNummer, out deb)

@@ -8,7 +8,7 @@ using TORDEREL.Factoring.FS.ObleZo.Types;
 
 namespace TORDEREL.Factoring.IH.Business.Common
 {
-	public class OposFilterFactoringRejected : IOposFilter
+	public class OposFilterFactoringRejected : OposFilterBase
 	{
 		private readonly SortedList<int, IDebitor> debitoren;
 		private readonly IMandantInhouse mandant;
@@ -19,18 +19,7 @@ namespace TORDEREL.Factoring.IH.Business.Common
 			this.mandant = mandant;
 		}
 
-		public SortedList<string, IOPOS> DoFilterJob(SortedList<string, IOPOS> opos)
-		{
-			SortedList<string, IOPOS> ret = new SortedList<string, IOPOS>();
-			foreach (KeyValuePair<string, IOPOS> pair in opos)
-			{
-				if (Behalten(pair.Value))
-					ret.Add(pair.Key, pair.Value);
-			}
-			return ret;
-		}
-
-		private bool Behalten(IOPOS item)
+		protected override bool Behalten(IOPOS item)
 		{
 			IDebitor deb;
 			return item.Status == OposStatus.DebitorZuOposAusgeschlossen

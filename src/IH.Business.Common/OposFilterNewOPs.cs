@@ -7,7 +7,7 @@ using TORDEREL.Factoring.FS.ObleZo.Types;
 
 namespace TORDEREL.Factoring.IH.Business.Common
 {
-	public class OposFilterNewOPs : IOposFilter
+	public class OposFilterNewOPs : OposFilterBase
 	{
 		private readonly IDictionary<string, IOPOS> dbOpenItems;
 
@@ -16,18 +16,7 @@ namespace TORDEREL.Factoring.IH.Business.Common
 			this.dbOpenItems = dbOpenItems;
 		}
 
-		public SortedList<string, IOPOS> DoFilterJob(SortedList<string, IOPOS> opos)
-		{
-			SortedList<string, IOPOS> ret = new SortedList<string, IOPOS>();
-			foreach (KeyValuePair<string, IOPOS> pair in opos)
-			{
-				if (Behalten(pair.Value))
-					ret.Add(pair.Key, pair.Value);
-			}
-			return ret;
-		}
-
-		private bool Behalten(IOPOS item)
+		protected override bool Behalten(IOPOS item)
 		{
 			IOPOS dbItem;
 			if (!string.IsNullOrEmpty(item.OposExportId))

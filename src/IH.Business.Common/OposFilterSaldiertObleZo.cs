@@ -10,7 +10,7 @@ using TORDEREL.Factoring.FS.ObleZo.Types;
 
 namespace TORDEREL.Factoring.IH.Business.Common
 {
-	public class OposFilterSaldiertObleZo : IOposFilter
+	public class OposFilterSaldiertObleZo : OposFilterBase
 	{
 		private readonly ILookup<string, IOPOS> ungerafft;
 
@@ -20,19 +20,11 @@ namespace TORDEREL.Factoring.IH.Business.Common
 				this.ungerafft = ungerafft.Values.ToLookup(OposFilterGerafft.GetRechnungsSchluessel);
 		}
 
-		public SortedList<string, IOPOS> DoFilterJob(SortedList<string, IOPOS> opos)
+		protected override bool Behalten(IOPOS item)
 		{
-			SortedList<string, IOPOS> ret = new SortedList<string, IOPOS>();
-			foreach (KeyValuePair<string, IOPOS> pair in opos)
-			{
-				IEnumerable<IOPOS> teile = new[] { pair.Value };
-				if (ungerafft != null && ungerafft.Contains(OposFilterGerafft.GetRechnungsSchluessel(pair.Value)))
-					teile = ungerafft[OposFilterGerafft.GetRechnungsSchluessel(pair.Value)];
-
-				if (OposFilterGerafft.GetSaldo(teile) != 0)
-					ret.Add(pair.Key, pair.Value);
-			}
-			return ret;
+			string schluessel = OposFilterGerafft.GetRechnungsSchluessel(item);
+			IEnumerable<IOPOS> teile = ungerafft != null && ungerafft.Contains(schluessel) ? ungerafft[schluessel] : new[] { item };
+			return OposFilterGerafft.GetSaldo(teile) != 0;
 		}
 	}
 }

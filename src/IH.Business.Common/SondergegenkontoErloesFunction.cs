@@ -22,12 +22,7 @@ namespace TORDEREL.Factoring.IH.Business.Common
 
 		public static SondergegenkontoErloesFunction GetService(string datapath)
 		{
-			SondergegenkontoErloesFunction service;
-			if (!services.TryGetValue(datapath, out service))
-			{
-				service = new SondergegenkontoErloesFunction(datapath);
-				services.Add(datapath, service);
-			}
+			SondergegenkontoErloesFunction service = GetService(services, datapath, d => new SondergegenkontoErloesFunction(d));
 			current = service;
 			return service;
 		}

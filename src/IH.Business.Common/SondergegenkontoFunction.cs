@@ -5,6 +5,7 @@
  * List object, because other services and the client keep a reference to it and see the changes
  * FormGegenkonten makes. SaveData writes the current list, an empty one included.
  */
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
@@ -36,6 +37,20 @@ namespace TORDEREL.Factoring.IH.Business.Common
 		public List<T> Sondergegenkonten
 		{
 			get { return sondergegenkonten; }
+		}
+
+		/// <summary>
+		/// The service of the data folder from services; made with neu when there is none yet.
+		/// </summary>
+		protected static S GetService<S>(Dictionary<string, S> services, string datapath, Func<string, S> neu)
+		{
+			S service;
+			if (!services.TryGetValue(datapath, out service))
+			{
+				service = neu(datapath);
+				services.Add(datapath, service);
+			}
+			return service;
 		}
 
 		public void SaveData()

@@ -18,13 +18,7 @@ namespace TORDEREL.Factoring.IH.Business.Common
 
 		public static SondergegenkontoGutschriftenFunction GetService(string datapath)
 		{
-			SondergegenkontoGutschriftenFunction service;
-			if (!services.TryGetValue(datapath, out service))
-			{
-				service = new SondergegenkontoGutschriftenFunction(datapath);
-				services.Add(datapath, service);
-			}
-			return service;
+			return GetService(services, datapath, d => new SondergegenkontoGutschriftenFunction(d));
 		}
 	}
 }

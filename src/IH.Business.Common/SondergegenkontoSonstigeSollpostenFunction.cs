@@ -18,13 +18,7 @@ namespace TORDEREL.Factoring.IH.Business.Common
 
 		public static SondergegenkontoSonstigeSollpostenFunction GetService(string datapath)
 		{
-			SondergegenkontoSonstigeSollpostenFunction service;
-			if (!services.TryGetValue(datapath, out service))
-			{
-				service = new SondergegenkontoSonstigeSollpostenFunction(datapath);
-				services.Add(datapath, service);
-			}
-			return service;
+			return GetService(services, datapath, d => new SondergegenkontoSonstigeSollpostenFunction(d));
 		}
 	}
 }

@@ -20,13 +20,7 @@ namespace TORDEREL.Factoring.IH.Business.Common
 
 		public static SondergegenkontoTaxBuFunction GetService(string datapath)
 		{
-			SondergegenkontoTaxBuFunction service;
-			if (!services.TryGetValue(datapath, out service))
-			{
-				service = new SondergegenkontoTaxBuFunction(datapath);
-				services.Add(datapath, service);
-			}
-			return service;
+			return GetService(services, datapath, d => new SondergegenkontoTaxBuFunction(d));
 		}
 	}
 }

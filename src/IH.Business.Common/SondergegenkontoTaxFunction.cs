@@ -20,13 +20,7 @@ namespace TORDEREL.Factoring.IH.Business.Common
 
 		public static SondergegenkontoTaxFunction GetService(string datapath)
 		{
-			SondergegenkontoTaxFunction service;
-			if (!services.TryGetValue(datapath, out service))
-			{
-				service = new SondergegenkontoTaxFunction(datapath);
-				services.Add(datapath, service);
-			}
-			return service;
+			return GetService(services, datapath, d => new SondergegenkontoTaxFunction(d));
 		}
 	}
 }

@@ -18,13 +18,7 @@ namespace TORDEREL.Factoring.IH.Business.Common
 
 		public static SondergegenkontoTeilrechnungenFunction GetService(string datapath)
 		{
-			SondergegenkontoTeilrechnungenFunction service;
-			if (!services.TryGetValue(datapath, out service))
-			{
-				service = new SondergegenkontoTeilrechnungenFunction(datapath);
-				services.Add(datapath, service);
-			}
-			return service;
+			return GetService(services, datapath, d => new SondergegenkontoTeilrechnungenFunction(d));
 		}
 	}
 }

@@ -89,24 +89,8 @@ namespace TORDEREL.Factoring.IH.Database
 
 		private static IDebitor ReadDebitor(DataRow row)
 		{
-			Debitor d = new Debitor
-			{
-				KontonummerRewe = (int)row["KontoNummer"],
-				Name = Text(row, "Name"),
-				Name2 = Text(row, "Name2"),
-				Strasse = Text(row, "Strasse"),
-				Plz = Text(row, "Plz"),
-				Ort = Text(row, "Ort"),
-				Land = Text(row, "Land"),
-				Postfach = Text(row, "Postfach"),
-				Telefonnummer = Text(row, "Telefon"),
-				Faxnummer = Text(row, "Telefax"),
-				EMail = Text(row, "EMail"),
-				KrwLimit = row.IsNull("KrwLimit") ? 0m : (decimal)row["KrwLimit"],
-				Masterdebitornummer2 = Text(row, "Masterdebitornummer2"),
-				IndividuellesFeld10 = Text(row, "IndividuellesFeld10"),
-				NeuOderGeaendert = !row.IsNull("NeuOderGeaendert") && (bool)row["NeuOderGeaendert"]
-			};
+			Debitor d = Debitor.AusZeile(row, "Masterdebitornummer2", null);
+			d.NeuOderGeaendert = !row.IsNull("NeuOderGeaendert") && (bool)row["NeuOderGeaendert"];
 			d.Limit.LimitAnfrageBetrag = row.IsNull("LimitAnfrageBetrag") ? 0m : (decimal)row["LimitAnfrageBetrag"];
 			d.Limit.LimitAntwortBetrag = row.IsNull("LimitAntwortBetrag") ? 0m : (decimal)row["LimitAntwortBetrag"];
 			d.Limit.StatusLimitStatusID = row.IsNull("LimitStatus") ? LimitStatus.KeinLimitantrag : (LimitStatus)(int)row["LimitStatus"];

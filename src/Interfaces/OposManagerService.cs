@@ -34,8 +34,6 @@ namespace TORDEREL.Factoring.Interfaces
 
 		private readonly IOposImportService importService;
 		private readonly IFactoringDbService dbService;
-		private readonly IMandantInhouse mandant;
-		private readonly List<int> sondergegenkontenErloes;
 		private readonly List<Tax> sondergegenkontenTax;
 
 		/// <summary>
@@ -43,30 +41,24 @@ namespace TORDEREL.Factoring.Interfaces
 		/// </summary>
 		private SortedList<string, IOPOS> offenePosten;
 
-		private OposManagerService(IOposImportService importService, IFactoringDbService dbService, IMandantInhouse mandant,
-			List<int> sondergegenkontenErloes, List<Tax> sondergegenkontenTax, bool gerafftAnsicht)
+		private OposManagerService(IOposImportService importService, IFactoringDbService dbService, List<Tax> sondergegenkontenTax)
 		{
 			this.importService = importService;
 			this.dbService = dbService;
-			this.mandant = mandant;
-			this.sondergegenkontenErloes = sondergegenkontenErloes;
 			this.sondergegenkontenTax = sondergegenkontenTax;
-			GerafftAnsicht = gerafftAnsicht;
 		}
 
 		public static OposManagerService CreateInstance(IOposImportService importService, IFactoringDbService dbService, IMandantInhouse mandant,
 			List<int> sondergegenkontenErloes, List<Tax> sondergegenkontenTax, bool gerafftAnsicht)
 		{
-			return new OposManagerService(importService, dbService, mandant, sondergegenkontenErloes, sondergegenkontenTax, gerafftAnsicht);
+			return new OposManagerService(importService, dbService, sondergegenkontenTax);
 		}
 
 		/// <summary>
 		/// Set when the debtors changed; the debtor-dependent filters are requested anew for every
-		/// list anyway, so the flag is only reset when a list is built.
+		/// list anyway, so nothing reads it.
 		/// </summary>
 		public static bool DebitorlistChanged { get; set; }
-
-		public bool GerafftAnsicht { get; private set; }
 
 		/// <summary>
 		/// The special tax counter accounts of the client.
@@ -86,7 +78,6 @@ namespace TORDEREL.Factoring.Interfaces
 			if (offenePosten == null)
 				RefreshList(OposSynchronisation.All);
 
-			DebitorlistChanged = false;
 			SortedList<string, IOPOS> ret = new SortedList<string, IOPOS>(offenePosten);
 
 			ret = Anwenden(ret, filter, OposFilterOpportunities.NotFactoringRejected, OpFilterNotFactRejectedInitNeeded == null ? null : OpFilterNotFactRejectedInitNeeded());

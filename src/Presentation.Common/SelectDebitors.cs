@@ -4,13 +4,12 @@
  * filter (each text matches as a part) over the columns the caller names; a field whose column is
  * "" is not used, and an empty filter matches every row. One instance is kept and shown again.
  */
-using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
 namespace TORDEREL.Factoring.Presentation.Common
 {
-	public class SelectDebitors : Form
+	public class SelectDebitors : SelectForm
 	{
 		private static SelectDebitors instance;
 
@@ -35,7 +34,7 @@ namespace TORDEREL.Factoring.Presentation.Common
 			textBoxKundenNr = AddField("&Kundennummer:", 0);
 			textBoxName = AddField("&Name:", 1);
 			textBoxVkMoerne = AddField("&VK-Nummer:", 2);
-			SelectOpos.AddButtons(this, 3);
+			AddButtons(3);
 			Text = "Debitoren suchen";
 		}
 
@@ -54,24 +53,10 @@ namespace TORDEREL.Factoring.Presentation.Common
 		public string GetSelectExpression(string kundenNrColumn, string nameColumn, string vkMoerneColumn)
 		{
 			StringBuilder expression = new StringBuilder();
-			SelectOpos.AppendLike(expression, kundenNrColumn, textBoxKundenNr);
-			SelectOpos.AppendLike(expression, nameColumn, textBoxName);
-			SelectOpos.AppendLike(expression, vkMoerneColumn, textBoxVkMoerne);
+			AppendLike(expression, kundenNrColumn, textBoxKundenNr);
+			AppendLike(expression, nameColumn, textBoxName);
+			AppendLike(expression, vkMoerneColumn, textBoxVkMoerne);
 			return expression.ToString();
-		}
-
-		private TextBox AddField(string label, int row)
-		{
-			Label labelField = new Label();
-			labelField.Location = new Point(12, 15 + row * 28);
-			labelField.Size = new Size(100, 20);
-			labelField.Text = label;
-			TextBox textBox = new TextBox();
-			textBox.Location = new Point(115, 12 + row * 28);
-			textBox.Size = new Size(200, 20);
-			Controls.Add(labelField);
-			Controls.Add(textBox);
-			return textBox;
 		}
 	}
 }

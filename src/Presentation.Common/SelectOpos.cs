@@ -4,14 +4,13 @@
  * DataTable.Select filter over the columns the caller names; a field whose column is "" is not
  * used, and an empty filter matches every row. One instance is kept and shown again.
  */
-using System.Drawing;
 using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 
 namespace TORDEREL.Factoring.Presentation.Common
 {
-	public class SelectOpos : Form
+	public class SelectOpos : SelectForm
 	{
 		private static SelectOpos instance;
 
@@ -40,7 +39,7 @@ namespace TORDEREL.Factoring.Presentation.Common
 			textBoxSuspect = AddField("&Merkmal:", 2);
 			textBoxBetrag = AddField("Be&trag:", 3);
 			textBoxZusatz = AddField("&Zusatz:", 4);
-			AddButtons(this, 5);
+			AddButtons(5);
 			Text = "Offene Posten suchen";
 		}
 
@@ -81,82 +80,6 @@ namespace TORDEREL.Factoring.Presentation.Common
 				}
 			}
 			return expression.ToString();
-		}
-
-		internal static void AppendLike(StringBuilder expression, string column, TextBox textBox)
-		{
-			string text = textBox.Text.Trim();
-			if (column.Length == 0 || text.Length == 0 || !textBox.Enabled)
-			{
-				return;
-			}
-			StringBuilder pattern = new StringBuilder();
-			foreach (char c in text)
-			{
-				if (c == '\'')
-				{
-					pattern.Append("''");
-				}
-				else if (c == '[' || c == ']' || c == '*' || c == '%')
-				{
-					pattern.Append('[').Append(c).Append(']');
-				}
-				else
-				{
-					pattern.Append(c);
-				}
-			}
-			Append(expression, "Convert([" + column + "], 'System.String') LIKE '%" + pattern + "%'");
-		}
-
-		private static void Append(StringBuilder expression, string condition)
-		{
-			if (expression.Length > 0)
-			{
-				expression.Append(" AND ");
-			}
-			expression.Append(condition);
-		}
-
-		private TextBox AddField(string label, int row)
-		{
-			Label labelField = new Label();
-			labelField.Location = new Point(12, 15 + row * 28);
-			labelField.Size = new Size(100, 20);
-			labelField.Text = label;
-			TextBox textBox = new TextBox();
-			textBox.Location = new Point(115, 12 + row * 28);
-			textBox.Size = new Size(200, 20);
-			Controls.Add(labelField);
-			Controls.Add(textBox);
-			return textBox;
-		}
-
-		/// <summary>
-		/// OK and Cancel below the given number of fields, and the dialog's frame.
-		/// </summary>
-		internal static void AddButtons(Form form, int rows)
-		{
-			Button buttonOk = new Button();
-			buttonOk.DialogResult = DialogResult.OK;
-			buttonOk.Location = new Point(159, 16 + rows * 28);
-			buttonOk.Size = new Size(75, 23);
-			buttonOk.Text = "&Suchen";
-			Button buttonCancel = new Button();
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(240, 16 + rows * 28);
-			buttonCancel.Size = new Size(75, 23);
-			buttonCancel.Text = "Abbrechen";
-			form.Controls.Add(buttonOk);
-			form.Controls.Add(buttonCancel);
-			form.AcceptButton = buttonOk;
-			form.CancelButton = buttonCancel;
-			form.ClientSize = new Size(327, 51 + rows * 28);
-			form.FormBorderStyle = FormBorderStyle.FixedDialog;
-			form.MaximizeBox = false;
-			form.MinimizeBox = false;
-			form.ShowInTaskbar = false;
-			form.StartPosition = FormStartPosition.CenterParent;
 		}
 	}
 }

@@ -25,7 +25,6 @@ namespace TORDEREL.Factoring.WizardController
 		private readonly bool isFinish;
 		private readonly bool isPost;
 		private readonly ButtonType defaultButton;
-		private readonly bool enabledState;
 		private readonly bool isLast;
 
 		/// <param name="name">Name of the page in the wizard (kept apart from Control.Name, which the designer code sets).</param>
@@ -34,7 +33,7 @@ namespace TORDEREL.Factoring.WizardController
 		/// <param name="finish">The finish button is enabled.</param>
 		/// <param name="post">Forward runs through "Fertig" instead of "Weiter".</param>
 		/// <param name="btype">The default button.</param>
-		/// <param name="enabledState">Kept for the pages; the controller does not read it.</param>
+		/// <param name="enabledState">Not read.</param>
 		/// <param name="isLast">Last page: nothing comes after it.</param>
 		protected WizardControl(string name, string prev, string next, bool finish, bool post, ButtonType btype, bool enabledState, bool isLast)
 		{
@@ -44,7 +43,6 @@ namespace TORDEREL.Factoring.WizardController
 			this.isFinish = finish;
 			this.isPost = post;
 			this.defaultButton = btype;
-			this.enabledState = enabledState;
 			this.isLast = isLast;
 		}
 
@@ -76,11 +74,6 @@ namespace TORDEREL.Factoring.WizardController
 		public ButtonType DefaultButton
 		{
 			get { return defaultButton; }
-		}
-
-		public bool EnabledState
-		{
-			get { return enabledState; }
 		}
 
 		public bool IsLast

@@ -28,14 +28,6 @@ namespace TORDEREL.Factoring.WizardController
 		}
 
 		/// <summary>
-		/// The page shown at the moment, or null before StartWizard.
-		/// </summary>
-		internal WizardControl CurrentControl
-		{
-			get { return current; }
-		}
-
-		/// <summary>
 		/// Keeps the dialog and wires its four buttons.
 		/// </summary>
 		public void SetDialog(IWizardDialog dialog)
