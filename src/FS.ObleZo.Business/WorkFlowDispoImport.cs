@@ -30,7 +30,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 
 		private readonly IMandantInhouse mandant;
 		private readonly SortedList<int, IDebitor> debitoren;
-		private readonly TransactionManagerService transactionManagerService;
 
 		/// <summary>The D2 files found by the last GetNewFiles.</summary>
 		private readonly List<string> neueDateien = new List<string>();
@@ -38,16 +37,15 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		/// <summary>Result of the merge, kept until ResetRueckinfo.</summary>
 		private SortedList<int, IRueckInfo> rueckInfos;
 
-		private WorkFlowDispoImport(IMandantInhouse mandant, SortedList<int, IDebitor> debitoren, TransactionManagerService transactionManagerService)
+		private WorkFlowDispoImport(IMandantInhouse mandant, SortedList<int, IDebitor> debitoren)
 		{
 			this.mandant = mandant;
 			this.debitoren = debitoren;
-			this.transactionManagerService = transactionManagerService;
 		}
 
 		public static WorkFlowDispoImport GetWorkflow(IMandantInhouse mandant, SortedList<int, IDebitor> debitoren, TransactionManagerService transactionManagerService)
 		{
-			return new WorkFlowDispoImport(mandant, debitoren, transactionManagerService);
+			return new WorkFlowDispoImport(mandant, debitoren);
 		}
 
 		/// <summary>

@@ -24,24 +24,17 @@ namespace TORDEREL.Factoring.IH.Business.Common
 
 		private readonly IFactoringDbService dbService;
 
-		private readonly DebitorManagerService debitorManagerService;
-
-		private readonly TransactionManagerService transactionManagerService;
-
-		private DebitorImportService(IMandantInhouse mandant, SortedList<int, IDebitor> debitoren, IFactoringDbService dbService,
-			DebitorManagerService debitorManagerService, TransactionManagerService transactionManagerService)
+		private DebitorImportService(IMandantInhouse mandant, SortedList<int, IDebitor> debitoren, IFactoringDbService dbService)
 		{
 			this.mandant = mandant;
 			this.debitoren = debitoren;
 			this.dbService = dbService;
-			this.debitorManagerService = debitorManagerService;
-			this.transactionManagerService = transactionManagerService;
 		}
 
 		public static DebitorImportService GetService(IMandantInhouse mandant, SortedList<int, IDebitor> debitoren, IFactoringDbService dbService,
 			DebitorManagerService debitorManagerService, TransactionManagerService transactionManagerService)
 		{
-			return new DebitorImportService(mandant, debitoren, dbService, debitorManagerService, transactionManagerService);
+			return new DebitorImportService(mandant, debitoren, dbService);
 		}
 
 		/// <summary>

@@ -25,22 +25,19 @@ namespace TORDEREL.Factoring.IH.Business.Common
 
 		private readonly string ausschlussKennzeichen;
 
-		private readonly MandantenKey mandantenKey;
-
 		private ExcludeAndIncludeDebitorServicePro(OposFilterOpportunities oposFilter, DebitorManagerService debitorManagerService,
-			OposManagerService oposManagerService, string ausschlussKennzeichen, MandantenKey mandantenKey)
+			OposManagerService oposManagerService, string ausschlussKennzeichen)
 		{
 			this.oposFilter = oposFilter;
 			this.debitorManagerService = debitorManagerService;
 			this.oposManagerService = oposManagerService;
 			this.ausschlussKennzeichen = ausschlussKennzeichen;
-			this.mandantenKey = mandantenKey;
 		}
 
 		public static IExcludeAndIncludeDebitorService GetService(OposFilterOpportunities oposFilter, DebitorManagerService debitorManagerService,
 			OposManagerService oposManagerService, string ausschlussKennzeichen, MandantenKey mandantenKey)
 		{
-			return new ExcludeAndIncludeDebitorServicePro(oposFilter, debitorManagerService, oposManagerService, ausschlussKennzeichen, mandantenKey);
+			return new ExcludeAndIncludeDebitorServicePro(oposFilter, debitorManagerService, oposManagerService, ausschlussKennzeichen);
 		}
 
 		/// <summary>

@@ -9,11 +9,8 @@ namespace TORDEREL.Factoring.IH.Business.Common
 {
 	public class OposFilterToNotifyOPs : OposFilterBase
 	{
-		private readonly IMandantInhouse mandant;
-
 		public OposFilterToNotifyOPs(IMandantInhouse mandant)
 		{
-			this.mandant = mandant;
 		}
 
 		protected override bool Behalten(IOPOS item)

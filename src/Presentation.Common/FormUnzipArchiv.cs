@@ -18,14 +18,10 @@ namespace TORDEREL.Factoring.Presentation.Common
 {
 	public class FormUnzipArchiv : Form
 	{
-		private readonly Factors factor;
-
 		private readonly OpenFileDialog openFileDialog;
 
 		public FormUnzipArchiv(Factors factor)
 		{
-			this.factor = factor;
-
 			Button buttonUnzip = new Button();
 			buttonUnzip.Location = new Point(12, 12);
 			buttonUnzip.Size = new Size(150, 23);
