@@ -1,8 +1,8 @@
 /*
  * Tests of the debtor export's pages 2 and 3 (issue 6): the wizard "Debitoren exportieren" run from
- * the main window with two sample debtors ticked on page 1 and "Fertig" on the summary: archive,
- * transaction, overview, protocols page and "Beenden"; the limit-request file in the archive with
- * its password and the debtors stored as exported; "Fertig" without a debtor.
+ * the main window with two sample debtors ticked on page 1 and "Fertig" on the summary: transaction,
+ * overview, protocols page and "Beenden"; the limit-request file in the archive with its password
+ * and the debtors stored as exported; "Fertig" without a debtor.
  */
 using System;
 using System.Collections.Generic;
@@ -15,6 +15,7 @@ using TORDEREL.Factoring.Core;
 using TORDEREL.Factoring.FS.ObleZo.Presentation;
 using TORDEREL.Factoring.FS.ObleZo.Types;
 using TORDEREL.Factoring.Interfaces;
+using TORDEREL.Factoring.Presentation.Common;
 using TORDEREL.Factoring.WizardController;
 using Xunit;
 
@@ -25,28 +26,27 @@ namespace ObleZo.Tests
 		private const string Passwort = "Muster-2024";
 
 		[Fact]
-		public void ExportOfTwoDebtorsRecordsTransactionShowsProtocolsAndClosesOnBeenden()
+		public void ExportOfTwoDebtorsZipsTheLimitRequestFileRecordsTheTransactionAndShowsTheProtocols()
 		{
 			SampleClient client = SampleClient.Started();
-			using (MainForm main = client.OpenMainForm())
+			string archiv;
+			using (MainForm main = RunExport(client, 10001, 20001))
 			{
-				main.Show();
-				WizardController wizard = RunExport(main, 10001, 20001);
-
 				ITransaktion transaktion = client.Settings.TransactionManagerService.GetLastDebitorExportTransaktion(true);
 				Assert.True(DateTime.Now - transaktion.TransaktionsDatum < TimeSpan.FromMinutes(1));
 				List<string> dateien = transaktion.Dateien.Select(d => d.Dateiname).ToList();
 				Assert.Equal(3, dateien.Count);
 				Assert.StartsWith("Limitantrag_", dateien[0]);
-				Assert.True(File.Exists(Path.Combine(client.Mandant.ExportPfad, dateien[0])));
+				archiv = Path.Combine(client.Mandant.ExportPfad, dateien[0]);
+				Assert.True(File.Exists(archiv));
 				Assert.EndsWith(".csv", dateien[1]);
 				Assert.StartsWith("Limitanfrageprotokoll_", dateien[2]);
 
 				Form overview = WindowManager.GetInstance.GetWindow(IHForms.Overview);
 				Assert.Equal(transaktion.TransaktionsDatum.ToShortDateString() + " " + transaktion.TransaktionsDatum.ToShortTimeString(),
-					Find(overview, "textBoxLetzteDebExport").Text);
+					Ui.Find<TextBox>(overview, "textBoxLetzteDebExport").Text);
 
-				string protokoll = Find((Control)wizard.Controls[2], "textBoxProtocol").Text;
+				string protokoll = Ui.Find<TextBox>(Ui.Page<Control>(2), "textBoxProtocol").Text;
 				Assert.Contains("Limitanfrageprotokoll", protokoll);
 				Assert.Contains("10001;4711;Albrecht Werkzeuge KG", protokoll);
 				Assert.Contains("20001;4711;", protokoll);
@@ -58,28 +58,12 @@ namespace ObleZo.Tests
 				((Button)WzdFormMain.GetWzdFormMain("").NavigateFinish).PerformClick();
 				Assert.False(WzdFormMain.DoesWindowExist());
 			}
-		}
-
-		[Fact]
-		public void ArchiveHoldsLimitRequestFileOpensOnlyWithPasswordAndDebtorsAreStoredAsExported()
-		{
-			SampleClient client = SampleClient.Started();
-			string archiv;
-			using (MainForm main = client.OpenMainForm())
-			{
-				main.Show();
-				RunExport(main, 10001, 20001);
-				archiv = Path.Combine(client.Mandant.ExportPfad,
-					client.Settings.TransactionManagerService.GetLastDebitorExportTransaktion(true).Dateien[0].Dateiname);
-			}
-			// The temp folder was emptied into the archive.
+			// The temp folder was emptied into the archive, which opens only with the password.
 			Assert.Empty(Directory.GetFiles(DynaZipFilePathInfoService.Instanz.GetDebitorExportDateienUserTempDir));
-
 			string ziel = Path.Combine(client.Root, "entpackt");
 			Assert.ThrowsAny<Exception>(() => DynaZip.GetInstance("falsch").Unzip(archiv, ziel));
 			DynaZip.GetInstance(Passwort).Unzip(archiv, ziel);
-			string csv = Directory.GetFiles(ziel, "Limitantrag_*.csv").Single();
-			string[] zeilen = File.ReadAllLines(csv, Encoding.UTF8);
+			string[] zeilen = File.ReadAllLines(Directory.GetFiles(ziel, "Limitantrag_*.csv").Single(), Encoding.UTF8);
 			Assert.Equal(new[]
 			{
 				"AF-Nummer;Kunden-Nr.;Name;Strasse;PLZ;Ort;Land;Postfach;Telefon;Telefax;E-Mail;Limitantrag;Waehrung",
@@ -101,18 +85,17 @@ namespace ObleZo.Tests
 		public void FertigWithoutDebtorGivesMessageAndExportsNothing()
 		{
 			SampleClient client = SampleClient.Started();
-			using (MainForm main = client.OpenMainForm())
+			using (client.ShowWizard(WizardAction.DebitorExport))
 			{
-				main.Show();
-				WindowManager.GetInstance.ShowWizard(WizardAction.DebitorExport, main);
-				WzdFormSummary summary = (WzdFormSummary)WindowManager.GetInstance.WizardController.Controls[1];
+				WzdFormSummary summary = Ui.Page<WzdFormSummary>(1);
 				summary.ReadData();
-				Assert.Contains("Sie haben 0 Debitoren", Find(summary, "rtBx_Summary").Text);
+				Assert.Contains("Sie haben 0 Debitoren", Ui.Find<RichTextBox>(summary, "rtBx_Summary").Text);
 
-				bool weiter = true;
-				int meldungen = SampleClient.CloseDialogsDuring(() => weiter = summary.OnForwardClicked());
-				Assert.False(weiter);
-				Assert.Equal(1, meldungen);
+				using (var ui = new DialogDriver())
+				{
+					Assert.False(summary.OnForwardClicked());
+					Assert.Contains("Es wurde kein Debitor selektiert", Assert.Single(ui.Messages));
+				}
 				Assert.Null(client.Settings.TransactionManagerService.GetLastDebitorExportTransaktion(true));
 				Assert.Empty(Directory.GetFiles(client.Mandant.ExportPfad));
 				WindowManager.GetInstance.NavigateWizardToFinish(true);
@@ -120,39 +103,40 @@ namespace ObleZo.Tests
 		}
 
 		/// <summary>
-		/// Opens "Debitoren exportieren", gives the two debtors a limit request, ticks them on page 1,
+		/// Opens "Debitoren exportieren", gives the debtors a limit request, ticks them on page 1,
 		/// goes on with "Weiter" and "Fertig" (closing the export note the summary shows) and returns
-		/// the wizard, which then shows the protocols page.
+		/// the main window; the wizard then shows the protocols page.
 		/// </summary>
-		private static WizardController RunExport(MainForm main, params int[] konten)
+		private static MainForm RunExport(SampleClient client, params int[] konten)
 		{
-			SettingsService settings = SettingsService.GetInstance;
 			foreach (int konto in konten)
 			{
-				settings.DebManagerService.GetDebitors(DebitorFilterOpportunities.AlleDebitoren)[konto].Limit.LimitAnfrageBetrag = 25000m;
+				client.Settings.DebManagerService.GetDebitors(DebitorFilterOpportunities.AlleDebitoren)[konto].Limit.LimitAnfrageBetrag = 25000m;
 			}
-			WindowManager.GetInstance.ShowWizard(WizardAction.DebitorExport, main);
-			WizardController wizard = WindowManager.GetInstance.WizardController;
-			DataGridView grid = (DataGridView)Find((Control)wizard.Controls[0], "dGV_DebitorOverview");
-			DataTable table = (DataTable)((BindingSource)grid.DataSource).DataSource;
+			MainForm main = client.ShowWizard(WizardAction.DebitorExport);
+			DataTable table = Ui.Table(Ui.Find<DataGridView>(Ui.Page<Control>(0), "dGV_DebitorOverview"));
 			foreach (int konto in konten)
 			{
 				table.Select("ColumnKundenNr = '" + konto + "'")[0]["ColumnExport"] = true;
 			}
 			IWizardDialog dialog = WzdFormMain.GetWzdFormMain("");
 			((Button)dialog.NavigateNext).PerformClick();
-			Assert.Same(wizard.Controls[1], dialog.UIRoot.Controls[0]);
-			Assert.Contains("Sie haben " + konten.Length + " Debitoren", Find(dialog.UIRoot, "rtBx_Summary").Text);
+			Assert.Same(Ui.Page<Control>(1), dialog.UIRoot.Controls[0]);
+			Assert.Contains("Sie haben " + konten.Length + " Debitoren", Ui.Find<RichTextBox>(dialog.UIRoot, "rtBx_Summary").Text);
 
 			SettingsManager.Settings.ShowMessageExport = true;
-			Assert.Equal(1, SampleClient.CloseDialogsDuring(() => ((Button)dialog.Post).PerformClick()));
-			Assert.Same(wizard.Controls[2], dialog.UIRoot.Controls[0]);
-			return wizard;
-		}
-
-		private static Control Find(Control parent, string name)
-		{
-			return parent.Controls.Find(name, true).Single();
+			int notes = 0;
+			using (new DialogDriver().On<MessageWarningExport>(f =>
+			{
+				notes++;
+				f.DialogResult = DialogResult.OK;
+			}))
+			{
+				((Button)dialog.Post).PerformClick();
+			}
+			Assert.Equal(1, notes);
+			Assert.Same(Ui.Page<Control>(2), dialog.UIRoot.Controls[0]);
+			return main;
 		}
 	}
 }

@@ -1,10 +1,13 @@
 /*
- * Test helper: answers the modal windows a tested path opens, so the test does not block under xvfb.
- * A WinForms timer looks at the open windows: a MessageBox is closed (Yes or OK) and its text kept in
+ * Test helper, the one way the tests answer the modal windows a tested path opens, so that no test
+ * blocks under xvfb. A WinForms timer (it ticks inside modal loops too) looks at the open windows:
+ * a MessageBox is answered Yes or OK (YesNo sets the answer to a Yes/No box) and its text kept in
  * Messages; an InputBox gets the next queued value and OK (Cancel when the queue is empty); a window
- * of a type given to On<T> gets its action once, posted to its own message loop. After 30 s every
- * open window is cancelled, so a wrong path ends the test instead of hanging it; Dispose then
- * throws, as it does when an action threw.
+ * of a type given to On<T> gets its action each time it shows, posted to its own message loop.
+ * After 30 s every open window is cancelled, so a wrong path ends the test instead of hanging it;
+ * Dispose then throws, as it does when an action threw.
+ *
+ *   using (var ui = new DialogDriver().Input("12500").On<SelectBox>(f => ...)) { ...click... }
  */
 using System;
 using System.Collections.Generic;
@@ -22,17 +25,26 @@ namespace ObleZo.Tests
 		private readonly Dictionary<Type, Action<Form>> actions = new Dictionary<Type, Action<Form>>();
 		private readonly HashSet<Form> done = new HashSet<Form>();
 		private readonly DateTime started = DateTime.Now;
+		private Exception error;
 
 		public DialogDriver()
 		{
 			timer.Tick += Tick;
 			timer.Start();
+			// Under Mono, for a while after a main window was shown and closed, a message box ends at
+			// once (Cancel); throwaway boxes wait until one really shows.
+			for (int i = 0; i < 20 && Messages.Count == 0; i++)
+			{
+				MessageBox.Show(string.Empty);
+			}
+			Messages.Clear();
 		}
 
 		/// <summary>The texts of the MessageBoxes shown so far.</summary>
 		public List<string> Messages { get; } = new List<string>();
 
-		private Exception error;
+		/// <summary>The answer to a Yes/No box (default Yes).</summary>
+		public DialogResult YesNo { get; set; } = DialogResult.Yes;
 
 		public int PendingInputs
 		{
@@ -49,21 +61,17 @@ namespace ObleZo.Tests
 			return this;
 		}
 
-		/// <summary>Runs the action once on each window of type T that opens.</summary>
+		/// <summary>Runs the action each time a window of type T shows.</summary>
 		public DialogDriver On<T>(Action<T> action) where T : Form
 		{
 			actions[typeof(T)] = f => action((T)f);
 			return this;
 		}
 
-		public static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true).Single();
-		}
-
 		private void Tick(object sender, EventArgs e)
 		{
 			List<Form> open = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+			done.RemoveWhere(f => !open.Contains(f));
 			if ((DateTime.Now - started).TotalSeconds > 30)
 			{
 				error = error ?? new TimeoutException("Still open: " + string.Join(", ", open.Select(f => f.GetType().Name)));
@@ -76,7 +84,7 @@ namespace ObleZo.Tests
 				Type t = box.GetType();
 				Messages.Add((string)t.GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
 				var buttons = (MessageBoxButtons)t.GetField("msgbox_buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-				box.DialogResult = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
+				box.DialogResult = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? YesNo : DialogResult.OK;
 				return;
 			}
 			InputBox input = open.OfType<InputBox>().FirstOrDefault();

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using TORDEREL.Factoring.Core;
 using TORDEREL.Factoring.FS.ObleZo.Business;
@@ -23,11 +22,6 @@ namespace ObleZo.Tests
 	public class DispoTests
 	{
 		private const string D2Datei = "D2M4711.CSV";
-
-		private static T Feld<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-		}
 
 		private static IDebitor Debitor(SampleClient client, int konto)
 		{
@@ -51,13 +45,11 @@ namespace ObleZo.Tests
 		{
 			SampleClient client = SampleClient.Started();
 			string export = client.Mandant.ExportPfad;
-			using (MainForm main = client.OpenMainForm())
+			using (MainForm main = client.ShowWizard(WizardAction.Sync))
 			{
-				main.Show();
-				WindowManager.GetInstance.ShowWizard(WizardAction.Sync, main);
 				WzdFormMain dialog = WzdFormMain.GetWzdFormMain("");
 				WzdFormDebitorFileImport page = Assert.IsType<WzdFormDebitorFileImport>(dialog.UIRoot.Controls[0]);
-				DataTable rows = (DataTable)Feld<BindingSource>(page, "bindingSourceDebitorImport").DataSource;
+				DataTable rows = (DataTable)Ui.Field<BindingSource>(page, "bindingSourceDebitorImport").DataSource;
 				Assert.Equal(new[] { "10001", "20001" }, rows.Rows.Cast<DataRow>().Select(r => (string)r["ColumnKundenNr"]));
 				Assert.Equal(40000m.ToString("N2"), rows.Rows[0]["ColumnLimitantwort"]);
 				Assert.Equal("Limit erteilt", rows.Rows[0]["ColumLimitkennzeichen"]);
@@ -65,22 +57,25 @@ namespace ObleZo.Tests
 				((Button)dialog.NavigateNext).PerformClick();
 
 				Assert.IsType<WzdFormProtocols>(dialog.UIRoot.Controls[0]);
+				string protokoll = Ui.Find<TextBox>(dialog.UIRoot, "textBoxProtocol").Text;
+				Assert.StartsWith("Neue Rückmeldungen", protokoll);
+				Assert.Contains("Albrecht Werkzeuge KG", protokoll);
+				Assert.Contains(D2Datei, protokoll);
 				Assert.Equal(40000m, Debitor(client, 10001).Limit.LimitAntwortBetrag);
 				Assert.Equal(2m, Debitor(client, 20001).Limit.SaisonAnfrageBetrag);
 				Assert.Single(Directory.GetFiles(export, "Rueckdateien_*.zip"));
 				Assert.Empty(Directory.GetFiles(DynaZipFilePathInfoService.Instanz.GetDebitorImportDateienUserTempDir));
-				string protokoll = client.Settings.NeueRueckmeldungenProt.ToString();
-				Assert.Contains("Albrecht Werkzeuge KG", protokoll);
-				Assert.Contains(D2Datei, protokoll);
 				WindowManager.GetInstance.NavigateWizardToFinish(true);
 
 				// The same file again has no new data: the page says so and stays.
 				WindowManager.GetInstance.ShowWizard(WizardAction.Sync, main);
-				page = Assert.IsType<WzdFormDebitorFileImport>(WindowManager.GetInstance.WizardController.Controls[0]);
-				Assert.Empty(((DataTable)Feld<BindingSource>(page, "bindingSourceDebitorImport").DataSource).Rows);
-				bool weiter = true;
-				Assert.Equal(1, SampleClient.CloseDialogsDuring(() => weiter = page.OnForwardClicked()));
-				Assert.False(weiter);
+				page = Ui.Page<WzdFormDebitorFileImport>(0);
+				Assert.Empty(((DataTable)Ui.Field<BindingSource>(page, "bindingSourceDebitorImport").DataSource).Rows);
+				using (var ui = new DialogDriver())
+				{
+					Assert.False(page.OnForwardClicked());
+					Assert.StartsWith("Die ausgewählte Rückdatei beinhaltet keine neuen Daten.", Assert.Single(ui.Messages));
+				}
 				WindowManager.GetInstance.NavigateWizardToFinish(true);
 			}
 
@@ -102,13 +97,15 @@ namespace ObleZo.Tests
 			{
 				main.Show();
 
-				// D2M4713.CSV is missing: the question for another source is closed (not "Ja"), the file skipped.
-				int gefragt = SampleClient.CloseDialogsDuring(() => Feld<ToolStripMenuItem>(main, "toolStripMenuItemImportDispofile").PerformClick());
-
-				Assert.True(gefragt > 0);
+				// D2M4713.CSV is missing: the question for another source is answered No, the file skipped.
+				using (var ui = new DialogDriver { YesNo = DialogResult.No })
+				{
+					Ui.Field<ToolStripMenuItem>(main, "toolStripMenuItemImportDispofile").PerformClick();
+					Assert.Contains("D2M4713.CSV", Assert.Single(ui.Messages));
+				}
 				Form form = WindowManager.GetInstance.GetWindow(IHForms.DispoInfo);
-				DataGridView grid = Feld<DataGridView>(form, "dataGridViewDispoFile");
-				DataTable table = (DataTable)Feld<BindingSource>(form, "bindingSourceDispoInfo").DataSource;
+				DataGridView grid = Ui.Field<DataGridView>(form, "dataGridViewDispoFile");
+				DataTable table = (DataTable)Ui.Field<BindingSource>(form, "bindingSourceDispoInfo").DataSource;
 				Assert.Equal(27, table.Columns.Count);
 				Assert.Equal(new[] { "10001", "20001", "30005", "20002" }, table.Rows.Cast<DataRow>().Select(r => (string)r[2]));
 				Assert.Equal(4, grid.Rows.Count);

@@ -5,7 +5,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using TORDEREL.Factoring.Core;
 using TORDEREL.Factoring.FS.ObleZo.Presentation;
@@ -80,22 +79,12 @@ namespace ObleZo.Tests
 			"toolStripButtonOpos"
 		};
 
-		private static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-		}
-
-		private static void Call(object owner, string name, params object[] args)
-		{
-			owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
-		}
-
 		/// <summary>Clicks every relay the toolbar shows; none may throw on the active window.</summary>
 		private static void ClickShownRelays(MainForm main)
 		{
 			foreach (string name in Relays)
 			{
-				ToolStripItem item = Field<ToolStripItem>(main, name);
+				ToolStripItem item = Ui.Field<ToolStripItem>(main, name);
 				if (item.Available)
 				{
 					item.PerformClick();
@@ -114,25 +103,25 @@ namespace ObleZo.Tests
 
 			// A wizard page left its list commands on the toolbar; the options window (shown from
 			// the menu) then sets its own, where every list command throws.
-			Call(main, "GetInstance_ChangeVisibility", DisplayOptionButtons.Reload | DisplayOptionButtons.Filter | DisplayOptionButtons.Erase, new ArrayList(), 0m);
+			Ui.Call(main, "GetInstance_ChangeVisibility", DisplayOptionButtons.Reload | DisplayOptionButtons.Filter | DisplayOptionButtons.Erase, new ArrayList(), 0m);
 			Form optionen = WindowManager.GetInstance.GetWindow(IHForms.Mandantenoptionen);
-			Call(optionen, "FormMandantenOptionenShown", optionen, EventArgs.Empty);
-			Assert.False(Field<ToolStripItem>(main, "toolStripButtonMark").Available);
+			Ui.Call(optionen, "FormMandantenOptionenShown", optionen, EventArgs.Empty);
+			Assert.False(Ui.Field<ToolStripItem>(main, "toolStripButtonMark").Available);
 			ClickShownRelays(main);
 
 			// ? | Info
-			Call(main, "ActionInfoClick", main, EventArgs.Empty);
+			Ui.Call(main, "ActionInfoClick", main, EventArgs.Empty);
 			Form info = WindowManager.GetInstance.GetWindow(IHForms.Info);
 			Assert.Same(info, main.ActiveMdiChild);
-			Assert.Equal(Konfig.Instanz.ComponentVersion, Field<TextBox>(info, "txtb_Version").Text);
-			Assert.Equal("Copyright © TORDEREL eG, " + Konfig.Instanz.Copyright, Field<Label>(info, "lbl_copy").Text);
+			Assert.Equal(Konfig.Instanz.ComponentVersion, Ui.Field<TextBox>(info, "txtb_Version").Text);
+			Assert.Equal("Copyright © TORDEREL eG, " + Konfig.Instanz.Copyright, Ui.Field<Label>(info, "lbl_copy").Text);
 			ClickShownRelays(main);
 
 			// Fenster | Close All only hides the program's windows; the overview opens again.
-			Call(main, "CloseAllToolStripMenuItem_Click", main, EventArgs.Empty);
+			Ui.Call(main, "CloseAllToolStripMenuItem_Click", main, EventArgs.Empty);
 			Form overview = WindowManager.GetInstance.GetWindow(IHForms.Overview);
 			Assert.False(info.Visible || overview.Visible || info.IsDisposed || overview.IsDisposed);
-			Call(main, "ActionOverviewClick", main, EventArgs.Empty);
+			Ui.Call(main, "ActionOverviewClick", main, EventArgs.Empty);
 			Assert.Same(overview, main.ActiveMdiChild);
 			ClickShownRelays(main);
 

@@ -40,16 +40,23 @@ namespace ObleZo.Tests
 		/// <summary>The first page of the open-item wizard, opened as the main window opens it.</summary>
 		private static WzdFormAllOposExport OpenWizard(WizardAction action)
 		{
-			MainForm main = client.OpenMainForm();
-			main.Show();
-			WindowManager.GetInstance.ShowWizard(action, main);
-			return (WzdFormAllOposExport)WindowManager.GetInstance.WizardController.Controls[0];
+			client.ShowWizard(action);
+			return Ui.Page<WzdFormAllOposExport>(0);
 		}
 
-		private static DataTable Grid(WzdFormAllOposExport page)
+		private static DataGridView Grid(WzdFormAllOposExport page)
 		{
-			DataGridView grid = (DataGridView)page.Controls.Find("dGV_OposOverview", true)[0];
-			return (DataTable)((BindingSource)grid.DataSource).DataSource;
+			return Ui.Find<DataGridView>(page, "dGV_OposOverview");
+		}
+
+		private static IEnumerable<string> BelegNummern(WzdFormAllOposExport page)
+		{
+			return Ui.Table(Grid(page)).Rows.Cast<DataRow>().Select(row => (string)row["ColumnBelegNr"]);
+		}
+
+		private static string Protocol()
+		{
+			return Ui.Find<TextBox>(Ui.Page<Control>(2), "textBoxProtocol").Text;
 		}
 
 		private static IOPOS Beleg(SortedList<string, IOPOS> opos, string rechnungsNummer)
@@ -66,7 +73,7 @@ namespace ObleZo.Tests
 			page.ChangeVisibility += (option, list, s) => summe = s;
 			page.RefreshView();
 
-			DataTable rows = Grid(page);
+			DataTable rows = Ui.Table(Grid(page));
 			Assert.Equal(new[] { "GS-2024-001", "RE-2024-001", "RE-2024-002", "RE-2024-004", "SP-2024-001", "TR-2024-001" },
 				rows.Rows.Cast<DataRow>().Select(row => (string)row["ColumnBelegNr"]).OrderBy(nr => nr));
 			DataRow teilbezahlt = rows.Select("ColumnBelegNr = 'RE-2024-002'")[0];
@@ -80,19 +87,15 @@ namespace ObleZo.Tests
 		{
 			Start();
 			WzdFormAllOposExport page = OpenWizard(WizardAction.OffposExport);
-			SelectOpos dialog = SelectOpos.Instance;
-			Timer timer = new Timer { Interval = 50 };
-			timer.Tick += (sender, e) =>
+			using (new DialogDriver().On<SelectOpos>(dialog =>
 			{
-				timer.Stop();
 				dialog.Controls.OfType<TextBox>().First().Text = "RE-2024-002";
 				dialog.DialogResult = DialogResult.OK;
-			};
-			timer.Start();
-			page.Search();
-
-			DataGridView grid = (DataGridView)page.Controls.Find("dGV_OposOverview", true)[0];
-			Assert.Equal(new[] { "RE-2024-002" }, grid.SelectedRows.Cast<DataGridViewRow>().Select(row => (string)row.Cells["ColumnBelegNr"].Value));
+			}))
+			{
+				page.Search();
+			}
+			Assert.Equal(new[] { "RE-2024-002" }, Grid(page).SelectedRows.Cast<DataGridViewRow>().Select(row => (string)row.Cells["ColumnBelegNr"].Value));
 		}
 
 		[Fact]
@@ -142,19 +145,26 @@ namespace ObleZo.Tests
 		public void ExcludedItemMovesToTheExcludedViewAndReleaseBringsItBack()
 		{
 			SettingsService settings = Start();
-			IOPOS item = Beleg(settings.GeraffteOposToExport, "RE-2024-001");
-			settings.OposManagerService.ExcludeOpos(new List<IOPOS> { item },
-				settings.DebManagerService.GetDebitors(DebitorFilterOpportunities.Aktive), OposStatus.VomKundenAusgeblendet);
-
 			WzdFormAllOposExport page = OpenWizard(WizardAction.OffposExport);
-			Assert.Empty(Grid(page).Select("ColumnBelegNr = 'RE-2024-001'"));
+			Ui.Select(Grid(page), "ColumnBelegNr", "RE-2024-001");
+			using (var ui = new DialogDriver())
+			{
+				Ui.Menu(Grid(page), page, "oPOSVomFactoringAusschließenToolStripMenuItem");
+				Assert.Single(ui.Messages);
+			}
+			Assert.DoesNotContain("RE-2024-001", BelegNummern(page));
 			page.RefreshAll(1);
-			Assert.Equal(new[] { "RE-2024-001" }, Grid(page).Rows.Cast<DataRow>().Select(row => (string)row["ColumnBelegNr"]));
+			Assert.Equal(new[] { "RE-2024-001" }, BelegNummern(page));
 
-			item.Status = OposStatus.NeuEingelesen;
-			item.ExistInDB = false;
-			settings.OposManagerService.IncludeOpos(new List<IOPOS> { item });
-			Assert.Contains(item, settings.GeraffteOposToExport.Values);
+			Ui.Select(Grid(page), "ColumnBelegNr", "RE-2024-001");
+			using (var ui = new DialogDriver())
+			{
+				Ui.Menu(Grid(page), page, "oPOSFürFactoringFreigebenToolStripMenuItem");
+				Assert.Single(ui.Messages);
+			}
+			Assert.Empty(BelegNummern(page));
+			page.RefreshAll(0);
+			Assert.Contains("RE-2024-001", BelegNummern(page));
 			Assert.Empty(settings.RejectedOpenItemsList);
 		}
 
@@ -170,7 +180,7 @@ namespace ObleZo.Tests
 				settings.DebManagerService.GetDebitors(DebitorFilterOpportunities.Aktive), OposStatus.VomKundenAusgeblendet);
 
 			WzdFormAllOposExport page = OpenWizard(WizardAction.OffposExport);
-			string key = (string)Grid(page).Select("ColumnBelegNr = 'RE-2024-001'")[0]["ColumnOpKey"];
+			string key = (string)Ui.Table(Grid(page)).Select("ColumnBelegNr = 'RE-2024-001'")[0]["ColumnOpKey"];
 			page.SetBelegdateiName(key, "Scan-RE1.pdf");
 			WindowManager.GetInstance.WizardController.NavigateForward();
 			WindowManager.GetInstance.WizardController.NavigateForward();
@@ -191,6 +201,10 @@ namespace ObleZo.Tests
 			Assert.Equal(OposStatus.Exportiert, db[re1.FactoringId].Status);
 			Assert.Equal("Scan-RE1.pdf", db[re1.FactoringId].BelegdateiName);
 			Assert.Equal(OposStatus.VomKundenAusgeblendet, db[ausgeschlossen.FactoringId].Status);
+			string protokoll = Protocol();
+			Assert.StartsWith("OPOS-Exportprotokoll", protokoll);
+			Assert.Contains("10001;RE-2024-001;01.02.2024;", protokoll);
+			Assert.Contains("Anzahl: 5;", protokoll);
 
 			// A new start finds nothing new to export, the exclusion kept; the simulation lists the
 			// complete holdings again and records no transaction.
@@ -201,15 +215,18 @@ namespace ObleZo.Tests
 			Assert.Contains(ausgeschlossen.FactoringId, settings.RejectedOpenItemsList.Keys);
 
 			page = OpenWizard(WizardAction.OffposKomplettExport);
-			Assert.Contains(Grid(page).Rows.Cast<DataRow>(), row => (string)row["ColumnBelegNr"] == "RE-2024-001");
-			foreach (KeyValuePair<string, IOPOS> pair in settings.AlloposListGathered.ToList())
+			Assert.Contains(Ui.Table(Grid(page)).Rows.Cast<DataRow>(), row => (string)row["ColumnBelegNr"] == "RE-2024-001");
+			using (var ui = new DialogDriver())
 			{
-				if (string.IsNullOrEmpty(pair.Value.BelegdateiName) && (pair.Value.OPOSType == OposType.TypeRechnung || pair.Value.OPOSType == OposType.TypeGutschrift))
-					page.SetBelegdateiName(pair.Key, pair.Value.RechnungsNummer + ".pdf");
+				WindowManager.GetInstance.WizardController.NavigateForward();
+				WindowManager.GetInstance.WizardController.NavigateForward();
+				// Invoices without a document file: the page asks and Yes goes on; the summary says a
+				// simulation records no transaction.
+				Assert.Collection(ui.Messages,
+					m => Assert.StartsWith("Die Beleginformationen sind unvollständig.", m),
+					m => Assert.StartsWith("Es wurde keine Transaktion erzeugt.", m));
 			}
-			WindowManager.GetInstance.WizardController.NavigateForward();
-			Assert.False(settings.WorkFlowOposExport.DoOposExportWorkFlow(true, settings.Konfiguration.ExportPfad, new Action(settings.ClearOposLists),
-				settings.DebManagerService.GetDebitors(DebitorFilterOpportunities.exportierte), false, settings.Mandant.CreateBackup, settings.Konfiguration.Datapath));
+			Assert.Contains(";RE-2024-001;", Protocol());
 			string simulation = File.ReadAllText(Path.Combine(DynaZipFilePathInfoService.Instanz.GetOposExportDateienUserTempDir, WorkFlowOpExport.ExportDateiName));
 			Assert.Contains(";RE-2024-001;", simulation);
 			Assert.Equal(transaktion.TransaktionsDatum.ToString("s"), settings.TransactionManagerService.GetLastOPExportTransaktion(true).TransaktionsDatum.ToString("s"));

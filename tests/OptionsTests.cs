@@ -19,22 +19,16 @@ namespace ObleZo.Tests
 {
 	public class OptionsTests
 	{
-		private static T Find<T>(Control parent, string name) where T : Control
-		{
-			return DialogDriver.Find<T>(parent, name);
-		}
-
 		private static void Click(Control parent, string button)
 		{
-			Find<Button>(parent, button).PerformClick();
+			Ui.Find<Button>(parent, button).PerformClick();
 		}
 
 		/// <summary>Extras | Optionen in the main window; returns the options window it shows.</summary>
 		private static FormMandantenOptionen OpenFromMenu(MainForm main)
 		{
 			main.Show();
-			var item = (ToolStripMenuItem)typeof(MainForm).GetField("optionenToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
-			item.PerformClick();
+			Ui.Field<ToolStripMenuItem>(main, "optionenToolStripMenuItem").PerformClick();
 			var form = (FormMandantenOptionen)WindowManager.GetInstance.GetWindow(IHForms.Mandantenoptionen);
 			Assert.True(form.Visible);
 			return form;
@@ -43,7 +37,7 @@ namespace ObleZo.Tests
 		/// <summary>Konto hinzufügen until the queued inputs are used up (or the button is off).</summary>
 		private static void AddAll(FormGegenkonten fg, DialogDriver ui)
 		{
-			Button add = Find<Button>(fg, "btn_SearchAccount");
+			Button add = Ui.Find<Button>(fg, "btn_SearchAccount");
 			while (ui.PendingInputs > 0 && add.Enabled)
 			{
 				add.PerformClick();
@@ -65,9 +59,9 @@ namespace ObleZo.Tests
 		{
 			Directory.CreateDirectory(Path.Combine(folder, "In"));
 			Directory.CreateDirectory(Path.Combine(folder, "Out"));
-			Find<ComboBox>(form, "comboBoxInterfaceSolution").SelectedIndex = 1;
-			Find<TextBox>(form, "textBoxImportPath").Text = Path.Combine(folder, "In");
-			Find<TextBox>(form, "tBxExportpfad").Text = Path.Combine(folder, "Out");
+			Ui.Find<ComboBox>(form, "comboBoxInterfaceSolution").SelectedIndex = 1;
+			Ui.Find<TextBox>(form, "textBoxImportPath").Text = Path.Combine(folder, "In");
+			Ui.Find<TextBox>(form, "tBxExportpfad").Text = Path.Combine(folder, "Out");
 			ui.Input("12345");
 			Click(form, "buttonObligoNrHinzufuegen");
 		}
@@ -83,16 +77,16 @@ namespace ObleZo.Tests
 			{
 				FormMandantenOptionen form = OpenFromMenu(main);
 				Assert.Contains(ui.Messages, m => m.Contains("nur lesender Zugriff"));
-				Assert.False(Find<TextBox>(form, "tBxExportpfad").Enabled);
-				Assert.Equal(client.Mandant.ImportPfad.TrimEnd('\\') + "\\", Find<TextBox>(form, "textBoxImportPath").Text);
-				Assert.Equal((string)Factors.ObleZoInhouse, Find<ComboBox>(form, "comboBoxInterfaceSolution").SelectedItem);
-				Assert.Equal(client.Mandant.Obligonummern, Find<ListBox>(form, "listBoxAFNummern").Items.Cast<string>());
+				Assert.False(Ui.Find<TextBox>(form, "tBxExportpfad").Enabled);
+				Assert.Equal(client.Mandant.ImportPfad.TrimEnd('\\') + "\\", Ui.Find<TextBox>(form, "textBoxImportPath").Text);
+				Assert.Equal((string)Factors.ObleZoInhouse, Ui.Find<ComboBox>(form, "comboBoxInterfaceSolution").SelectedItem);
+				Assert.Equal(client.Mandant.Obligonummern, Ui.Find<ListBox>(form, "listBoxAFNummern").Items.Cast<string>());
 
-				Find<TextBox>(form, "tBxExportpfad").Text = export;
+				Ui.Find<TextBox>(form, "tBxExportpfad").Text = export;
 				ui.Input("54321");
 				Click(form, "buttonObligoNrHinzufuegen");
-				Find<CheckBox>(form, "checkBoxCreateBackup").Checked = true;
-				Find<CheckBox>(form, "cBxNk2").Checked = false;
+				Ui.Find<CheckBox>(form, "checkBoxCreateBackup").Checked = true;
+				Ui.Find<CheckBox>(form, "cBxNk2").Checked = false;
 				Click(form, "btnAccept");
 				Assert.False(form.Visible);
 			}
@@ -108,8 +102,8 @@ namespace ObleZo.Tests
 			using (new DialogDriver())
 			{
 				FormMandantenOptionen form = OpenFromMenu(main);
-				Assert.False(Find<CheckBox>(form, "checkBoxOposEingrenzen").Checked);
-				Assert.Equal(export + "\\", Find<TextBox>(form, "tBxExportpfad").Text);
+				Assert.False(Ui.Find<CheckBox>(form, "checkBoxOposEingrenzen").Checked);
+				Assert.Equal(export + "\\", Ui.Find<TextBox>(form, "tBxExportpfad").Text);
 			}
 		}
 
@@ -122,9 +116,8 @@ namespace ObleZo.Tests
 			{
 				FormMandantenOptionen form = OpenFromMenu(main);
 				// Ctrl+Shift+F12 unlocks the special revenue accounts, which the blocked licence locks.
-				Assert.False(Find<Button>(form, "buttonZusatzgegenkonten").Enabled);
-				typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
-					.Invoke(form, new object[] { new KeyEventArgs(Keys.Control | Keys.Shift | Keys.F12) });
+				Assert.False(Ui.Find<Button>(form, "buttonZusatzgegenkonten").Enabled);
+				Ui.Call(form, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Shift | Keys.F12));
 
 				Action<FormGegenkonten> addAllAndOk = fg =>
 				{
@@ -147,7 +140,7 @@ namespace ObleZo.Tests
 				ui.On<FormGegenkonten>(fg =>
 				{
 					AddAll(fg, ui);
-					DataGridView grid = Find<DataGridView>(fg, "dataGridView");
+					DataGridView grid = Ui.Find<DataGridView>(fg, "dataGridView");
 					grid.ClearSelection();
 					grid.Rows[1].Selected = true;
 					Click(fg, "btn_DeleteRow");
@@ -213,8 +206,8 @@ namespace ObleZo.Tests
 			{
 				FormMandantenOptionen form = OpenFromMenu(main);
 				FillValid(form, ui, folder);
-				Button accept = Find<Button>(form, "btnAccept");
-				TextBox export = Find<TextBox>(form, "tBxExportpfad");
+				Button accept = Ui.Find<Button>(form, "btnAccept");
+				TextBox export = Ui.Find<TextBox>(form, "tBxExportpfad");
 				export.Text = Path.Combine(folder, "Fehlt");
 				Assert.False(accept.Enabled);
 				export.Text = Path.Combine(folder, "Out");
@@ -235,7 +228,7 @@ namespace ObleZo.Tests
 					m => Assert.StartsWith("Der angegebene Exportpfad existiert nicht.", m),
 					m => Assert.StartsWith("Der angegebene Importpfad existiert nicht.", m));
 				Directory.CreateDirectory(Path.Combine(folder, "In"));
-				Find<TextBox>(form, "textBoxImportPath").Text = Path.Combine(folder, "In") + "\\";
+				Ui.Find<TextBox>(form, "textBoxImportPath").Text = Path.Combine(folder, "In") + "\\";
 				accept.PerformClick();
 				Assert.False(form.Visible);
 			}

@@ -6,17 +6,16 @@
  *   var client = SampleClient.Started();          // copy + start, Mandant != null
  *   MainForm main = client.OpenMainForm();        // new MainForm(client.Settings)
  *   client.Start();                               // a second start on the same folders
+ *   MainForm main = client.ShowWizard(WizardAction.Sync);  // main window shown, wizard opened
  *
- *   int shown = SampleClient.CloseDialogsDuring(() => ...);  // closes modal boxes the code shows
+ * Modal dialogs are answered by DialogDriver.
  *
  * Each start first clears the program's process-wide singletons (ResetProcessState), because in
  * the real program every start is a new process.
  */
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
-using System.Windows.Forms;
 using TORDEREL.Factoring.Core;
 using TORDEREL.Factoring.FS.ObleZo.Presentation;
 using TORDEREL.Factoring.Interfaces;
@@ -114,37 +113,15 @@ namespace ObleZo.Tests
 		}
 
 		/// <summary>
-		/// Runs the action while a timer closes every modal dialog (e.g. a MessageBox) the program
-		/// shows meanwhile, as a user would; returns how many it closed. Without it, a MessageBox
-		/// blocks the test run.
+		/// The main window on the started client, shown, with the wizard of the action opened from
+		/// it as its menu opens it (WindowManager.ShowWizard).
 		/// </summary>
-		public static int CloseDialogsDuring(Action action)
+		public MainForm ShowWizard(WizardAction action)
 		{
-			int closed = 0;
-			using (Timer timer = new Timer { Interval = 200 })
-			{
-				timer.Tick += (sender, e) =>
-				{
-					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-					{
-						if (form.Modal)
-						{
-							form.Close();
-							closed++;
-						}
-					}
-				};
-				timer.Start();
-				// Under Mono, for a while after a main window was shown and closed, a message box ends
-				// at once (Cancel); throwaway boxes wait until one really shows.
-				for (int i = 0; i < 20 && closed == 0; i++)
-				{
-					MessageBox.Show(string.Empty);
-				}
-				closed = 0;
-				action();
-			}
-			return closed;
+			MainForm main = OpenMainForm();
+			main.Show();
+			WindowManager.GetInstance.ShowWizard(action, main);
+			return main;
 		}
 
 		/// <summary>

@@ -24,11 +24,11 @@ namespace ObleZo.Tests
 			using (MainForm main = client.OpenMainForm())
 			{
 				Form overview = WindowManager.GetInstance.GetWindow(IHForms.Overview);
-				Assert.Equal("Musterfirma Maschinenbau GmbH", Find(overview, "textBoxName").Text);
-				Assert.Equal("Industriestraße 12", Find(overview, "textBoxStrasse").Text);
-				Assert.Equal("70173 Stuttgart", Find(overview, "textBoxPLZOrt").Text);
+				Assert.Equal("Musterfirma Maschinenbau GmbH", Ui.Find<TextBox>(overview, "textBoxName").Text);
+				Assert.Equal("Industriestraße 12", Ui.Find<TextBox>(overview, "textBoxStrasse").Text);
+				Assert.Equal("70173 Stuttgart", Ui.Find<TextBox>(overview, "textBoxPLZOrt").Text);
 				// The debtors' AF number 4711 became the client's contract number.
-				Assert.Equal("4711;", Find(overview, "textBoxFNr").Text);
+				Assert.Equal("4711;", Ui.Find<TextBox>(overview, "textBoxFNr").Text);
 				Assert.NotNull(WindowManager.GetInstance.GetWindow(IHForms.DispoInfo));
 			}
 			// A new client with a factor gets its import and export folders in its factoring folder.
@@ -121,10 +121,11 @@ namespace ObleZo.Tests
 			DataSet ds = Load(client);
 			ds.Tables["Info"].Rows[0]["Version"] = 20;
 			ds.WriteXml(client.DatabaseFile, XmlWriteMode.WriteSchema);
-			IMandantInhouse mandant = null;
-			int boxes = SampleClient.CloseDialogsDuring(() => mandant = client.Start());
-			Assert.Null(mandant);
-			Assert.Equal(1, boxes);
+			using (var ui = new DialogDriver())
+			{
+				Assert.Null(client.Start());
+				Assert.Single(ui.Messages);
+			}
 			Assert.Equal(20, Load(client).Tables["Info"].Rows[0]["Version"]);
 		}
 
@@ -163,13 +164,6 @@ namespace ObleZo.Tests
 			DataSet ds = new DataSet();
 			ds.ReadXml(client.DatabaseFile, XmlReadMode.ReadSchema);
 			return ds;
-		}
-
-		private static Control Find(Control parent, string name)
-		{
-			Control[] found = parent.Controls.Find(name, true);
-			Assert.Single(found);
-			return found[0];
 		}
 	}
 }
