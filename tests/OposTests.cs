@@ -75,7 +75,7 @@ namespace ObleZo.Tests
 
 			DataTable rows = Ui.Table(Grid(page));
 			Assert.Equal(new[] { "GS-2024-001", "RE-2024-001", "RE-2024-002", "RE-2024-004", "SP-2024-001", "TR-2024-001" },
-				rows.Rows.Cast<DataRow>().Select(row => (string)row["ColumnBelegNr"]).OrderBy(nr => nr));
+				BelegNummern(page).OrderBy(nr => nr));
 			DataRow teilbezahlt = rows.Select("ColumnBelegNr = 'RE-2024-002'")[0];
 			Assert.Equal(3950m, (decimal)teilbezahlt["ColumnBetragBasisWaehrung"]);
 			Assert.Equal("4711", teilbezahlt["ColumnAfNr"]);
