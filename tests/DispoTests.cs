@@ -138,7 +138,6 @@ namespace ObleZo.Tests
 			Assert.Equal("4711", info.FactoringNummer);
 			Assert.Equal(15000m, info.LimitAntwort);
 			Assert.Equal(2, info.LimitKennzeichen);
-			Assert.Equal(new DateTime(2024, 3, 1), info.LimitGueltigAb);
 			Assert.Equal(D2Datei, info.Dateiname);
 			Assert.Same(neu, workflow.MergeDispoAndLimitantragInfo());
 		}

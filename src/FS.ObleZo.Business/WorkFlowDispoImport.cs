@@ -26,7 +26,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		private const int FeldKundenNummer = 2;
 		private const int FeldLimit = 9;
 		private const int FeldLimitkennzeichen = 10;
-		private const int FeldLimitGueltigAb = 11;
 
 		private readonly IMandantInhouse mandant;
 		private readonly SortedList<int, IDebitor> debitoren;
@@ -158,10 +157,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 
 				decimal limit;
 				int kennzeichen;
-				DateTime gueltigAb;
 				decimal.TryParse(row[FeldLimit].ToString(), NumberStyles.Number, CultureInfo.InvariantCulture, out limit);
 				int.TryParse(row[FeldLimitkennzeichen].ToString(), out kennzeichen);
-				DateTime.TryParseExact(row[FeldLimitGueltigAb].ToString(), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out gueltigAb);
 
 				ret.Add(new RueckInfo
 				{
@@ -170,7 +167,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 					Debitor = debitor,
 					LimitAntwort = limit,
 					LimitKennzeichen = kennzeichen,
-					LimitGueltigAb = gueltigAb,
 					Dateiname = Path.GetFileName(datei),
 				});
 			}

@@ -21,8 +21,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Types
 
 		int LimitKennzeichen { get; }
 
-		DateTime LimitGueltigAb { get; }
-
 		/// <summary>Name of the return file the answer comes from.</summary>
 		string Dateiname { get; }
 	}

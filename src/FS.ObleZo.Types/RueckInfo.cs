@@ -17,8 +17,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Types
 
 		public int LimitKennzeichen { get; set; }
 
-		public DateTime LimitGueltigAb { get; set; }
-
 		public string Dateiname { get; set; }
 	}
 }
