@@ -215,9 +215,11 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
                 // The export and disposition items also sit on the toolbar, so the same flags
                 // value hides or shows them per child view.
+                // The complete-inventory export stays a Fullservice item, as in the constructor.
                 toolStripMenuItemOposExportKomplett.Visible =
                     ((displayOption & DisplayOptionButtons.ButtonOposkompletterexport) ==
-                     DisplayOptionButtons.ButtonOposkompletterexport);
+                     DisplayOptionButtons.ButtonOposkompletterexport) &&
+                    setService.Mandant.FactorID == Interfaces.Factors.ObleZoFullservice;
                 toolStripMenuItemOposExport.Visible =
                     ((displayOption & DisplayOptionButtons.ButtonOposexport) ==
                      DisplayOptionButtons.ButtonOposexport);

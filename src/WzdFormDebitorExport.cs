@@ -466,8 +466,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// Runs when the wizard goes forward. With no ticked row, it shows a message and stays on
         /// the page. Ticked rows with missing mandatory fields need confirmation: OK unticks those
         /// rows and continues without them, while Cancel stays. A non-empty
-        /// WithoutLimitantragDebitors also stays. Otherwise each still-ticked row's debtor is added
-        /// to the export service's list. Example: rows 1001 (valid) and 1002 (missing field) are
+        /// WithoutLimitantragDebitors also stays. Otherwise the export service's list is filled anew
+        /// with each still-ticked row's debtor. Example: rows 1001 (valid) and 1002 (missing field) are
         /// ticked and OK is pressed, so 1002 is unticked and only 1001 is handed over.
         /// </summary>
         public override bool OnForwardClicked()
@@ -518,6 +518,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                     return false;
                 }
                 //Zu exportierende Debitoren werden dem Transfer- Debitoren-Pool (settingsService.DebitorExportService.ToExportDebitors) hinzugefügt
+                settingsService.DebitorExportService.ToExportDebitors.Clear();
                 foreach (DataRow item in dataRowsForExport.Where(elem => elem["ColumnExport"].Equals(true)))
                 {
                     IDebitor debitor;

@@ -34,8 +34,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		}
 
 		/// <summary>
-		/// Shows the protocols of the wizard's action. After a debtor export the chosen debtors
-		/// have been handed over, so the export's selection is emptied for the next export.
+		/// Shows the protocols of the wizard's action.
 		/// </summary>
 		public override void ReadData()
 		{
@@ -46,7 +45,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 				case WizardAction.DebitorExport:
 					protokolle.Add(settings.RequestedLimits);
 					protokolle.Add(settings.DebitorExportProtocol);
-					settings.DebitorExportService.ToExportDebitors.Clear();
 					break;
 				case WizardAction.OffposExport:
 				case WizardAction.OffposKomplettExport:

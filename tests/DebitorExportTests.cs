@@ -52,8 +52,6 @@ namespace ObleZo.Tests
 				Assert.Contains("20001;4711;", protokoll);
 				Assert.Contains("Anzahl: 2;", protokoll);
 				Assert.Contains("Debitorenprotokoll", protokoll);
-				// The handed-over selection is used up; a next export starts empty.
-				Assert.Empty(client.Settings.DebitorExportService.ToExportDebitors);
 
 				((Button)WzdFormMain.GetWzdFormMain("").NavigateFinish).PerformClick();
 				Assert.False(WzdFormMain.DoesWindowExist());
@@ -123,6 +121,10 @@ namespace ObleZo.Tests
 			((Button)dialog.NavigateNext).PerformClick();
 			Assert.Same(Ui.Page<Control>(1), dialog.UIRoot.Controls[0]);
 			Assert.Contains("Sie haben " + konten.Length + " Debitoren", Ui.Find<RichTextBox>(dialog.UIRoot, "rtBx_Summary").Text);
+			// Back and forward again hands the ticked debtors over once.
+			((Button)dialog.NavigatePrevious).PerformClick();
+			((Button)dialog.NavigateNext).PerformClick();
+			Assert.Equal(konten.Length, client.Settings.DebitorExportService.ToExportDebitors.Count);
 
 			SettingsManager.Settings.ShowMessageExport = true;
 			int notes = 0;

@@ -93,6 +93,20 @@ namespace ObleZo.Tests
 		}
 
 		[Fact]
+		public void CompleteOpenItemExportStaysOnTheToolbarOfFullserviceClientsOnly()
+		{
+			foreach (Factors factor in new[] { Factors.ObleZoFullservice, Factors.ObleZoInhouse })
+			{
+				SampleClient client = SampleClient.Started(factor);
+				using (MainForm main = client.OpenMainForm())
+				{
+					Ui.Call(main, "GetInstance_ChangeVisibility", DisplayOptionButtons.OptionForm, new ArrayList(), 0m);
+					Assert.Equal(factor == Factors.ObleZoFullservice, Ui.Field<ToolStripItem>(main, "toolStripMenuItemOposExportKomplett").Available);
+				}
+			}
+		}
+
+		[Fact]
 		public void WindowsGetTheirToolbarInfoShowsVersionAndClosingEnds()
 		{
 			SampleClient client = SampleClient.Started();

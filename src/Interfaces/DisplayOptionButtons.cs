@@ -35,9 +35,9 @@ namespace TORDEREL.Factoring.Interfaces
 
 		// ---- sets raised by the windows
 		/// <summary>FormUeberblick: only the main window's own commands.</summary>
-		OptionForm = ButtonUeberblick | ButtonImportDispofile | ButtonDispofiles | ButtonOposexport | ButtonDebitorexport,
+		OptionForm = ButtonUeberblick | ButtonImportDispofile | ButtonDispofiles | ButtonOposexport | ButtonOposkompletterexport | ButtonDebitorexport,
 		/// <summary>FormMandantenOptionen, whose IMdiChild members all throw: only the main window's own commands.</summary>
-		Inhouse = ButtonUeberblick | ButtonImportDispofile | ButtonDispofiles | ButtonOposexport | ButtonDebitorexport,
+		Inhouse = OptionForm,
 		/// <summary>FormDispoInfo: the main window's own commands and refresh.</summary>
 		CurrentDispoButton = OptionForm | Refresh,
 		/// <summary>WzdFormAllOposExport: filter, refresh and search.</summary>
