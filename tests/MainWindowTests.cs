@@ -107,6 +107,18 @@ namespace ObleZo.Tests
 		}
 
 		[Fact]
+		public void ClosingAWizardGivesTheToolbarBackToTheWindowThatIsActiveThen()
+		{
+			SampleClient client = SampleClient.Started();
+			using (MainForm main = client.ShowWizard(WizardAction.DebitorExport))
+			{
+				((Button)WzdFormMain.GetWzdFormMain("").NavigateFinish).PerformClick();
+				Assert.IsType<FormUeberblick>(main.ActiveMdiChild);
+				ClickShownRelays(main);
+			}
+		}
+
+		[Fact]
 		public void WindowsGetTheirToolbarInfoShowsVersionAndClosingEnds()
 		{
 			SampleClient client = SampleClient.Started();

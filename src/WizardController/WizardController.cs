@@ -8,6 +8,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
+using TORDEREL.Factoring.Interfaces;
 
 namespace TORDEREL.Factoring.WizardController
 {
@@ -75,7 +76,14 @@ namespace TORDEREL.Factoring.WizardController
 				return;
 			}
 			finished = true;
+			Form parent = (dialog as Form)?.MdiParent;
 			dialog.Display = false;
+			// The window that becomes active sets the main toolbar again (LoadView, as on MDI activation,
+			// which Mono does not raise for a hidden child).
+			if (parent != null && parent.ActiveMdiChild != dialog)
+			{
+				(parent.ActiveMdiChild as IMdiChild)?.LoadView();
+			}
 		}
 
 		/// <summary>
