@@ -1,5 +1,6 @@
 /*
- * Keeps the debtors excluded from factoring: those whose IndividuellesFeld10 holds the client's exclusion marker (AusschlussKennzeichen).
+ * Keeps the debtors excluded from factoring: exactly those that DebitorFilterNotFactoringRejected
+ * drops, whose IndividuellesFeld10 holds the client's exclusion marker (AusschlussKennzeichen).
  */
 using TORDEREL.Factoring.FS.ObleZo.Types;
 using TORDEREL.Factoring.Interfaces;
@@ -9,18 +10,16 @@ namespace TORDEREL.Factoring.IH.Business.Common
 	/// <summary>
 	/// Vom Factoring ausgeschlossene Debitoren.
 	/// </summary>
-	public class DebitorFilterFactoringRejected : DebitorFilterBase
+	public class DebitorFilterFactoringRejected : DebitorFilterNotFactoringRejected
 	{
-		private readonly string ausschlussKennzeichen;
-
 		public DebitorFilterFactoringRejected(IMandantInhouse mandant)
+			: base(mandant)
 		{
-			ausschlussKennzeichen = mandant.AusschlussKennzeichen;
 		}
 
 		protected override bool Passt(IDebitor debitor)
 		{
-			return debitor.IndividuellesFeld10 == ausschlussKennzeichen;
+			return !base.Passt(debitor);
 		}
 	}
 }
