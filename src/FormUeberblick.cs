@@ -453,8 +453,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             {
                 // Uses the mandant held by SettingsService rather than m_Mandant; GetFullPath
                 // resolves a relative ExportPfad against the current directory and merges the
-                // doubled separator, so C:\Export\ becomes C:\Export\aktuellebelege.
-                string path = Path.GetFullPath(SettingsService.GetInstance.Mandant.ExportPfad + @"\aktuellebelege");
+                // doubled separator, so C:\Export\ becomes C:\Export\AktuelleBelege.
+                string path = Path.GetFullPath(SettingsService.GetInstance.Mandant.ExportPfad + @"\AktuelleBelege");
                 if (Directory.Exists(path) == false)
                 {
                     // Creating the folder first means Explorer always opens this folder and never

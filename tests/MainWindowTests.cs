@@ -40,13 +40,13 @@ namespace ObleZo.Tests
 		{
 			SampleClient client = SampleClient.Started();
 			string zip = Archiv(Passwort(client));
-			Assert.Equal(client.Mandant.ExportPfad, Path.GetDirectoryName(zip));
+			Assert.True(File.Exists(Path.Combine(client.Mandant.ExportPfad, Path.GetFileName(zip))));
 
 			using (FormUnzipArchiv dialog = new FormUnzipArchiv(client.Mandant.FactorID))
 			{
 				string ziel = FormUnzipArchiv.ZielOrdner(zip);
 				Assert.Null(dialog.Entpacken(zip, ziel));
-				Assert.Equal(Path.Combine(client.Mandant.ExportPfad, Path.GetFileNameWithoutExtension(zip)), ziel);
+				Assert.Equal(Path.GetFullPath(Path.Combine(client.Mandant.ExportPfad, Path.GetFileNameWithoutExtension(zip))), Path.GetFullPath(ziel));
 				Assert.Equal("Debitor;Limit\n10001;5000\n", File.ReadAllText(Path.Combine(ziel, "Limitantrag.csv")));
 				Assert.Equal("2 Debitoren exportiert\n", File.ReadAllText(Path.Combine(ziel, "Protokoll.txt")));
 			}

@@ -83,6 +83,35 @@ namespace ObleZo.Tests
 		}
 
 		[Fact]
+		public void ADocumentInTheFolderTheOverviewOpensIsFoundByTheOpenItemPage()
+		{
+			SettingsService settings = Start();
+			settings.Mandant.AutoIndexFile = true;
+			MainForm main = client.OpenMainForm();
+			main.Show();
+			// The overview's "Aktuelle Belege" opens its folder with explorer: a stand-in on the
+			// PATH notes the folder.
+			string bin = Path.Combine(client.Root, "bin"), ordner = Path.Combine(bin, "ordner");
+			Directory.CreateDirectory(bin);
+			File.WriteAllText(Path.Combine(bin, "explorer"), "#!/bin/sh\nprintf '%s' \"$1\" > \"$0.tmp\"; mv \"$0.tmp\" " + ordner + "\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "explorer")).WaitForExit();
+			Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+			Ui.Find<Button>(WindowManager.GetInstance.GetWindow(IHForms.Overview), "buttonAktuelleBelege").PerformClick();
+			Assert.True(System.Threading.SpinWait.SpinUntil(() => File.Exists(ordner), 5000));
+			File.WriteAllText(Path.Combine(File.ReadAllText(ordner), "RE-2024-001.pdf"), "%PDF");
+
+			using (var ui = new DialogDriver { YesNo = DialogResult.No })
+			{
+				WindowManager.GetInstance.ShowWizard(WizardAction.OffposExport, main);
+				Assert.StartsWith("In dem Ordner 'aktuelle Belege' befinden sich noch Dateien", Assert.Single(ui.Messages));
+			}
+			WzdFormAllOposExport page = Ui.Page<WzdFormAllOposExport>(0);
+			DataRow row = Ui.Table(Grid(page)).Select("ColumnBelegNr = 'RE-2024-001'")[0];
+			Assert.Equal("RE-2024-001.pdf", row["ColumnBelegImage"]);
+			Assert.Same(Ui.Field<object>(page, "imageVorhanden"), row["ColumnBelegInfo"]);
+		}
+
+		[Fact]
 		public void SearchSelectsTheMatchingRows()
 		{
 			Start();

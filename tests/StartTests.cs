@@ -32,7 +32,7 @@ namespace ObleZo.Tests
 				Assert.NotNull(WindowManager.GetInstance.GetWindow(IHForms.DispoInfo));
 			}
 			// A new client with a factor gets its import and export folders in its factoring folder.
-			Assert.Equal(Path.Combine(client.FactoringFolder, "Import"), client.Mandant.ImportPfad);
+			Assert.Equal(Path.Combine(client.FactoringFolder, @"Import\"), client.Mandant.ImportPfad);
 			Assert.True(Directory.Exists(client.Mandant.ExportPfad));
 		}
 

@@ -51,8 +51,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 			IMandantInhouse neu = mandant;
 			if (neu.FactorID == Factors.ObleZoFullservice || neu.FactorID == Factors.ObleZoInhouse)
 			{
-				neu.ImportPfad = Path.Combine(Konfig.Instanz.Datapath, "Import");
-				neu.ExportPfad = Path.Combine(Konfig.Instanz.Datapath, "Export");
+				neu.ImportPfad = Path.Combine(Konfig.Instanz.Datapath, @"Import\");
+				neu.ExportPfad = Path.Combine(Konfig.Instanz.Datapath, @"Export\");
 				Directory.CreateDirectory(neu.ImportPfad);
 				Directory.CreateDirectory(neu.ExportPfad);
 			}
