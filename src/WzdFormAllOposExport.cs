@@ -917,9 +917,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         }
 
         /// <summary>
-        /// Double-clicking a file name cell opens the file dialog; the chosen file's name goes to
-        /// the row and the item lists, and the file is copied into the document folder under the
-        /// document number with the detected extension, replacing a file of that name.
+        /// Double-clicking a file name cell opens the file dialog; the chosen file is copied into
+        /// the document folder under the document number with the detected extension, replacing a
+        /// file of that name, and the name of the copy goes to the row and the item lists.
         /// </summary>
         private void dGV_OposOverview_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -940,12 +940,12 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                         (bindingSourceOPOS.DataSource as DataTable).
                         Select(String.Format("ColumnOpKey = '{0}'", dGV_OposOverview.Rows[e.RowIndex].Cells["ColumnOpKey"].Value.ToString()))[0];
 
-                    itemToEdit["ColumnBelegImage"] = Path.GetFileName(openFileDialog.FileName);
-                    SetBelegdateiName(itemToEdit["ColumnOpKey"].ToString(), Path.GetFileName(openFileDialog.FileName));
+                    itemToEdit["ColumnBelegImage"] = itemToEdit["ColumnBelegNr"] + "." + filetype;
+                    SetBelegdateiName(itemToEdit["ColumnOpKey"].ToString(), itemToEdit["ColumnBelegImage"].ToString());
 
-                    // Example: with document number 4711 and a chosen file "a.pdf", the copy is
-                    // named "4711.pdf" while the row keeps "a.pdf".
-                    string destFile = path + "\\" + this.dGV_OposOverview.Rows[e.RowIndex].Cells["ColumnBelegNr"].Value + "." + filetype;
+                    // Example: with document number 4711 and a chosen file "a.pdf", the copy and the
+                    // name the row keeps are "4711.pdf".
+                    string destFile = path + "\\" + itemToEdit["ColumnBelegImage"];
 
                     // A failed copy is only written to the console; the file name set above stays
                     // in place.
@@ -1496,9 +1496,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 foreach (IOPOS newOpos in itemstoInclude)
                 {
                     if (SollHabenKennzeichen.Soll.Equals(newOpos.SollHaben))
-                        saldo += newOpos.Basisbetrag;
-                    else
                         saldo -= newOpos.Basisbetrag;
+                    else
+                        saldo += newOpos.Basisbetrag;
                 }
                 ChangeVisibility(default(DisplayOptionButtons), null, saldo);
 

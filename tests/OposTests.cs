@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using TORDEREL.Factoring.Core;
 using TORDEREL.Factoring.FS.ObleZo.Presentation;
@@ -146,6 +147,8 @@ namespace ObleZo.Tests
 		{
 			SettingsService settings = Start();
 			WzdFormAllOposExport page = OpenWizard(WizardAction.OffposExport);
+			decimal summe = -1;
+			page.ChangeVisibility += (option, list, s) => summe = s;
 			Ui.Select(Grid(page), "ColumnBelegNr", "RE-2024-001");
 			using (var ui = new DialogDriver())
 			{
@@ -155,6 +158,7 @@ namespace ObleZo.Tests
 			Assert.DoesNotContain("RE-2024-001", BelegNummern(page));
 			page.RefreshAll(1);
 			Assert.Equal(new[] { "RE-2024-001" }, BelegNummern(page));
+			Assert.Equal(11900m, summe);
 
 			Ui.Select(Grid(page), "ColumnBelegNr", "RE-2024-001");
 			using (var ui = new DialogDriver())
@@ -163,6 +167,8 @@ namespace ObleZo.Tests
 				Assert.Single(ui.Messages);
 			}
 			Assert.Empty(BelegNummern(page));
+			// Releasing the Soll item takes its amount off the excluded view's sum.
+			Assert.Equal(0m, summe);
 			page.RefreshAll(0);
 			Assert.Contains("RE-2024-001", BelegNummern(page));
 			Assert.Empty(settings.RejectedOpenItemsList);
@@ -175,6 +181,21 @@ namespace ObleZo.Tests
 			settings.Mandant.AutoIndexFile = true;
 			settings.Mandant.CreateBackup = true;
 			SettingsManager.Settings.ShowMessageExport = false;
+			// A simulation earlier in the run leaves its files in the temp folder (emptied first of
+			// what earlier runs left); the export's archive is still named after the export's start.
+			foreach (string alt in Directory.GetFiles(DynaZipFilePathInfoService.Instanz.GetOposExportDateienUserTempDir))
+				File.Delete(alt);
+			OpenWizard(WizardAction.OffposKomplettExport);
+			using (new DialogDriver())
+			{
+				WindowManager.GetInstance.WizardController.NavigateForward();
+				WindowManager.GetInstance.WizardController.NavigateForward();
+			}
+			WindowManager.GetInstance.NavigateWizardToFinish(true);
+			Thread.Sleep(1000);
+			string beginn = "OPExport_" + DateTime.Now.ToString("yyyyMMdd_HHmmss");
+			settings.ClearOposLists();
+			settings.OposManagerService.RefreshList(OposSynchronisation.DisoToSuedOPOS);
 			IOPOS ausgeschlossen = Beleg(settings.GeraffteOposToExport, "SP-2024-001");
 			settings.OposManagerService.ExcludeOpos(new List<IOPOS> { ausgeschlossen },
 				settings.DebManagerService.GetDebitors(DebitorFilterOpportunities.Aktive), OposStatus.VomKundenAusgeblendet);
@@ -186,9 +207,13 @@ namespace ObleZo.Tests
 			WindowManager.GetInstance.WizardController.NavigateForward();
 
 			ITransaktion transaktion = settings.TransactionManagerService.GetLastOPExportTransaktion(true);
-			Assert.NotNull(transaktion);
-			Assert.Single(Directory.GetFiles(settings.Mandant.ExportPfad, "OPExport_*.zip"));
-			string[] zeilen = File.ReadAllLines(Path.Combine(settings.Mandant.ExportPfad, transaktion.Dateien[1].Dateiname));
+			string archiv = Assert.Single(Directory.GetFiles(settings.Mandant.ExportPfad, "OPExport_*.zip"));
+			Assert.Equal(new[] { Path.GetFileName(archiv), WorkFlowOpExport.ExportDateiName, WorkFlowOpExport.ProtokollDateiName },
+				transaktion.Dateien.Select(d => d.Dateiname));
+			Assert.True(string.CompareOrdinal(Path.GetFileName(archiv), beginn) >= 0, archiv);
+			Assert.True(File.Exists(client.DatabaseFile + ".bak"));
+			DynaZip.GetInstance("Muster-2024").Unzip(archiv, Path.Combine(client.Root, "entpackt"));
+			string[] zeilen = File.ReadAllLines(Path.Combine(client.Root, "entpackt", WorkFlowOpExport.ExportDateiName));
 			Assert.Equal(WorkFlowOpExport.Kopfzeile, zeilen[0]);
 			Assert.Equal(6, zeilen.Length);
 			IOPOS re1 = Beleg(settings.OposManagerService.GetOpenItems(OposFilterOpportunities.None), "RE-2024-001");

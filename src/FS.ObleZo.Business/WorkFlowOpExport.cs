@@ -57,9 +57,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 			bool testlauf, bool createBackup, string datapath)
 		{
 			List<IOPOS> exportOpos = oposExportService.ToExportOpenItems;
-			string tempDir = DynaZipFilePathInfoService.Instanz.GetOposExportDateienUserTempDir;
-			foreach (string alt in Directory.GetFiles(tempDir))
+			foreach (string alt in Directory.GetFiles(DynaZipFilePathInfoService.Instanz.GetOposExportDateienUserTempDir))
 				File.Delete(alt);
+			string tempDir = DynaZipFilePathInfoService.Instanz.GetOposExportDateienUserTempDir;
 
 			string exportDatei = Path.Combine(tempDir, ExportDateiName);
 			File.WriteAllText(exportDatei, GetExportText(exportOpos, debitoren), Encoding.UTF8);
@@ -71,19 +71,13 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 			bool transaktion = false;
 			if (!komplett && !testlauf)
 			{
+				if (createBackup && File.Exists(dbService.PathToDb))
+					File.Copy(dbService.PathToDb, dbService.PathToDb + ".bak", true);
 				Speichern(exportOpos);
 
-				string ordner = "OPExport_" + DateTime.Now.ToString("yyyyMMdd_HHmmss");
-				if (createBackup)
-				{
-					string backup = Path.Combine(exportPfad, ordner);
-					Directory.CreateDirectory(backup);
-					File.Copy(exportDatei, Path.Combine(backup, ExportDateiName), true);
-					File.Copy(protokollDatei, Path.Combine(backup, ProtokollDateiName), true);
-				}
 				transactionManagerService.AddOPExportTransaktion(new List<string>
 				{
-					ordner, Path.Combine(ordner, ExportDateiName), Path.Combine(ordner, ProtokollDateiName)
+					Path.GetFileName(DynaZipFilePathInfoService.Instanz.GetOposExportDateienZipFile), ExportDateiName, ProtokollDateiName
 				});
 				transaktion = true;
 			}
