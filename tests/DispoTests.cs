@@ -1,8 +1,9 @@
 /*
  * Tests of the factor's return files (Part 7): the "Rückdateien synchronisieren" wizard, the
  * "Dispoinformationen" window, reading a D2 dispo file, the merge of the new limit answers, the
- * sync into the debtors and a malformed file. The sample client carries D2M4711.CSV in its import
- * folder (debtors 10001 and 20001 known, 30005 unknown).
+ * sync into the debtors (only its own files, only the answers its page lists) and a malformed
+ * file. The sample client carries D2M4711.CSV in its import folder (debtors 10001 and 20001 known,
+ * 30005 unknown).
  */
 using System;
 using System.Collections.Generic;
@@ -10,6 +11,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 using TORDEREL.Factoring.Core;
 using TORDEREL.Factoring.FS.ObleZo.Business;
 using TORDEREL.Factoring.FS.ObleZo.Presentation;
@@ -85,6 +87,55 @@ namespace ObleZo.Tests
 			Assert.Equal(40000m, debitor.Limit.LimitAntwortBetrag);
 			Assert.Equal(1m, debitor.Limit.SaisonAnfrageBetrag);
 			Assert.Equal(LimitStatus.LimitAntwortErhalten, debitor.Limit.StatusLimitStatusID);
+		}
+
+		[Fact]
+		public void SyncZipsOnlyItsOwnFilesAfterARefusedSync()
+		{
+			SampleClient client = SampleClient.Started();
+			client.Mandant.Obligonummern = new List<string> { "4711", "4712" };
+			string falsch = Path.Combine(client.Mandant.ImportPfad, "D2M4712.CSV");
+			File.WriteAllLines(falsch, new[] { Zeile("20002", "5000", "4", 26, "4712") });
+			using (MainForm main = client.ShowWizard(WizardAction.Sync))
+			{
+				WzdFormMain dialog = WzdFormMain.GetWzdFormMain("");
+				using (var ui = new DialogDriver())
+				{
+					((Button)dialog.NavigateNext).PerformClick();
+					Assert.StartsWith("Beim verarbeiten der Rückdatei", Assert.Single(ui.Messages));
+				}
+				WindowManager.GetInstance.NavigateWizardToFinish(true);
+
+				// The faulty file removed, the next sync zips D2M4711.CSV alone.
+				File.Delete(falsch);
+				WindowManager.GetInstance.ShowWizard(WizardAction.Sync, main);
+				Assert.True(Ui.Page<WzdFormDebitorFileImport>(0).OnForwardClicked());
+				WindowManager.GetInstance.NavigateWizardToFinish(true);
+			}
+			using (ZipFile zip = new ZipFile(Assert.Single(Directory.GetFiles(client.Mandant.ExportPfad, "Rueckdateien_*.zip"))))
+			{
+				Assert.Equal(new[] { D2Datei }, zip.Cast<ZipEntry>().Select(e => e.Name));
+			}
+		}
+
+		[Fact]
+		public void SyncStoresOnlyTheAnswersItsPageLists()
+		{
+			SampleClient client = SampleClient.Started(Factors.ObleZoFullservice);
+			File.WriteAllLines(Path.Combine(client.Mandant.ImportPfad, D2Datei), new[] { Zeile("10001", "40000", "1", vertrag: "0"), Zeile("20001", "15000", "2") });
+			using (client.ShowWizard(WizardAction.Sync))
+			{
+				WzdFormMain dialog = WzdFormMain.GetWzdFormMain("");
+				DataTable rows = (DataTable)Ui.Field<BindingSource>(dialog.UIRoot.Controls[0], "bindingSourceDebitorImport").DataSource;
+				Assert.Equal("20001", Assert.Single(rows.Rows.Cast<DataRow>())["ColumnKundenNr"]);
+
+				((Button)dialog.NavigateNext).PerformClick();
+
+				Assert.DoesNotContain("Albrecht Werkzeuge KG", Ui.Find<TextBox>(dialog.UIRoot, "textBoxProtocol").Text);
+				Assert.NotEqual(40000m, Debitor(client, 10001).Limit.LimitAntwortBetrag);
+				Assert.Equal(15000m, Debitor(client, 20001).Limit.LimitAntwortBetrag);
+				WindowManager.GetInstance.NavigateWizardToFinish(true);
+			}
 		}
 
 		[Fact]

@@ -62,8 +62,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		}
 
 		/// <summary>
-		/// Looks for the client's D2 files in its import folder and copies them into the temp folder
-		/// of the imported files (zipped after the synchronisation).
+		/// Looks for the client's D2 files in its import folder and copies them into the emptied temp
+		/// folder of the imported files (zipped after the synchronisation).
 		/// </summary>
 		public void GetNewFiles(string dataPath)
 		{
@@ -71,6 +71,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 			if (string.IsNullOrEmpty(mandant.ImportPfad))
 				return;
 
+			foreach (string alt in Directory.GetFiles(DynaZipFilePathInfoService.Instanz.GetDebitorImportDateienUserTempDir))
+				File.Delete(alt);
 			string tempDir = DynaZipFilePathInfoService.Instanz.GetDebitorImportDateienUserTempDir;
 			foreach (string name in GetD2Dateinamen(mandant))
 			{
@@ -106,8 +108,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		/// <summary>
 		/// The new limit answers of the files found, one per debtor (key: the debtor's account
 		/// number): answers that differ from the debtor's stored answer or limit code, or that
-		/// answer a pending limit request. Lines of unknown debtors are left out. Kept until
-		/// ResetRueckinfo.
+		/// answer a pending limit request. Lines of unknown debtors and lines whose contract number
+		/// is 0 or not one of the client's are left out. Kept until ResetRueckinfo.
 		/// </summary>
 		public SortedList<int, IRueckInfo> MergeDispoAndLimitantragInfo()
 		{
@@ -119,7 +121,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 			{
 				foreach (RueckInfo info in LeseDispoDatei(datei, debitoren))
 				{
-					if (IstNeu(info))
+					if (IstNeu(info) && info.FactoringNummer != "0" && !string.IsNullOrEmpty(info.FactoringNummer)
+						&& mandant.Obligonummern.Contains(info.FactoringNummer))
 						rueckInfos[info.KundenNummer] = info;
 				}
 			}
