@@ -206,7 +206,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             InitializeComponent();
 
             settingsService = SettingsService.GetInstance;
-            WithoutLimitantragDebitors = new SortedList<IDebitor, string>();
+            WithoutLimitantragDebitors = new SortedList<IDebitor, string>(Comparer<IDebitor>.Create((a, b) => a.KontonummerRewe.CompareTo(b.KontonummerRewe)));
 
             settingsService.DebManagerService.DebitorListChanged += DebitorListChanged;
             dGV_DebitorOverview.SelectionChanged += DGvDebitorOverviewSelectionChanged;
@@ -465,8 +465,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// <summary>
         /// Runs when the wizard goes forward. With no ticked row, it shows a message and stays on
         /// the page. Ticked rows with missing mandatory fields need confirmation: OK unticks those
-        /// rows and continues without them, while Cancel stays. A non-empty
-        /// WithoutLimitantragDebitors also stays. Otherwise the export service's list is filled anew
+        /// rows and continues without them, while Cancel stays. A still-ticked debtor without a limit request, kept in
+        /// WithoutLimitantragDebitors, also stays. Otherwise the export service's list is filled anew
         /// with each still-ticked row's debtor. Example: rows 1001 (valid) and 1002 (missing field) are
         /// ticked and OK is pressed, so 1002 is unticked and only 1001 is handed over.
         /// </summary>
@@ -509,6 +509,13 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                     }
                 }
                 // falls debitoren ohne limit vorhanden sind werden diese angezeigt und die users auf den wizard-seite kann nicht weiter navigiert werden
+                WithoutLimitantragDebitors.Clear();
+                foreach (IDebitor debitor in dataRowsForExport.Where(elem => elem["ColumnExport"].Equals(true))
+                    .Select(elem => settingsService.DebManagerService.GetDebitors(debitorSelection)[int.Parse(elem["ColumnKundenNr"].ToString())])
+                    .Where(elem => elem.Limit.LimitAnfrageBetrag == 0))
+                {
+                    WithoutLimitantragDebitors.Add(debitor, debitor.Name);
+                }
                 if (WithoutLimitantragDebitors.Count > 0)
                 {
                     MessageBox.Show(Strings.WzdFormDebitorExport_OnForwardClicked_, FormVersionInfo.ProgrammName,

@@ -1,7 +1,7 @@
 /*
  * Tests of the first page of "Debitoren exportieren" (WzdFormDebitorExport) as the main window opens
  * it through WindowManager.ShowWizard(WizardAction.DebitorExport): the nine views of its combo box,
- * limits, exclusion and inclusion, AF numbers, search, copy, "Weiter", and the validity rules
+ * limits, exclusion and inclusion, AF numbers, search, copy, Aktualisieren, "Weiter", and the validity rules
  * behind it (FeldinhaltFacade). Modal dialogs are answered by DialogDriver.
  */
 using System;
@@ -273,6 +273,7 @@ namespace ObleZo.Tests
 				Assert.False(FeldinhaltFacade.IsValid(longName, page.Client.Mandant, out message));
 				Assert.DoesNotContain(Resources.Pflichtfeld, message);
 
+				page.Debitor(10001).Limit.LimitAnfrageBetrag = page.Debitor(20001).Limit.LimitAnfrageBetrag = 25000m;
 				page.Form.SelectAllDebitors();
 				page.Client.Settings.DebitorExportService.ToExportDebitors.Clear();
 				using (var ui = new DialogDriver())
@@ -282,6 +283,53 @@ namespace ObleZo.Tests
 				}
 				Assert.Equal(new[] { 10001, 20001 },
 					page.Client.Settings.DebitorExportService.ToExportDebitors.Select(d => d.KontonummerRewe).ToArray());
+			}
+		}
+
+		[Fact]
+		public void WeiterRefusesTickedDebtorsWithoutALimitRequest()
+		{
+			using (Page page = Open())
+			{
+				page.Debitor(10001).Limit.LimitAnfrageBetrag = 25000m;
+				page.Client.Settings.DebitorExportService.ToExportDebitors.Clear();
+				foreach (int konto in new[] { 10001, 10002, 20001 })
+				{
+					page.Row(konto)["ColumnExport"] = true;
+				}
+				using (var ui = new DialogDriver())
+				{
+					Assert.False(page.Form.OnForwardClicked());
+					Assert.Equal(Resources.WzdFormDebitorExport_OnForwardClicked_, Assert.Single(ui.Messages));
+				}
+				Assert.Empty(page.Client.Settings.DebitorExportService.ToExportDebitors);
+
+				page.Row(10002)["ColumnExport"] = page.Row(20001)["ColumnExport"] = false;
+				Assert.True(page.Form.OnForwardClicked());
+				Assert.Equal(10001, page.Client.Settings.DebitorExportService.ToExportDebitors.Single().KontonummerRewe);
+			}
+		}
+
+		[Fact]
+		public void AktualisierenReadsNewAndChangedDebtorsFromTheAccountingAgain()
+		{
+			using (Page page = Open())
+			{
+				string file = Path.Combine(page.Client.Datenpfad, "debitoren.xml");
+				XDocument doc = XDocument.Load(file);
+				XElement albrecht = doc.Root.Elements().Single(e => (string)e.Element("KontoNummer") == "10001");
+				albrecht.Element("Strasse").Value = "Neue Straße 5";
+				XElement neu = new XElement(albrecht);
+				neu.Element("KontoNummer").Value = "10005";
+				doc.Root.Add(neu);
+				doc.Save(file);
+
+				Ui.Field<ToolStripButton>(page.Main, "toolStripButtonRefresh").PerformClick();
+				Assert.Equal(new[] { "10001", "10002", "10005", "20001" }, page.Show(0));
+				Assert.Equal("Neue Straße 5", page.Row(10001)["ColumnStrasse"]);
+				SortedList<int, IDebitor> gespeichert = page.Client.Settings.DBService.Procedures.RefreshDebitoren();
+				Assert.Equal("Neue Straße 5", gespeichert[10001].Strasse);
+				Assert.True(gespeichert.ContainsKey(10005));
 			}
 		}
 	}

@@ -21,8 +21,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 
 		private readonly IDebitorFilter[] filter;
 
-		private SortedList<int, IDebitor> debitoren;
-
 		private DebitorImportServicePro(IMandantInhouse mandant, IDebitorFilter[] filter)
 		{
 			this.mandant = mandant;
@@ -38,17 +36,13 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		}
 
 		/// <summary>
-		/// Die Debitoren der Buchhaltung; beim ersten Zugriff gelesen.
+		/// Die Debitoren der Buchhaltung; bei jedem Zugriff neu gelesen.
 		/// </summary>
 		public SortedList<int, IDebitor> Debitoren
 		{
 			get
 			{
-				if (debitoren == null)
-				{
-					debitoren = LeseDebitoren();
-				}
-				return debitoren;
+				return LeseDebitoren();
 			}
 		}
 
