@@ -379,6 +379,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             // 
             this.btnCancel.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Enabled = false;
             this.btnCancel.Location = new System.Drawing.Point(224, 672);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(104, 23);

@@ -5,9 +5,8 @@
  * trailing backslashes and decode the six-character range string. UpdateLocalMandant reads the
  * same properties back into the client object. CheckValues runs again after every path or
  * contract-number change and enables or disables the accept button. BtnAcceptClick sets formClose,
- * and FormClosing cancels the close without it, unless the user cancelled (Abbrechen), which closes
- * without saving; the client object is written to the database only when the form was opened from
- * the menu.
+ * and FormClosing cancels the close without it; the client object is written to the database only
+ * when the form was opened from the menu.
  */
 #region Using directives
 
@@ -34,8 +33,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 	public partial class FormMandantenOptionen : Form, IMdiChild, IInbetriebnahme
 	{
 		/// <summary>
-		/// Set only by a successful accept; FormClosing cancels every close but Abbrechen while this
-		/// is false.
+		/// Set only by a successful accept; FormClosing cancels every close while this is false, so
+		/// it controls whether the form can close at all.
 		/// </summary>
 		private bool formClose;
 		/// <summary>
@@ -817,8 +816,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		/// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
 		private void BtnCancelClick(object sender, EventArgs e)
 		{
-			// The button's DialogResult is Cancel, so FormMandantenOptionenFormClosing lets the form
-			// close without copying or saving; the modal dialog returns Cancel.
+			// Goes through FormMandantenOptionenFormClosing, which still copies and, for menu
+			// calls, saves the settings before deciding whether to cancel.
 			Close();
 		}
 
@@ -969,14 +968,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		/// <param name="e">The <see cref="System.Windows.Forms.FormClosingEventArgs"/> instance containing the event data.</param>
 		private void FormMandantenOptionenFormClosing(object sender, FormClosingEventArgs e)
 		{
-			// Abbrechen closes without copying or saving.
-			if (DialogResult == DialogResult.Cancel)
-			{
-				return;
-			}
-
-			// Runs on every other close attempt, even one that is cancelled below, so the shared
-			// client object always reflects the controls.
+			// Runs on every close attempt, even one that is cancelled below, so the shared client
+			// object always reflects the controls.
 			this.UpdateLocalMandant();
 			
 			// Only menu calls persist here; other callers get the values through the client

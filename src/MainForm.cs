@@ -308,6 +308,11 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         private void CascadeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             LayoutMdi(MdiLayout.Cascade);
+            // Mono's cascade ignores MinimumSize; a larger window makes the MDI area scroll.
+            foreach (Form child in MdiChildren)
+            {
+                child.Size = new System.Drawing.Size(Math.Max(child.Width, child.MinimumSize.Width), Math.Max(child.Height, child.MinimumSize.Height));
+            }
         }
 
         private void TileVerticalToolStripMenuItem_Click(object sender, EventArgs e)
@@ -457,7 +462,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             intendedWindow.MdiParent = this;
             // The cascade rearranges the children that are already open before the new window's
             // state is applied; a maximized state then overrides the cascade for this window.
-            LayoutMdi(MdiLayout.Cascade);
+            CascadeToolStripMenuItem_Click(this, EventArgs.Empty);
             intendedWindow.WindowState = state;
             intendedWindow.Show();
         }

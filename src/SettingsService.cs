@@ -790,6 +790,11 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 					mandant = MandantInhouse.CreateInstance(MandantKey);
 					mandantImportServ = MandantImportServicePro.GetService();
 					mandantImportServ.Init(ref mandant);
+					// Set before the selection, so that the first-run dialog shows these options and keeps
+					// what the user ticks.
+					mandant.ZahlungsbedingungenFromDebitor = ZahlungsbedingungenFromDebitor;
+					mandant.CreateBackup = createbackup;
+					mandant.AutoIndexFile = autoindexfile;
 
 				    selectMandantFactorService = SelectMandantFactorService.CreateService(
 				        DBService,
@@ -807,7 +812,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                         mandant.AusschlussKennzeichen = "nein";
 
                         //FormMandantenOptionen
-                        mandant.ZahlungsbedingungenFromDebitor = ZahlungsbedingungenFromDebitor;
                         mandant.UnklareAbzuege = unklareAbzuege;
                         mandant.UnklareZahlungen = unklareZahlungen;
                         // Special accounts for other debit items, credit notes and partial
@@ -816,8 +820,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                         mandant.kontenSonstigeSollPosten = SondergegenkontoSonstigeSollpostenFunction.GetService(GetInstance.Konfiguration.Datapath).Sondergegenkonten;
                         mandant.kontenGutschriften = SondergegenkontoGutschriftenFunction.GetService(GetInstance.Konfiguration.Datapath).Sondergegenkonten;
                         mandant.kontenTeilrechnungen = SondergegenkontoTeilrechnungenFunction.GetService(GetInstance.Konfiguration.Datapath).Sondergegenkonten;
-                        mandant.CreateBackup = createbackup;
-                        mandant.AutoIndexFile = autoindexfile;
                         mandant.BuSchluessel = SondergegenkontoTaxBuFunction.GetService(GetInstance.Konfiguration.Datapath).Sondergegenkonten;
 
                         #region MandantenOptionen

@@ -108,6 +108,19 @@ namespace ObleZo.Tests
 		}
 
 		[Fact]
+		public void MenuDialogKeepsItsMinimumSizeInTheCascade()
+		{
+			SampleClient client = SampleClient.Started();
+			using (MainForm main = client.OpenMainForm())
+			using (new DialogDriver())
+			{
+				FormMandantenOptionen form = OpenFromMenu(main);
+				// Opening cascades the MDI windows; the buttons at the bottom stay within the window.
+				Assert.True(form.Width >= form.MinimumSize.Width && form.Height >= form.MinimumSize.Height, form.Size.ToString());
+			}
+		}
+
+		[Fact]
 		public void CounterAccountButtonsSaveEachListForTheNextStart()
 		{
 			SampleClient client = SampleClient.Started();
@@ -167,7 +180,7 @@ namespace ObleZo.Tests
 		}
 
 		[Fact]
-		public void FirstRunDialogOkGivesTheClientAndCancelGivesNull()
+		public void FirstRunDialogOkGivesTheClientAndAbbrechenIsDisabled()
 		{
 			SampleClient client = SampleClient.Copy();
 			string folder = Path.Combine(client.Root, "Factoringdateien");
@@ -186,14 +199,42 @@ namespace ObleZo.Tests
 			Assert.Contains("12345", client.Mandant.Obligonummern);
 
 			// The stored client starts without the dialog; with its export folder gone the dialog
-			// opens again, and Abbrechen gives no client.
+			// opens again, where Abbrechen is disabled: Übernehmen ends it.
 			Assert.NotNull(client.Start((Factors)0));
 			Directory.Delete(Path.Combine(folder, "Out"));
 			using (var ui = new DialogDriver())
 			{
-				ui.On<FormMandantenOptionen>(form => Click(form, "btnCancel"));
-				Assert.Null(client.Start((Factors)0));
+				ui.On<FormMandantenOptionen>(form =>
+				{
+					Assert.False(Ui.Find<Button>(form, "btnCancel").Enabled);
+					FillValid(form, ui, folder);
+					Click(form, "btnAccept");
+				});
+				Assert.NotNull(client.Start((Factors)0));
 			}
+		}
+
+		[Fact]
+		public void FirstRunDialogKeepsItsCheckBoxesForTheNextStart()
+		{
+			SampleClient client = SampleClient.Copy();
+			using (var ui = new DialogDriver())
+			{
+				ui.On<FormMandantenOptionen>(form =>
+				{
+					FillValid(form, ui, Path.Combine(client.Root, "Factoringdateien"));
+					foreach (string box in new[] { "checkBoxZahlungsbedingungVonDebitor", "checkBoxCreateBackup", "checkBoxAutoIndexFile" })
+					{
+						Ui.Find<CheckBox>(form, box).Checked = true;
+					}
+					Click(form, "btnAccept");
+				});
+				client.Start((Factors)0);
+			}
+			// Closing the main window saves the options into specificconfiguration.xml.
+			client.OpenMainForm().Dispose();
+			IMandantInhouse mandant = client.Start();
+			Assert.True(mandant.ZahlungsbedingungenFromDebitor && mandant.CreateBackup && mandant.AutoIndexFile);
 		}
 
 		[Fact]
