@@ -465,10 +465,11 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// <summary>
         /// Runs when the wizard goes forward. With no ticked row, it shows a message and stays on
         /// the page. Ticked rows with missing mandatory fields need confirmation: OK unticks those
-        /// rows and continues without them, while Cancel stays. A still-ticked debtor without a limit request, kept in
-        /// WithoutLimitantragDebitors, also stays. Otherwise the export service's list is filled anew
-        /// with each still-ticked row's debtor. Example: rows 1001 (valid) and 1002 (missing field) are
-        /// ticked and OK is pressed, so 1002 is unticked and only 1001 is handed over.
+        /// rows and continues without them, while Cancel stays. Still-ticked debtors without a limit
+        /// request (WithoutLimitantragDebitors) also stay. Otherwise the export service's list is
+        /// filled anew with each still-ticked row's debtor. Example: rows 1001 (valid) and 1002
+        /// (missing field) are ticked and OK is pressed, so 1002 is unticked and only 1001 is handed
+        /// over.
         /// </summary>
         public override bool OnForwardClicked()
         {
