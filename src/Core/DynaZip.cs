@@ -40,7 +40,7 @@ namespace TORDEREL.Factoring.Core
 		/// <summary>
 		/// Packs every file below <paramref name="sourceDir"/> into <paramref name="zipFile"/>.
 		/// </summary>
-		/// <param name="anhaengen">true adds the files to an existing archive, false replaces it.</param>
+		/// <param name="anhaengen">Every caller passes false: the archive is replaced.</param>
 		/// <param name="quelleLeeren">true deletes the packed files from the source folder afterwards.</param>
 		/// <returns>false when the source folder does not exist.</returns>
 		public bool Zip(string sourceDir, string zipFile, FileTyp typ, bool anhaengen, bool quelleLeeren)
@@ -55,25 +55,9 @@ namespace TORDEREL.Factoring.Core
 				Directory.CreateDirectory(zipDir);
 			}
 
-			if (anhaengen && File.Exists(zipFile))
-			{
-				using (ZipFile zip = new ZipFile(zipFile))
-				{
-					zip.Password = string.IsNullOrEmpty(password) ? null : password;
-					zip.BeginUpdate();
-					foreach (string file in Directory.GetFiles(sourceDir, "*", SearchOption.AllDirectories))
-					{
-						zip.Add(file, file.Substring(sourceDir.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
-					}
-					zip.CommitUpdate();
-				}
-			}
-			else
-			{
-				FastZip fastZip = new FastZip();
-				fastZip.Password = string.IsNullOrEmpty(password) ? null : password;
-				fastZip.CreateZip(zipFile, sourceDir, true, null);
-			}
+			FastZip fastZip = new FastZip();
+			fastZip.Password = string.IsNullOrEmpty(password) ? null : password;
+			fastZip.CreateZip(zipFile, sourceDir, true, null);
 
 			if (quelleLeeren)
 			{

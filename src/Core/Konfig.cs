@@ -30,7 +30,6 @@ namespace TORDEREL.Factoring.Core
 		private Konfig(MandantenKey key, Factors factor)
 		{
 			string datenpfad = Path.GetFullPath(key.Datenpfad).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
-			Factor = factor;
 			Datapath = Path.Combine(datenpfad, FactoringOrdner);
 			string root = Path.GetDirectoryName(datenpfad) ?? datenpfad;
 			InhouseDBPath = Path.Combine(Path.Combine(root, DatenbankOrdner), DatenbankName);
@@ -55,9 +54,6 @@ namespace TORDEREL.Factoring.Core
 		/// The configuration CreateInstance built last.
 		/// </summary>
 		public static Konfig Instanz { get; private set; }
-
-		/// <summary>The factoring variant the program was started with.</summary>
-		public Factors Factor { get; }
 
 		/// <summary>
 		/// The client's factoring folder: specificconfiguration.xml and the special counter-account

@@ -65,8 +65,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 			File.WriteAllText(exportDatei, GetExportText(exportOpos, debitoren), Encoding.UTF8);
 			string protokollDatei = Path.Combine(tempDir, ProtokollDateiName);
 			File.WriteAllText(protokollDatei, ProtocolService.GetService().GetOpExportProtocol(exportOpos, mandant).ToString(), Encoding.UTF8);
-			oposExportService.ExportDateien.Add(exportDatei);
-			oposExportService.ExportDateien.Add(protokollDatei);
 
 			bool transaktion = false;
 			if (!komplett && !testlauf)

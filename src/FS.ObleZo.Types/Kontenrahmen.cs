@@ -1,7 +1,8 @@
 /*
  * The client's chart of accounts (Kontenrahmen) together with the length of its general ledger
  * accounts (SachKontoLaenge). SettingsService builds it from the client's settings and hands it to
- * the open-item export. Name's values are the numbers the client's Kontenrahmen setting holds.
+ * the open-item export, which reads nothing of it. Name's values are the numbers the client's
+ * Kontenrahmen setting holds.
  */
 namespace TORDEREL.Factoring.FS.ObleZo.Types
 {
@@ -15,12 +16,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Types
 
 		public Kontenrahmen(Name name, int sachKontoLaenge)
 		{
-			Rahmen = name;
-			SachKontoLaenge = sachKontoLaenge;
 		}
-
-		public Name Rahmen { get; }
-
-		public int SachKontoLaenge { get; }
 	}
 }

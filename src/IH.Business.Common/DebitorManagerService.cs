@@ -27,15 +27,6 @@ namespace TORDEREL.Factoring.IH.Business.Common
 		/// </summary>
 		public class DebitorListChangedEventArgs : EventArgs
 		{
-			public DebitorListChangedEventArgs(DebitorSynchronization synchronisation)
-			{
-				Synchronisation = synchronisation;
-			}
-
-			/// <summary>
-			/// Der Abgleich, nach dem die Liste neu geladen wurde.
-			/// </summary>
-			public DebitorSynchronization Synchronisation { get; private set; }
 		}
 
 		public delegate void DebitorListChangedHandler(DebitorListChangedEventArgs e);
@@ -147,7 +138,7 @@ namespace TORDEREL.Factoring.IH.Business.Common
 			if (synchronisation != DebitorSynchronization.Local)
 			{
 				SynchronisiereBuchhaltungUndDatenbank();
-				OnDebitorListChanged(synchronisation);
+				OnDebitorListChanged();
 			}
 		}
 
@@ -265,12 +256,12 @@ namespace TORDEREL.Factoring.IH.Business.Common
 			}
 		}
 
-		private void OnDebitorListChanged(DebitorSynchronization synchronisation)
+		private void OnDebitorListChanged()
 		{
 			DebitorListChangedHandler handler = DebitorListChanged;
 			if (handler != null)
 			{
-				handler(new DebitorListChangedEventArgs(synchronisation));
+				handler(new DebitorListChangedEventArgs());
 			}
 		}
 	}

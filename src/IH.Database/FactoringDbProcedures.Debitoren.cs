@@ -1,6 +1,6 @@
 /*
- * The database's basic debtor procedures: the current client's (MandantInhouse.Instanz) stored
- * debtors, and writing one back. The debtor part adds further procedures in its own file.
+ * The database's debtor procedures: the current client's (MandantInhouse.Instanz) stored debtors,
+ * and writing one back.
  */
 using System;
 using System.Collections.Generic;

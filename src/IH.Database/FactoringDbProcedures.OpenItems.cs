@@ -1,8 +1,7 @@
 /*
- * The database's basic open-item procedures: storing an open item of the current client
+ * The database's open-item procedures: storing an open item of the current client
  * (MandantInhouse.Instanz) and the mapping between the open-item table and IOPOS, which
- * FactoringDbData and MigrateOposService use as well. The open-item part adds further procedures
- * in its own file.
+ * FactoringDbData and MigrateOposService use as well.
  */
 using System;
 using System.Collections.Generic;

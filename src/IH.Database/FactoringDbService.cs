@@ -1,8 +1,7 @@
 /*
  * The database service: keeps the program's DataSet in the XML file at PathToDb (written with its
  * schema). DbStartUp loads the file, or creates it at DbVersion.V1Point9 when it is missing;
- * Transformation brings an older file up to date. Partial: the debtor and open-item parts add
- * their procedures in their own files of FactoringDbProcedures.
+ * Transformation brings an older file up to date. Its procedures are FactoringDbProcedures.
  */
 using System.Data;
 using System.IO;
@@ -13,7 +12,7 @@ namespace TORDEREL.Factoring.IH.Database
 	/// <summary>
 	/// Datenbank-Service (DataSet als XML-Datei).
 	/// </summary>
-	public partial class FactoringDbService : IFactoringDbService
+	public class FactoringDbService : IFactoringDbService
 	{
 		public const string TabelleInfo = "Info";
 		public const string TabelleMandant = "Mandant";

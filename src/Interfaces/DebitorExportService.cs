@@ -1,7 +1,6 @@
 /*
- * Holds the debtors chosen on the first page of the debtor export (ToExportDebitors) together with
- * the export folder and the client's factoring customer number, for the summary page and
- * WorkFlowLimitAntragExport.
+ * Holds the debtors chosen on the first page of the debtor export (ToExportDebitors), which the
+ * summary page counts and WorkFlowLimitAntragExport exports.
  */
 using System.Collections.Generic;
 
@@ -16,23 +15,13 @@ namespace TORDEREL.Factoring.Interfaces
 	{
 		private readonly List<IDebitor> toExportDebitors = new List<IDebitor>();
 
-		private DebitorExportService(string exportPfad, string factoringKundenNummer)
-		{
-			ExportPfad = exportPfad;
-			FactoringKundenNummer = factoringKundenNummer;
-		}
-
 		/// <summary>
-		/// Legt einen Export-Service für den Exportpfad und die Factoring-Kundennummer an.
+		/// Legt einen Export-Service an; Exportpfad und Factoring-Kundennummer braucht er nicht.
 		/// </summary>
 		public static DebitorExportService GetService(string exportPfad, string factoringKundenNummer)
 		{
-			return new DebitorExportService(exportPfad, factoringKundenNummer);
+			return new DebitorExportService();
 		}
-
-		public string ExportPfad { get; private set; }
-
-		public string FactoringKundenNummer { get; private set; }
 
 		/// <summary>
 		/// Die zum Export ausgewählten Debitoren.

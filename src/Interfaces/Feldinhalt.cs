@@ -1,11 +1,8 @@
 /*
  * The fields of the factor's file formats, each with its maximum length (Lenght, sic) and whether
  * the factor requires it. FeldinhaltFacade cuts values to these lengths and checks the required
- * ones. The string conversions give and take the field's name.
+ * ones. The string conversion gives the field's name.
  */
-using System;
-using System.Linq;
-
 namespace TORDEREL.Factoring.Interfaces
 {
 	/// <summary>
@@ -24,11 +21,6 @@ namespace TORDEREL.Factoring.Interfaces
 		public static readonly Feldinhalt EMailAdresse = new Feldinhalt("EMailAdresse", 50, false);
 		public static readonly Feldinhalt Belegnummer = new Feldinhalt("Belegnummer", 15, true);
 		public static readonly Feldinhalt ObjektName = new Feldinhalt("ObjektName", 30, false);
-
-		private static readonly Feldinhalt[] alle =
-		{
-			Name, Strasse, Postleitzahl, Ort, Länderkennzeichen, Postfach, Telefon, Telefax, EMailAdresse, Belegnummer, ObjektName
-		};
 
 		private readonly string feldname;
 
@@ -57,19 +49,6 @@ namespace TORDEREL.Factoring.Interfaces
 		public static explicit operator string(Feldinhalt feld)
 		{
 			return feld == null ? null : feld.feldname;
-		}
-
-		/// <summary>
-		/// Liefert das Feld zum Namen; ein unbekannter Name gibt eine ArgumentException.
-		/// </summary>
-		public static explicit operator Feldinhalt(string feldname)
-		{
-			Feldinhalt feld = alle.FirstOrDefault(f => f.feldname == feldname);
-			if (feld == null)
-			{
-				throw new ArgumentException("Unbekanntes Feld: " + feldname, "feldname");
-			}
-			return feld;
 		}
 	}
 }

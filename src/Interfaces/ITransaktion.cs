@@ -15,8 +15,8 @@ namespace TORDEREL.Factoring.Interfaces
 		DateTime TransaktionsDatum { get; }
 
 		/// <summary>
-		/// The files of the transaction; Dateiname of the first is the export's folder name
-		/// relative to the client's export folder.
+		/// The files of the transaction; Dateiname of the first is the name of the archive the
+		/// export wrote into the client's export folder.
 		/// </summary>
 		IList<ITransaktionsDatei> Dateien { get; }
 	}

@@ -1,6 +1,7 @@
 /*
  * Holds what the next open-item export works on: the items to export (gathered per invoice), the
- * single items to insert into the database and those to update there.
+ * single items to insert into the database and those to update there, and the special tax accounts
+ * the export file's tax column reads.
  */
 using System.Collections.Generic;
 using TORDEREL.Factoring.FS.ObleZo.Types;
@@ -10,30 +11,20 @@ namespace TORDEREL.Factoring.Interfaces
 	public class OposExportService
 	{
 		private readonly List<IOPOS> toExportOpenItems = new List<IOPOS>();
-		private readonly List<string> exportDateien = new List<string>();
 
-		private OposExportService(string exportPfad, string factoringKundenNummer, List<Tax> sondergegenkontenTax, IMandantInhouse mandant)
+		private OposExportService(List<Tax> sondergegenkontenTax)
 		{
-			ExportPfad = exportPfad;
-			FactoringKundenNummer = factoringKundenNummer;
 			SondergegenkontenTax = sondergegenkontenTax;
-			Mandant = mandant;
 			ToInsertOpenItemsInDb = new List<IOPOS>();
 			ToUpdateOpenItems = new List<IOPOS>();
 		}
 
 		public static OposExportService GetService(string exportPfad, string factoringKundenNummer, List<Tax> sondergegenkontenTax, IMandantInhouse mandant)
 		{
-			return new OposExportService(exportPfad, factoringKundenNummer, sondergegenkontenTax, mandant);
+			return new OposExportService(sondergegenkontenTax);
 		}
 
-		public string ExportPfad { get; private set; }
-
-		public string FactoringKundenNummer { get; private set; }
-
 		public List<Tax> SondergegenkontenTax { get; private set; }
-
-		public IMandantInhouse Mandant { get; private set; }
 
 		public List<IOPOS> ToExportOpenItems
 		{
@@ -45,19 +36,11 @@ namespace TORDEREL.Factoring.Interfaces
 		public IList<IOPOS> ToUpdateOpenItems { get; set; }
 
 		/// <summary>
-		/// Files written by the last export.
-		/// </summary>
-		public List<string> ExportDateien
-		{
-			get { return exportDateien; }
-		}
-
-		/// <summary>
-		/// Forgets the output of an earlier export; the three item lists stay as they are.
+		/// Called when the open-item page hands its lists over; the service keeps nothing of an
+		/// earlier export beyond the three item lists, which stay as they are.
 		/// </summary>
 		public void Clear()
 		{
-			exportDateien.Clear();
 		}
 	}
 }

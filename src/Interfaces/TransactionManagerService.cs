@@ -59,8 +59,8 @@ namespace TORDEREL.Factoring.Interfaces
 		}
 
 		/// <summary>
-		/// Records a debtor export with its files (names relative to the export folder, the first
-		/// being the export's folder) and announces it.
+		/// Records a debtor export with its files (the first being the archive in the export folder)
+		/// and announces it.
 		/// </summary>
 		public ITransaktion AddDebitorExportTransaktion(IList<string> dateien)
 		{
@@ -70,8 +70,8 @@ namespace TORDEREL.Factoring.Interfaces
 		}
 
 		/// <summary>
-		/// Records an open-item export with its files (names relative to the export folder, the
-		/// first being the export's folder) and announces it.
+		/// Records an open-item export with its files (the first being the archive in the export
+		/// folder) and announces it.
 		/// </summary>
 		public ITransaktion AddOPExportTransaktion(IList<string> dateien)
 		{

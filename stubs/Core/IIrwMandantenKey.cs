@@ -1,7 +1,7 @@
 /*
- * How the accounting-system stand-in (IrwImportLogikBase) identifies a client: advisor, client,
- * fiscal year and the client's data folder. The program's MandantenKey implements it, so the
- * program passes its own key while this assembly needs no program type.
+ * How the accounting-system stand-in (IrwImportLogikBase) identifies a client: by the client's
+ * data folder. The program's MandantenKey implements it, so the program passes its own key while
+ * this assembly needs no program type.
  */
 namespace TORDEREL.Factoring.Core
 {
@@ -10,13 +10,6 @@ namespace TORDEREL.Factoring.Core
 	/// </summary>
 	public interface IIrwMandantenKey
 	{
-		int BeraterNummer { get; }
-
-		int MandantenNummer { get; }
-
-		/// <summary>Start of the fiscal year as yyyyMMdd, e.g. 20240101.</summary>
-		int Wirtschaftsjahr { get; }
-
 		/// <summary>The client's data folder, which holds mandant.xml, debitoren.xml and opos.xml.</summary>
 		string Datenpfad { get; }
 	}

@@ -2,7 +2,10 @@
  * Stand-in for the import interface of the accounting system ("IRW") that starts the program and
  * owns the client's master data, debtors and open items. The accounting system is a host program
  * and not part of this project; this class reads the client's accounting data from XML files in
- * the client's data folder instead (format: plan/ACCOUNTING-FORMAT.md, sample: stubs/data/).
+ * the client's data folder instead, sample: stubs/data/. Format: one file per table (mandant.xml,
+ * debitoren.xml, opos.xml), as DataSet.WriteXml writes it without a schema: a root element, one
+ * element per row named after the table, one child element per column; the columns are those of the
+ * Create...Schema methods below.
  * It has only the members the program's own import services call.
  */
 using System;
