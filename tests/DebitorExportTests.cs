@@ -1,5 +1,5 @@
 /*
- * Tests of the debtor export's pages 2 and 3 (issue 6): the wizard "Debitoren exportieren" run from
+ * Tests of the debtor export's pages 2 and 3: the wizard "Debitoren exportieren" run from
  * the main window with two sample debtors ticked on page 1 and "Fertig" on the summary: transaction,
  * overview, protocols page and "Beenden"; the limit-request file in the archive with its password
  * and the debtors stored as exported; "Fertig" without a debtor.

@@ -257,6 +257,7 @@ namespace ObleZo.Tests
 			XElement baumann = doc.Root.Elements().Single(e => (string)e.Element("KontoNummer") == "10002");
 			baumann.Element("Strasse").Value = string.Empty;
 			baumann.Element("Name").Value = new string('N', 45);
+			doc.Root.Elements().Single(e => (string)e.Element("KontoNummer") == "10001").Element("Name").Value = new string('N', 45);
 			doc.Save(file);
 
 			using (Page page = Open(client))
@@ -265,13 +266,10 @@ namespace ObleZo.Tests
 				Assert.True((bool)row["ColumnInvalidItems"]);
 				Assert.Contains(Resources.Pflichtfeld, (string)row["ColumnInvalidMessageTxt"]);
 				Assert.Contains("40", (string)row["ColumnInvalidMessageTxt"]);
-				Assert.False((bool)page.Row(10001)["ColumnInvalidItems"]);
 
-				// A value that is only too long warns but does not block.
-				string message;
-				Debitor longName = new Debitor { Name = new string('N', 45), Strasse = "S", Plz = "1", Ort = "O", Land = "DE" };
-				Assert.False(FeldinhaltFacade.IsValid(longName, page.Client.Mandant, out message));
-				Assert.DoesNotContain(Resources.Pflichtfeld, message);
+				// A value that is only too long (10001's name) warns but does not block.
+				Assert.Contains("40", (string)page.Row(10001)["ColumnInvalidMessageTxt"]);
+				Assert.False((bool)page.Row(10001)["ColumnInvalidItems"]);
 
 				page.Debitor(10001).Limit.LimitAnfrageBetrag = page.Debitor(20001).Limit.LimitAnfrageBetrag = 25000m;
 				page.Form.SelectAllDebitors();

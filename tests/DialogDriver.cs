@@ -2,8 +2,9 @@
  * Test helper, the one way the tests answer the modal windows a tested path opens, so that no test
  * blocks under xvfb. A WinForms timer (it ticks inside modal loops too) looks at the open windows:
  * a MessageBox is answered Yes or OK (YesNo sets the answer to a Yes/No box) and its text kept in
- * Messages; an InputBox gets the next queued value and OK (Cancel when the queue is empty); a window
- * of a type given to On<T> gets its action each time it shows, posted to its own message loop.
+ * Messages; an InputBox gets the next queued value and OK, a file dialog (Mono's) the next queued
+ * value as its file name and Open (both Cancel when the queue is empty); a window of a type given
+ * to On<T> gets its action each time it shows, posted to its own message loop.
  * After 30 s every open window is cancelled, so a wrong path ends the test instead of hanging it;
  * Dispose then throws, as it does when an action threw.
  *
@@ -98,6 +99,20 @@ namespace ObleZo.Tests
 				else
 				{
 					input.DialogResult = DialogResult.Cancel;
+				}
+				return;
+			}
+			Form datei = open.FirstOrDefault(f => f.GetType().DeclaringType == typeof(CommonDialog));
+			if (datei != null)
+			{
+				if (inputs.Count > 0)
+				{
+					datei.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = inputs.Dequeue();
+					((Button)datei.AcceptButton).PerformClick();
+				}
+				else
+				{
+					datei.DialogResult = DialogResult.Cancel;
 				}
 				return;
 			}

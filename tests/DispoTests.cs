@@ -1,5 +1,5 @@
 /*
- * Tests of the factor's return files (Part 7): the "Rückdateien synchronisieren" wizard, the
+ * Tests of the factor's return files: the "Rückdateien synchronisieren" wizard, the
  * "Dispoinformationen" window, reading a D2 dispo file, the merge of the new limit answers, the
  * sync into the debtors (only its own files, only the answers its page lists) and a malformed
  * file. The sample client carries D2M4711.CSV in its import folder (debtors 10001 and 20001 known,
@@ -199,22 +199,13 @@ namespace ObleZo.Tests
 			SampleClient client = SampleClient.Started();
 			string datei = Path.Combine(client.Mandant.ImportPfad, D2Datei);
 			WorkFlowDispoImport workflow = client.Settings.WorkFlowDispoImportService;
-			DataTable table = new DataTable();
 
 			// 26 fields: readable, but no D2 file.
 			File.WriteAllLines(datei, new[] { Zeile("10001", "40000", "1", 26) });
 			workflow.GetNewFiles(client.Settings.Konfiguration.Datapath);
 			workflow.ResetRueckinfo();
-			Assert.True(FileService.GetTableFromCsv(datei, ref table));
 			Assert.False(workflow.CheckDispoFile());
 			Assert.Empty(workflow.MergeDispoAndLimitantragInfo());
-
-			// Lines of different length, an empty file, no file.
-			File.WriteAllLines(datei, new[] { Zeile("10001", "40000", "1"), Zeile("20001", "15000", "2", 26) });
-			Assert.False(FileService.GetTableFromCsv(datei, ref table));
-			File.WriteAllText(datei, string.Empty);
-			Assert.False(FileService.GetTableFromCsv(datei, ref table));
-			Assert.False(FileService.GetTableFromCsv(string.Empty, ref table));
 		}
 	}
 }

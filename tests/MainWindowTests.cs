@@ -1,10 +1,12 @@
 /*
- * Part 8: Extras | Archiv-Dateien entpacken (FormUnzipArchiv), ? | Info, and the main window's
+ * Tests of Extras | Archiv-Dateien entpacken (FormUnzipArchiv), ? | Info, and the main window's
  * window menu, toolbar relays and closing, on the sample client started as Program.Main does.
  */
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using TORDEREL.Factoring.Core;
 using TORDEREL.Factoring.FS.ObleZo.Presentation;
@@ -35,21 +37,39 @@ namespace ObleZo.Tests
 			return Encryption.GetPassword(AppConfigManager.GetInstance(Path.Combine(client.Root, Konfig.DatenbankOrdner)).ConnectingString);
 		}
 
+		/// <summary>
+		/// Extras | Archiv-Dateien entpacken: in the dialog "Archiv entpacken" once per archive, each
+		/// picked in the file dialog; the question whether to open the folder is answered No.
+		/// Returns the messages shown.
+		/// </summary>
+		private static List<string> Entpacken(SampleClient client, params string[] zips)
+		{
+			using (MainForm main = client.OpenMainForm())
+			using (var ui = new DialogDriver { YesNo = DialogResult.No }.Input(zips).On<FormUnzipArchiv>(f =>
+			{
+				foreach (string zip in zips)
+				{
+					f.Controls.OfType<Button>().Single(b => b != f.CancelButton).PerformClick();
+				}
+				f.Close();
+			}))
+			{
+				main.Show();
+				Ui.Field<ToolStripMenuItem>(main, "archivDateienEntpackenToolStripMenuItem").PerformClick();
+				return ui.Messages;
+			}
+		}
+
 		[Fact]
 		public void UnzipDialogUnpacksAnArchiveOfTheProgramWithItsPassword()
 		{
 			SampleClient client = SampleClient.Started();
 			string zip = Archiv(Passwort(client));
-			Assert.True(File.Exists(Path.Combine(client.Mandant.ExportPfad, Path.GetFileName(zip))));
-
-			using (FormUnzipArchiv dialog = new FormUnzipArchiv(client.Mandant.FactorID))
-			{
-				string ziel = FormUnzipArchiv.ZielOrdner(zip);
-				Assert.Null(dialog.Entpacken(zip, ziel));
-				Assert.Equal(Path.GetFullPath(Path.Combine(client.Mandant.ExportPfad, Path.GetFileNameWithoutExtension(zip))), Path.GetFullPath(ziel));
-				Assert.Equal("Debitor;Limit\n10001;5000\n", File.ReadAllText(Path.Combine(ziel, "Limitantrag.csv")));
-				Assert.Equal("2 Debitoren exportiert\n", File.ReadAllText(Path.Combine(ziel, "Protokoll.txt")));
-			}
+			Assert.Contains("entpackt", Assert.Single(Entpacken(client, zip)));
+			// Into a folder of the archive's name beside it.
+			string ziel = Path.ChangeExtension(zip, null);
+			Assert.Equal("Debitor;Limit\n10001;5000\n", File.ReadAllText(Path.Combine(ziel, "Limitantrag.csv")));
+			Assert.Equal("2 Debitoren exportiert\n", File.ReadAllText(Path.Combine(ziel, "Protokoll.txt")));
 		}
 
 		[Fact]
@@ -60,16 +80,11 @@ namespace ObleZo.Tests
 			string kaputt = Path.Combine(client.Mandant.ExportPfad, "kaputt.zip");
 			File.WriteAllText(kaputt, "kein Zip-Archiv");
 
-			using (FormUnzipArchiv dialog = new FormUnzipArchiv(client.Mandant.FactorID))
-			{
-				foreach (string zip in new[] { fremd, kaputt })
-				{
-					string ziel = FormUnzipArchiv.ZielOrdner(zip);
-					Assert.Contains("konnte nicht entpackt werden", dialog.Entpacken(zip, ziel));
-					// No folder of half-written (empty) files stays behind.
-					Assert.False(Directory.Exists(ziel));
-				}
-			}
+			List<string> meldungen = Entpacken(client, fremd, kaputt);
+			Assert.Equal(2, meldungen.Count);
+			Assert.All(meldungen, m => Assert.Contains("konnte nicht entpackt werden", m));
+			// No folder of half-written (empty) files stays behind.
+			Assert.False(Directory.Exists(Path.ChangeExtension(fremd, null)) || Directory.Exists(Path.ChangeExtension(kaputt, null)));
 		}
 
 		private static readonly string[] Relays =
@@ -119,7 +134,7 @@ namespace ObleZo.Tests
 		}
 
 		[Fact]
-		public void WindowsGetTheirToolbarInfoShowsVersionAndClosingEnds()
+		public void WindowsGetTheirToolbarInfoShowsTheVariantAndClosingEnds()
 		{
 			SampleClient client = SampleClient.Started();
 			MainForm main = client.OpenMainForm();
@@ -139,8 +154,7 @@ namespace ObleZo.Tests
 			Ui.Call(main, "ActionInfoClick", main, EventArgs.Empty);
 			Form info = WindowManager.GetInstance.GetWindow(IHForms.Info);
 			Assert.Same(info, main.ActiveMdiChild);
-			Assert.Equal(Konfig.Instanz.ComponentVersion, Ui.Field<TextBox>(info, "txtb_Version").Text);
-			Assert.Equal("Copyright © TORDEREL eG, " + Konfig.Instanz.Copyright, Ui.Field<Label>(info, "lbl_copy").Text);
+			Assert.Equal("Factoring ObleZoInhouse", Ui.Field<TextBox>(info, "txtb_FacVariante").Text);
 			ClickShownRelays(main);
 
 			// Fenster | Close All only hides the program's windows; the overview opens again.

@@ -1,5 +1,5 @@
 /*
- * Tests of part 6: the open-item page (gathered list with its sum, search), the filter flags of
+ * Tests of the open-item page (gathered list with its sum, search), the filter flags of
  * OposManagerService, the saldiert rule, exclusion and release, and the open-item export with its
  * file, zip, transaction and database entries, and the simulation export.
  */

@@ -1,8 +1,9 @@
 /*
  * Extras | Optionen (FormMandantenOptionen from the main window's menu), its counter-account lists
  * (FormGegenkonten) and the first-run dialog of a new client. The licence stand-in answers
- * "blocked", so the dialog opens read-only with a notice; the tests use its save path behind that
- * check, as a user can: Accept, "+" and the list buttons stay enabled.
+ * "blocked" to the usage control (NukoFunktionssperren), so the dialog opens read-only with a
+ * notice; the tests begin behind that usage-control check, writing into the fields it disabled and
+ * saving through Accept, "+" and the list buttons, which stay enabled.
  */
 using System;
 using System.Collections;

@@ -84,7 +84,7 @@ namespace TORDEREL.Factoring.Presentation.Common
 		/// <summary>
 		/// The folder an archive unpacks into: beside it, named like it without ".zip".
 		/// </summary>
-		internal static string ZielOrdner(string zipFile)
+		private static string ZielOrdner(string zipFile)
 		{
 			return Path.Combine(Path.GetDirectoryName(zipFile), Path.GetFileNameWithoutExtension(zipFile));
 		}
@@ -94,7 +94,7 @@ namespace TORDEREL.Factoring.Presentation.Common
 		/// the application configuration in the database's folder, as the exports zip with it.
 		/// </summary>
 		/// <returns>null when unpacked, otherwise the message for the user.</returns>
-		internal string Entpacken(string zipFile, string zielOrdner)
+		private string Entpacken(string zipFile, string zielOrdner)
 		{
 			bool ordnerNeu = !Directory.Exists(zielOrdner);
 			try
