@@ -57,6 +57,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 			bool testlauf, bool createBackup, string datapath)
 		{
 			List<IOPOS> exportOpos = oposExportService.ToExportOpenItems;
+			// Emptied first: the folder read after that takes this export's start for the archive's name.
 			foreach (string alt in Directory.GetFiles(DynaZipFilePathInfoService.Instanz.GetOposExportDateienUserTempDir))
 				File.Delete(alt);
 			string tempDir = DynaZipFilePathInfoService.Instanz.GetOposExportDateienUserTempDir;
