@@ -6,7 +6,8 @@
  * same properties back into the client object. CheckValues runs again after every path or
  * contract-number change and enables or disables the accept button. BtnAcceptClick sets formClose,
  * and FormClosing cancels the close without it; the client object is written to the database only
- * when the form was opened from the menu.
+ * when the form was opened from the menu, where a close without it (Abbrechen, the close box) keeps
+ * the stored settings.
  */
 #region Using directives
 
@@ -33,8 +34,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 	public partial class FormMandantenOptionen : Form, IMdiChild, IInbetriebnahme
 	{
 		/// <summary>
-		/// Set only by a successful accept; FormClosing cancels every close while this is false, so
-		/// it controls whether the form can close at all.
+		/// Set only by a successful accept and cleared each time the form is shown; while this is
+		/// false, FormClosing cancels every close of the first-run dialog and a menu call closes
+		/// without copying or saving.
 		/// </summary>
 		private bool formClose;
 		/// <summary>
@@ -111,6 +113,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 			InitializeComponent();
 
 			this.callFromMenue = callFromMenue;
+			// Only the first-run dialog must end through Übernehmen.
+			btnCancel.Enabled = callFromMenue;
 
 			dtPOPUebernahme.Value = DateTime.Now;
 
@@ -816,8 +820,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		/// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
 		private void BtnCancelClick(object sender, EventArgs e)
 		{
-			// Goes through FormMandantenOptionenFormClosing, which still copies and, for menu
-			// calls, saves the settings before deciding whether to cancel.
+			// Enabled only for menu calls; FormMandantenOptionenFormClosing then lets the form close
+			// without copying or saving.
 			Close();
 		}
 
@@ -968,8 +972,15 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		/// <param name="e">The <see cref="System.Windows.Forms.FormClosingEventArgs"/> instance containing the event data.</param>
 		private void FormMandantenOptionenFormClosing(object sender, FormClosingEventArgs e)
 		{
-			// Runs on every close attempt, even one that is cancelled below, so the shared client
-			// object always reflects the controls.
+			// A menu call that Übernehmen did not accept (Abbrechen, the close box, the main window
+			// closing) keeps the client object and the database as they are.
+			if (callFromMenue && !formClose)
+			{
+				return;
+			}
+
+			// Runs on every other close attempt, even one that is cancelled below, so the shared
+			// client object always reflects the controls.
 			this.UpdateLocalMandant();
 			
 			// Only menu calls persist here; other callers get the values through the client
@@ -992,6 +1003,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 			// are applied every time it is shown.
 			if (this.Visible)
 			{
+				// Each showing starts unaccepted; the menu's window is hidden and shown again.
+				formClose = false;
+
 				// DEF-BF-6252
 				// Da ist eine Nutzungskontrollierte Funktion, daher muss da eine entsprechende Kontrolle eingebaut werden.
 				// Die Prüfung im if: Rückgabewert 1 = blockiert // liegt an der Nuko.dll
