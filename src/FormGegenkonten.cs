@@ -279,14 +279,17 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 			if (MessageBox.Show(Resources.FormOposGegenkonten_BtnDeleteRowClick_Wollen_Sie_die_Einträge_wirklich_entfernen,
 								Resources.FormOposGegenkonten_BtnDeleteRowClick_Entfernen_, MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
-				// Removing the grid's uncommitted new row throws InvalidOperationException. Either
-				// caught exception ends the loop, so selected rows after it stay, and the trace
-				// goes only to the console.
+				// The grid's uncommitted new row cannot be removed (InvalidOperationException), so
+				// it is skipped. A caught exception ends the loop, so selected rows after it stay,
+				// and the trace goes only to the console.
 				try
 				{
 					foreach (DataGridViewRow row in dataGridView.SelectedRows)
 					{
-						dataGridView.Rows.Remove(row);
+						if (!row.IsNewRow)
+						{
+							dataGridView.Rows.Remove(row);
+						}
 					}
 				}
 				catch (ArgumentException ex)
@@ -372,10 +375,23 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		/// <summary>
 		/// Handles OK. For the current mode it clears the service list, re-adds one entry per grid
 		/// row in grid order and calls SaveData, so entries deleted in the grid vanish from the
-		/// stored list. The button's DialogResult is OK, so the form closes after this handler.
+		/// stored list. The button's DialogResult is OK, so the form closes after this handler,
+		/// unless a row's account or BU key is not a number: then the message of the add button
+		/// shows, nothing is cleared or saved and the form stays open.
 		/// </summary>
 		private void BtnAcceptClick(object sender, EventArgs e)
 		{
+			for (int i = 0; i < dataGridView.Rows.Count - 1; i++)
+			{
+				int account;
+				object value = dataGridView.Rows[i].Cells[primaryColumn].Value;
+				if (value != null && !int.TryParse(Convert.ToString(value), out account))
+				{
+					MessageBox.Show(Resources.FormOposGegenkonten_ReadAllAccounts_, FormVersionInfo.ProgrammName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					DialogResult = DialogResult.None;
+					return;
+				}
+			}
 
 			switch (mode)
 			{
@@ -388,8 +404,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 					{
 						// The account is read from primaryColumn, while rows are filled with the
 						// account in cell 0. Convert.ToInt32 accepts both the strings from
-						// InitDataGrid and the ints from ReadAllAccounts. A null cell gives 0, and
-						// text that is not a number throws FormatException.
+						// InitDataGrid and the ints from ReadAllAccounts. A null cell gives 0; text
+						// that is not a number was refused above.
 						int account = Convert.ToInt32(dataGridView.Rows[i].Cells[primaryColumn].Value);
 						// Contains drops duplicates, so rows 4711, 4711 and 4800 are stored as
 						// 4711 and 4800.

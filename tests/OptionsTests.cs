@@ -109,6 +109,31 @@ namespace ObleZo.Tests
 		}
 
 		[Fact]
+		public void MenuDialogAbbrechenOrCloseBoxKeepsTheStoredOptions()
+		{
+			SampleClient client = SampleClient.Started();
+			string export = client.Mandant.ExportPfad;
+			using (MainForm main = client.OpenMainForm())
+			using (var ui = new DialogDriver())
+			{
+				FormMandantenOptionen form = OpenFromMenu(main);
+				FillValid(form, ui, Path.Combine(client.Root, "Factoringdateien"));
+				Click(form, "btnCancel");
+				Assert.False(form.Visible);
+				Assert.Equal(export, client.Mandant.ExportPfad);
+
+				// After an accept, the next showing again needs Übernehmen to save.
+				form = OpenFromMenu(main);
+				Click(form, "btnAccept");
+				form = OpenFromMenu(main);
+				Ui.Find<CheckBox>(form, "checkBoxCreateBackup").Checked = true;
+				form.Close();
+				Assert.False(form.Visible || client.Mandant.CreateBackup);
+			}
+			Assert.False(client.Start().CreateBackup);
+		}
+
+		[Fact]
 		public void MenuDialogKeepsItsMinimumSizeInTheCascade()
 		{
 			SampleClient client = SampleClient.Started();
@@ -178,6 +203,31 @@ namespace ObleZo.Tests
 			Assert.Equal(new[] { 1500, 1502 }, mandant.kontenSonstigeSollPosten);
 			Assert.Equal(new[] { 1600 }, mandant.kontenGutschriften);
 			Assert.Equal(new[] { 1700 }, mandant.kontenTeilrechnungen);
+		}
+
+		[Fact]
+		public void CounterAccountThatIsNoNumberIsRefusedOnOkAndTheListKept()
+		{
+			SampleClient client = SampleClient.Started();
+			using (MainForm main = client.OpenMainForm())
+			using (var ui = new DialogDriver())
+			{
+				FormMandantenOptionen form = OpenFromMenu(main);
+				ui.On<FormGegenkonten>(fg =>
+				{
+					AddAll(fg, ui);
+					// Typed into the grid instead of a number: OK shows the add button's message and
+					// neither clears nor saves the list.
+					Ui.Find<DataGridView>(fg, "dataGridView").Rows[1].Cells[0].Value = "15o1";
+					Click(fg, "btn_Accept");
+					fg.Close();
+				});
+				ui.Input("1500", "1501");
+				Click(form, "buttonAbzuege");
+				Assert.Equal(TORDEREL.Factoring.FS.ObleZo.Presentation.Properties.Resources.FormOposGegenkonten_ReadAllAccounts_, ui.Messages.Last());
+			}
+			Assert.Equal(new[] { 1500, 1501 }, client.Mandant.kontenSonstigeSollPosten);
+			Assert.False(File.Exists(Path.Combine(client.FactoringFolder, "sonstigesollposten.xml")));
 		}
 
 		[Fact]
