@@ -196,8 +196,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
         private void LastDebExportFileChanded(ITransaktion ChangedTransaction)
         {
-            // The folder button is enabled only when the new transaction lists at least one file;
-            // the date text is updated in either case.
+            // The new transaction is what the folder button opens from now on. The button is
+            // enabled only when it lists at least one file; the date text is updated in either case.
+            this.m_TransaktionLastDebitor = ChangedTransaction;
             if (ChangedTransaction.Dateien.Count > 0)
                 this.buttonLimitantragFolder.Enabled = true;
             
@@ -206,6 +207,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
         private void LastOpExportFileChanged(ITransaktion ChangedTransaction)
         {
+            this.m_TransaktionLastOpos = ChangedTransaction;
             if (ChangedTransaction.Dateien.Count > 0)
                 this.buttonR7Export.Enabled = true;
             
@@ -421,14 +423,14 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// <param name="transaktion">Transaktion of Debitorenexport</param>
         private void OpenTransactionFolder(ITransaktion transaktion)
         {
-            // Expects transaktion.Dateien to contain at least one entry; only its first file name
-            // is used to build the folder path.
+            // Only the first file name of transaktion.Dateien is used to build the folder path; a
+            // transaction without files opens the export root.
             try
             {
                 // Plain string concatenation without a separator: an ExportPfad of C:\Export\ plus
                 // the name Limit1 gives C:\Export\Limit1, so the separator must come from one of
                 // the two parts.
-                if (Directory.Exists(this.m_Mandant.ExportPfad + transaktion.Dateien[0].Dateiname))
+                if (transaktion.Dateien.Count > 0 && Directory.Exists(this.m_Mandant.ExportPfad + transaktion.Dateien[0].Dateiname))
                 {
                     System.Diagnostics.Process.Start("explorer", this.m_Mandant.ExportPfad + transaktion.Dateien[0].Dateiname);
                 }
@@ -531,6 +533,15 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            // The client and the transaction service outlive the form, so BindObserver's handlers
+            // are removed.
+            if (disposing)
+            {
+                this.m_Mandant.NameLangChanged -= new NameLangChangedHandler(m_Mandant_NameLangChanged);
+                this.m_Mandant.LastCallChanged -= new LastCallChangedHandler(m_Mandant_LetzterAufrufChanged);
+                m_SettService.TransactionManagerService.LastDebitorExportChangedHandler -= new TransactionManagerService.TransactionChanged(LastDebExportFileChanded);
+                m_SettService.TransactionManagerService.LastOpExportChangedHandler -= new TransactionManagerService.TransactionChanged(LastOpExportFileChanged);
             }
             base.Dispose(disposing);
         }

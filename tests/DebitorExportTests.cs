@@ -45,6 +45,12 @@ namespace ObleZo.Tests
 				Form overview = WindowManager.GetInstance.GetWindow(IHForms.Overview);
 				Assert.Equal(transaktion.TransaktionsDatum.ToShortDateString() + " " + transaktion.TransaktionsDatum.ToShortTimeString(),
 					Ui.Find<TextBox>(overview, "textBoxLetzteDebExport").Text);
+				// Its folder button now knows the export (no "no limit requests" message).
+				using (var ui = new DialogDriver())
+				{
+					Ui.Find<Button>(overview, "buttonLimitantragFolder").PerformClick();
+					Assert.Empty(ui.Messages);
+				}
 
 				string protokoll = Ui.Find<TextBox>(Ui.Page<Control>(2), "textBoxProtocol").Text;
 				Assert.Contains("Limitanfrageprotokoll", protokoll);

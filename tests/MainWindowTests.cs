@@ -5,6 +5,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -130,6 +131,24 @@ namespace ObleZo.Tests
 				((Button)WzdFormMain.GetWzdFormMain("").NavigateFinish).PerformClick();
 				Assert.IsType<FormUeberblick>(main.ActiveMdiChild);
 				ClickShownRelays(main);
+			}
+		}
+
+		[Fact]
+		public void OverviewFolderButtonsWorkForStoredExportsWithoutFiles()
+		{
+			SampleClient client = SampleClient.Started();
+			DataTable transaktionen = client.Settings.DBService.Datenbank.Tables["Transaktion"];
+			transaktionen.Rows.Add(1, SampleClient.BeraterNummer, SampleClient.MandantenNummer, "DebitorExport", DateTime.Now);
+			transaktionen.Rows.Add(2, SampleClient.BeraterNummer, SampleClient.MandantenNummer, "OPExport", DateTime.Now);
+			using (MainForm main = client.OpenMainForm())
+			using (var ui = new DialogDriver())
+			{
+				main.Show();
+				Form overview = WindowManager.GetInstance.GetWindow(IHForms.Overview);
+				Ui.Find<Button>(overview, "buttonLimitantragFolder").PerformClick();
+				Ui.Find<Button>(overview, "buttonR7Export").PerformClick();
+				Assert.Empty(ui.Messages);
 			}
 		}
 

@@ -241,6 +241,12 @@ namespace ObleZo.Tests
 				transaktion.Dateien.Select(d => d.Dateiname));
 			Assert.True(string.CompareOrdinal(Path.GetFileName(archiv), beginn) >= 0, archiv);
 			Assert.True(File.Exists(client.DatabaseFile + ".bak"));
+			// The overview, open since before the export, opens its folder (no "no export" message).
+			using (var ui = new DialogDriver())
+			{
+				Ui.Find<Button>(WindowManager.GetInstance.GetWindow(IHForms.Overview), "buttonR7Export").PerformClick();
+				Assert.Empty(ui.Messages);
+			}
 			DynaZip.GetInstance("Muster-2024").Unzip(archiv, Path.Combine(client.Root, "entpackt"));
 			string[] zeilen = File.ReadAllLines(Path.Combine(client.Root, "entpackt", WorkFlowOpExport.ExportDateiName));
 			Assert.Equal(WorkFlowOpExport.Kopfzeile, zeilen[0]);
