@@ -826,14 +826,14 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
                         DialogResult res;
                         // The setup dialog opens only when the import or export folder is missing.
-                        // On cancel the getter returns null, but the field already holds the
-                        // client, so later reads return it as is and skip the transformation and
-                        // obligo steps below.
+                        // On cancel the field is cleared and the getter returns null, so a later
+                        // read builds the client again.
                         if (!System.IO.Directory.Exists(mandant.ImportPfad) || !System.IO.Directory.Exists(mandant.ExportPfad))
                         {
                             res = InbetriebnahmeWindow.ShowDialog(ref mandant);
                             if (res != DialogResult.OK)
                             {
+                                mandant = null;
                                 return null;
                             }
                         }
@@ -848,8 +848,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                         if (val == -1)
                         {
                             MessageBox.Show("Die Transformation der Datenbank ist fehlgeschlagen.\n\n>> Informieren Sie den Factoring-Support. \n\n ", FormVersionInfo.ProgrammName, MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                            // As with a cancelled dialog, the field keeps the client, so only this
-                            // read returns null.
+                            // As with a cancelled dialog, the field is cleared, so a later read
+                            // tries again instead of returning the client on an untransformed
+                            // database.
+                            mandant = null;
                             return null;
                         }
 
@@ -960,10 +962,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         }
 
         /// <summary>
-        /// Loads the full open-item table through IrwImportLogikBase for the client key on every
-        /// call. For each candidate it takes the first row with the same OpBewegungId and
-        /// BuchungsjahrBeginn and updates the matching item in oposDb. The row is then removed so
-        /// it cannot match a second item.
+        /// Loads the full open-item table through IrwImportLogikBase for the client and fiscal year
+        /// of the parameters on every call. For each candidate it takes the first row with the
+        /// same OpBewegungId and BuchungsjahrBeginn and updates the matching item in oposDb. The
+        /// row is then removed so it cannot match a second item.
         /// </summary>
         private void MigrateOpos(int clientNo, int memberNo, int fiscalYear, IEnumerable<IOPOS> opWithoutGuid, ref List<IOPOS> oposDb, string datenpfad)
         {
@@ -972,7 +974,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             // Copying the sequence here fixes the candidate set for this pass, before any
             // BuchungsGuid is changed below.
             List<IOPOS> temp = new List<IOPOS>(opWithoutGuid);
-            DataSet import = b.importAllOPOS("111111", mandantKey);
+            DataSet import = b.importAllOPOS("111111", new MandantenKey(clientNo, memberNo, fiscalYear, datenpfad, mandantKey.Factor));
             
 
             for (int i = 0; i < temp.Count(); i++)

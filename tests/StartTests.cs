@@ -80,6 +80,21 @@ namespace ObleZo.Tests
 			procedures.InsertOpenItem(new OffenerPosten { FactoringId = "b", OpBewegungID = 8, BuchungsjahrBeginn = 20240101, SollHaben = SollHabenKennzeichen.Soll, Status = OposStatus.Ausgebucht });
 			procedures.InsertOpenItem(new OffenerPosten { FactoringId = "c", OpBewegungID = 12, BuchungsjahrBeginn = 20230101, SollHaben = SollHabenKennzeichen.Soll, Status = OposStatus.VomKundenAusgeblendet });
 			procedures.InsertOpenItem(new OffenerPosten { FactoringId = "d", OpBewegungID = 99, BuchungsjahrBeginn = 20240101, SollHaben = SollHabenKennzeichen.Haben });
+			// A second client with item "a" of its own, keyed in its own accounting data.
+			string zweiter = Path.Combine(client.Root, "Mandant10002");
+			Directory.CreateDirectory(zweiter);
+			File.WriteAllText(Path.Combine(zweiter, "opos.xml"), File.ReadAllText(Path.Combine(client.Datenpfad, "opos.xml")).Replace("6f1c2a10-0001-", "6f1c2a10-0002-"));
+			DataSet ds = Load(client);
+			foreach (DataRow row in new[] { ds.Tables["Mandant"].Rows[0], ds.Tables["Opos"].Select("FactoringId = 'a'")[0] })
+			{
+				DataRow kopie = row.Table.NewRow();
+				kopie.ItemArray = row.ItemArray;
+				kopie["MandantenNummer"] = 10002;
+				if (row.Table.Columns.Contains("Datenpfad"))
+					kopie["Datenpfad"] = zweiter;
+				row.Table.Rows.Add(kopie);
+			}
+			ds.WriteXml(client.DatabaseFile, XmlWriteMode.WriteSchema);
 			MakeOlder(client, DbVersion.V1Point7);
 
 			client.Start();
@@ -95,6 +110,7 @@ namespace ObleZo.Tests
 			// An item the accounting system does not know gets a new key.
 			Assert.True(Guid.TryParse(opos["d"].BuchungsGuid, out _));
 			Assert.Equal(opos["d"].BuchungsGuid, opos["d"].OposExportId);
+			Assert.Equal("6f1c2a10-0002-4a6e-9b1e-000000000001", client.Settings.DBService.Datenbank.Tables["Opos"].Select("MandantenNummer = 10002")[0]["BuchungsGuid"]);
 		}
 
 		[Fact]
@@ -125,6 +141,8 @@ namespace ObleZo.Tests
 			{
 				Assert.Null(client.Start());
 				Assert.Single(ui.Messages);
+				// A later read gives no client on the untransformed file either.
+				Assert.Null(client.Settings.Mandant);
 			}
 			Assert.Equal(20, Load(client).Tables["Info"].Rows[0]["Version"]);
 		}
