@@ -66,10 +66,11 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         #endregion
 
         /// <summary>
-        /// Stays null when the mandant has no import path, because the constructor only assigns it
-        /// in the non-null branch.
+        /// Stays empty when the mandant has no import path, because the constructor only assigns it
+        /// in the non-null branch; each file is then looked for by its bare name and, when missing,
+        /// can be picked instead.
         /// </summary>
-        private string importPath;
+        private string importPath = string.Empty;
         /// <summary>
         /// Reset to false at the start of every GetDispoData run and set true after the first valid
         /// table; it decides whether a table replaces the data source or is merged into it, and
@@ -145,8 +146,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             // GetDispoData later passes these values on through ChangeVisibility.
             this.SetVisibilty(DisplayOptionButtons.CurrentDispoButton, new ArrayList(), 0);
 
-            // Without an import path the user only gets a notice and importPath keeps its null
-            // value; the dialog's initial directory below is then null as well.
+            // Without an import path the user only gets a notice and importPath stays empty; the
+            // dialog's initial directory below is then null.
             if (mandant.ImportPfad == null)
             {
                 MessageBox.Show(TORDEREL.Factoring.FS.ObleZo.Presentation.Properties.Resources.FormDispoInfo_NoImportPath, TORDEREL.Factoring.FS.ObleZo.Presentation.Properties.Resources.Main_ObleZo, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -249,8 +250,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
             if (!File.Exists(csvFilePath))
             {
-                // Close runs even though the path is still returned to the caller, which then goes
-                // on with an empty or missing path.
+                // The path is still returned; GetDispoData ends its load on it.
                 this.Close();
             }
 
@@ -319,8 +319,13 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                     }
 
                     // The picked file replaces the expected one for this run only; the import path
-                    // itself is not changed.
+                    // itself is not changed. A cancelled choice has closed the form, which ends
+                    // this load.
                     csvFile = this.OpenFileDialog();
+                    if (!File.Exists(csvFile))
+                    {
+                        return;
+                    }
                 }
 
                 DataTable dataTableView = new DataTable();

@@ -993,7 +993,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             string browserCmd = null;
 
             if (regKey != null)
+            {
                 browserCmd = regKey.GetValue(null).ToString().ToLower();
+                regKey.Close();
+            }
 
             // For a command such as "c:\app\browser.exe" -url "%1", cutting 4 characters past the
             // last ".exe" leaves "c:\app\browser.exe with its opening quote, and Substring(1) then

@@ -34,7 +34,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation {
                 this.listBoxAFnummern.Items.Add("AF-Nr. verwerfen");
             }
             // Characters build up until a ';' closes the entry, so "100;200;" adds "100" and
-            // "200".
+            // "200"; a last entry without its ';' ("100;200") is added after the loop.
             foreach (char item in fnr.ToCharArray()) {
                 if (item != ';') {
                     fnrElement += item;
@@ -42,6 +42,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation {
                     this.listBoxAFnummern.Items.Add(fnrElement);
                     fnrElement = string.Empty;
                 }
+            }
+            if (fnrElement != string.Empty) {
+                this.listBoxAFnummern.Items.Add(fnrElement);
             }
             // Setting index 0 raises SelectedIndexChanged, so SelectedObligoNr already holds the
             // first entry if the user just presses OK.

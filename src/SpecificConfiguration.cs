@@ -102,12 +102,14 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             // StreamWriter creates the file or overwrites its whole content.
             using (var fs = new StreamWriter(this.path))
             {
-                // A fresh transfer object is built each time, so UnklareZahlungen and
-                // UnklareAbzuege are always written as false.
+                // A fresh transfer object is built each time; UnklareZahlungen and UnklareAbzuege,
+                // which have no field here, keep what the loaded file held (false without one).
                 this.specificConfigurationKonfig = new SpecificConfigurationKonfig
                 {
                     BelegNummerInZusatzinfromationen = this.belegNummerInZusatzinfromationen, 
                     ZahlungsbedingungenFromDebitor = this.zahlungsbedingungenFromDebitor,
+                    UnklareZahlungen = this.specificConfigurationKonfig != null && this.specificConfigurationKonfig.UnklareZahlungen,
+                    UnklareAbzuege = this.specificConfigurationKonfig != null && this.specificConfigurationKonfig.UnklareAbzuege,
                     CreateBackup = this.createBackup,
                     AutoIndexFile = this.autoIndexFile
                 };
