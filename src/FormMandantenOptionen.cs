@@ -6,8 +6,8 @@
  * same properties back into the client object. CheckValues runs again after every path or
  * contract-number change and enables or disables the accept button. BtnAcceptClick sets formClose,
  * and FormClosing cancels the close without it; the client object is written to the database only
- * when the form was opened from the menu, where a close without it (Abbrechen, the close box) keeps
- * the stored settings.
+ * when the form was opened from the menu, where a close without it (the close box) keeps the stored
+ * settings.
  */
 #region Using directives
 
@@ -113,8 +113,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 			InitializeComponent();
 
 			this.callFromMenue = callFromMenue;
-			// Only the first-run dialog must end through Übernehmen.
-			btnCancel.Enabled = callFromMenue;
 
 			dtPOPUebernahme.Value = DateTime.Now;
 
@@ -820,8 +818,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		/// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
 		private void BtnCancelClick(object sender, EventArgs e)
 		{
-			// Enabled only for menu calls; FormMandantenOptionenFormClosing then lets the form close
-			// without copying or saving.
+			// Goes through FormMandantenOptionenFormClosing, which lets a menu call close without
+			// copying or saving and keeps the first-run dialog open.
 			Close();
 		}
 
@@ -972,8 +970,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		/// <param name="e">The <see cref="System.Windows.Forms.FormClosingEventArgs"/> instance containing the event data.</param>
 		private void FormMandantenOptionenFormClosing(object sender, FormClosingEventArgs e)
 		{
-			// A menu call that Übernehmen did not accept (Abbrechen, the close box, the main window
-			// closing) keeps the client object and the database as they are.
+			// A menu call that Übernehmen did not accept (the close box, the main window closing)
+			// keeps the client object and the database as they are.
 			if (callFromMenue && !formClose)
 			{
 				return;

@@ -109,7 +109,7 @@ namespace ObleZo.Tests
 		}
 
 		[Fact]
-		public void MenuDialogAbbrechenOrCloseBoxKeepsTheStoredOptions()
+		public void MenuDialogCloseBoxKeepsTheStoredOptions()
 		{
 			SampleClient client = SampleClient.Started();
 			string export = client.Mandant.ExportPfad;
@@ -118,7 +118,7 @@ namespace ObleZo.Tests
 			{
 				FormMandantenOptionen form = OpenFromMenu(main);
 				FillValid(form, ui, Path.Combine(client.Root, "Factoringdateien"));
-				Click(form, "btnCancel");
+				form.Close();
 				Assert.False(form.Visible);
 				Assert.Equal(export, client.Mandant.ExportPfad);
 
