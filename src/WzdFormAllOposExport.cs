@@ -97,7 +97,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// <summary>
         /// File filter for the open dialog used when a document file is chosen by double-click.
         /// </summary>
-        private const string openDialogFilter = "Image File (*.TIFF, *.PDF)| *.tiff, , *.pdf ";
+        private const string openDialogFilter = "Image File (*.TIFF, *.PDF)|*.tiff;*.pdf";
         private const string aktuelleBelege = "AktuelleBelege";
         private const string infoHeadSimulation = "Offene Posten an SüdFactoring übertragen (OP-Komplettbestand) *SIMULATIONSMODUS*";
         private const string infoHeadR7 = "Neue offene Posten an SüdFactoring übertragen (R7)";
@@ -134,7 +134,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
         private ArrayList LstFiles
         {
-            get { return lstFiles ?? (new ArrayList()); }
+            get { return lstFiles ?? (lstFiles = new ArrayList()); }
             set { lstFiles = value; }
         }
 
@@ -866,6 +866,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             if (rowIndexOfItemUnderMouseToDrop != -1)
             {
                 dGV_OposOverview.Rows[rowIndexOfItemUnderMouseToDrop].DefaultCellStyle.BackColor = Color.White;
+                rowIndexOfItemUnderMouseToDrop = -1;
             }
         }
 
@@ -882,6 +883,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             {
                 DataGridViewRow row = dGV_OposOverview.Rows[rowIndexOfItemUnderMouseToDrop];
                 row.DefaultCellStyle.BackColor = Color.White;
+                rowIndexOfItemUnderMouseToDrop = -1;
 
                 string belegart = row.Cells["ColumnBelegart"].Value as string;
                 if (belegart != null)
@@ -917,9 +919,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         }
 
         /// <summary>
-        /// Double-clicking a file name cell opens the file dialog; the chosen file is copied into
-        /// the document folder under the document number with the detected extension, replacing a
-        /// file of that name, and the name of the copy goes to the row and the item lists.
+        /// Double-clicking a file name cell opens the file dialog; a chosen pdf or tiff file is
+        /// copied into the document folder (created when missing) under the document number with
+        /// the detected extension, replacing a file of that name, and the name of the copy goes to
+        /// the row and the item lists. Other files are ignored, as when dropped.
         /// </summary>
         private void dGV_OposOverview_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -935,39 +938,42 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                         filetype = "pdf";
                     else if (openFileDialog.FileName.EndsWith("tiff"))
                         filetype = "tiff";
+                    if (string.IsNullOrEmpty(filetype))
+                        return;
 
                     DataRow itemToEdit =
                         (bindingSourceOPOS.DataSource as DataTable).
                         Select(String.Format("ColumnOpKey = '{0}'", dGV_OposOverview.Rows[e.RowIndex].Cells["ColumnOpKey"].Value.ToString()))[0];
 
-                    itemToEdit["ColumnBelegImage"] = itemToEdit["ColumnBelegNr"] + "." + filetype;
-                    SetBelegdateiName(itemToEdit["ColumnOpKey"].ToString(), itemToEdit["ColumnBelegImage"].ToString());
-
                     // Example: with document number 4711 and a chosen file "a.pdf", the copy and the
                     // name the row keeps are "4711.pdf".
-                    string destFile = path + "\\" + itemToEdit["ColumnBelegImage"];
+                    string belegImage = itemToEdit["ColumnBelegNr"] + "." + filetype;
+                    string destFile = path + "\\" + belegImage;
 
-                    // A failed copy is only written to the console; the file name set above stays
-                    // in place.
+                    // The name is set only once the copy lies in the folder; a failed copy is
+                    // reported and leaves the row as it was.
                     try
                     {
+                        Directory.CreateDirectory(path);
                         System.IO.File.Copy(openFileDialog.FileName, destFile, true);
+                        itemToEdit["ColumnBelegImage"] = belegImage;
+                        SetBelegdateiName(itemToEdit["ColumnOpKey"].ToString(), belegImage);
                     }
-                    catch (UnauthorizedAccessException ex)
+                    catch (UnauthorizedAccessException)
                     {
-                        Console.WriteLine(ex.StackTrace); ;
+                        MessageBox.Show(String.Format("Der Beleg '{0}' konnte nicht in den Ordner '{1}' kopiert werden.", openFileDialog.FileName, path), FormVersionInfo.ProgrammName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
-                    catch (ArgumentException ex)
+                    catch (ArgumentException)
                     {
-                        Console.WriteLine(ex.StackTrace);
+                        MessageBox.Show(String.Format("Der Beleg '{0}' konnte nicht in den Ordner '{1}' kopiert werden.", openFileDialog.FileName, path), FormVersionInfo.ProgrammName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
-                    catch (System.IO.IOException ex)
+                    catch (System.IO.IOException)
                     {
-                        Console.WriteLine(ex.StackTrace);
+                        MessageBox.Show(String.Format("Der Beleg '{0}' konnte nicht in den Ordner '{1}' kopiert werden.", openFileDialog.FileName, path), FormVersionInfo.ProgrammName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
-                    catch (NotSupportedException ex)
+                    catch (NotSupportedException)
                     {
-                        Console.WriteLine(ex.StackTrace);
+                        MessageBox.Show(String.Format("Der Beleg '{0}' konnte nicht in den Ordner '{1}' kopiert werden.", openFileDialog.FileName, path), FormVersionInfo.ProgrammName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
             
                 }
@@ -999,7 +1005,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
         /// <summary>
         /// After confirmation, removes the file name of each selected row, deletes its file from
-        /// the document folder when present, and updates the item lists and the icon.
+        /// the document folder when present, and updates the item lists and the icon. A file that
+        /// cannot be deleted is reported and ends the loop, the rows before it keeping their change.
         /// </summary>
         private void toolStripMenuItemBelegdateinameEntfernen_Click(object sender, EventArgs e)
         {
@@ -1030,17 +1037,17 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                                 catch (ArgumentException)
                                 {
                                     MessageBox.Show(String.Format("Der Beleg '{0}' konnte nicht gelöscht werden.", belegImage), FormVersionInfo.ProgrammName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                    return;
+                                    break;
                                 }
                                 catch (IOException)
                                 {
                                     MessageBox.Show(String.Format("Der Beleg '{0}' konnte nicht gelöscht werden.", belegImage), FormVersionInfo.ProgrammName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                    return;
+                                    break;
                                 }
                                 catch (UnauthorizedAccessException)
                                 {
                                     MessageBox.Show(String.Format("Der Beleg '{0}' konnte nicht gelöscht werden.", belegImage), FormVersionInfo.ProgrammName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                    return;
+                                    break;
                                 }
                             }
 
@@ -1359,7 +1366,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                                 {
                                     if (!opos.Gerafft)
                                     {
-                                        if (!debitorsToExclude.ContainsKey(opos.KontoNummer))
+                                        // The debtor map holds only the debtors of the last fill (normal mode:
+                                        // active ones), so an item's debtor may be missing there.
+                                        if (!debitorsToExclude.ContainsKey(opos.KontoNummer) && debitoren.ContainsKey(opos.KontoNummer))
                                             debitorsToExclude.Add(opos.KontoNummer, debitoren[opos.KontoNummer]);
 
                                         itemstoExclude.Add(opos);
@@ -1382,7 +1391,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                                                     && (UnGeraffteOpsToExport.Values[i].SollHaben.Equals(opos.SollHaben)
                                                         || !UnGeraffteOpsToExport.Values[i].SollHaben.Equals(opos.SollHaben))))
                                                 {
-                                                    if (!debitorsToExclude.ContainsKey(opos.KontoNummer))
+                                                    if (!debitorsToExclude.ContainsKey(opos.KontoNummer) && debitoren.ContainsKey(opos.KontoNummer))
                                                         debitorsToExclude.Add(opos.KontoNummer, debitoren[opos.KontoNummer]);
 
                                                     itemstoExclude.Add(UnGeraffteOpsToExport.Values[i]);
@@ -1455,7 +1464,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 foreach (DataRow row in this.dGV_OposOverview.SelectedRows.Cast<DataGridViewRow>().Select(dataRowofSelectedOPOS))
                 {
                     IOPOS opos;
-                    if (RejectedOps.TryGetValue(row["ColumnOpKey"].ToString(), out opos) && opos != null && String.IsNullOrEmpty(opos.OposExportId))
+                    if (RejectedOps.TryGetValue(row["ColumnOpKey"].ToString(), out opos) && opos != null)
                     {
                         if (!string.IsNullOrEmpty(opos.OposExportId))
                         {
@@ -1716,8 +1725,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// <summary>
         /// Stores a file name on the gathered item with the given key and on its matching
         /// ungathered items, marking each as changed. Nothing happens when the key is not in the
-        /// gathered list or the name is unchanged. Matching ungathered items are queued for update
-        /// when the gathered item is already in the database, keyed by their own list keys.
+        /// gathered list or the name is unchanged; a name longer than the field is refused with a
+        /// warning and the row shows the stored name again. Matching ungathered items are queued
+        /// for update when the gathered item is already in the database, keyed by their own list
+        /// keys.
         /// </summary>
         public void SetBelegdateiName(string oposId, string belegdateiName)
         {
@@ -1727,6 +1738,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 if (belegdateiName.Length > Feldinhalt.ObjektName.Lenght)
                 {
                     MessageBox.Show("Der Dateiname darf eine Länge von 30 Zeichen nicht überschreiten.", FormVersionInfo.ProgrammName, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    DataRow dr = (bindingSourceOPOS.DataSource as DataTable).Select(String.Format("ColumnOpKey = '{0}'", oposId))[0];
+                    dr["ColumnBelegImage"] = FeldinhaltFacade.GetBelegdateiName(opos);
+                    Beleginformationen(dr);
+                    return;
                 }
 
                 opos.BelegdateiName = belegdateiName;
@@ -2106,7 +2121,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// <summary>
         /// Row highlighted during a drag; -1 means the mouse is not over a row.
         /// </summary>
-        private int rowIndexOfItemUnderMouseToDrop;
+        private int rowIndexOfItemUnderMouseToDrop = -1;
         private DragDropEffects effect;
 
         /// <summary>

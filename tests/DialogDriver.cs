@@ -3,7 +3,8 @@
  * blocks under xvfb. A WinForms timer (it ticks inside modal loops too) looks at the open windows:
  * a MessageBox is answered Yes or OK (YesNo sets the answer to a Yes/No box) and its text kept in
  * Messages; an InputBox gets the next queued value and OK, a file dialog (Mono's) the next queued
- * value as its file name and Open (both Cancel when the queue is empty); a window of a type given
+ * value as its file name and Open (both Cancel when the queue is empty; Listed keeps the files a
+ * file dialog listed when it got its last value); a window of a type given
  * to On<T> gets its action each time it shows, posted to its own message loop.
  * After 30 s every open window is cancelled, so a wrong path ends the test instead of hanging it;
  * Dispose then throws, as it does when an action threw.
@@ -43,6 +44,9 @@ namespace ObleZo.Tests
 
 		/// <summary>The texts of the MessageBoxes shown so far.</summary>
 		public List<string> Messages { get; } = new List<string>();
+
+		/// <summary>The files the last file dialog listed when it got its last value.</summary>
+		public List<string> Listed { get; } = new List<string>();
 
 		/// <summary>The answer to a Yes/No box (default Yes).</summary>
 		public DialogResult YesNo { get; set; } = DialogResult.Yes;
@@ -107,6 +111,8 @@ namespace ObleZo.Tests
 			{
 				if (inputs.Count > 0)
 				{
+					Listed.Clear();
+					Listed.AddRange(Descendants(datei).OfType<ListView>().SelectMany(v => v.Items.Cast<ListViewItem>()).Select(i => i.Text));
 					datei.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = inputs.Dequeue();
 					((Button)datei.AcceptButton).PerformClick();
 				}
@@ -134,6 +140,11 @@ namespace ObleZo.Tests
 				}));
 				return;
 			}
+		}
+
+		private static IEnumerable<Control> Descendants(Control parent)
+		{
+			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 		}
 
 		public void Dispose()

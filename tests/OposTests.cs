@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -110,6 +111,78 @@ namespace ObleZo.Tests
 			DataRow row = Ui.Table(Grid(page)).Select("ColumnBelegNr = 'RE-2024-001'")[0];
 			Assert.Equal("RE-2024-001.pdf", row["ColumnBelegImage"]);
 			Assert.Same(Ui.Field<object>(page, "imageVorhanden"), row["ColumnBelegInfo"]);
+		}
+
+		[Fact]
+		public void ADoubleClickedDocumentIsCopiedIntoAktuelleBelegeBeforeItsNameIsStored()
+		{
+			Start();
+			WzdFormAllOposExport page = OpenWizard(WizardAction.OffposExport);
+			string scans = Path.Combine(client.Root, "scans"), belege = client.Mandant.ExportPfad + "AktuelleBelege";
+			Directory.CreateDirectory(scans);
+			File.WriteAllText(Path.Combine(scans, "scan.pdf"), "%PDF");
+			File.WriteAllText(Path.Combine(scans, "notiz.txt"), "Notiz");
+			DataRow Row(string belegNr) => Ui.Table(Grid(page)).Select("ColumnBelegNr = '" + belegNr + "'")[0];
+			void DoubleClick(string belegNr)
+			{
+				int zeile = Grid(page).Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["ColumnBelegNr"].Value == belegNr).Index;
+				Ui.Call(Grid(page), "OnCellDoubleClick", new DataGridViewCellEventArgs(Grid(page).Columns["ColumnBelegImage"].Index, zeile));
+			}
+
+			// The dialog lists the pdf; a file of another type is not taken.
+			using (var ui = new DialogDriver().Input(scans, "notiz.txt"))
+			{
+				DoubleClick("RE-2024-001");
+				Assert.Contains("scan.pdf", ui.Listed);
+			}
+			Assert.Equal(string.Empty, Row("RE-2024-001")["ColumnBelegImage"]);
+			// The folder does not exist yet: the copy creates it.
+			using (new DialogDriver().Input(Path.Combine(scans, "scan.pdf")))
+			{
+				DoubleClick("RE-2024-001");
+			}
+			Assert.Equal("RE-2024-001.pdf", Row("RE-2024-001")["ColumnBelegImage"]);
+			Assert.True(File.Exists(Path.Combine(belege, "RE-2024-001.pdf")));
+			// A copy that fails (the file is locked) is reported and stores no name.
+			using (new FileStream(Path.Combine(belege, "RE-2024-002.pdf"), FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+			using (var ui = new DialogDriver().Input(Path.Combine(scans, "scan.pdf")))
+			{
+				DoubleClick("RE-2024-002");
+				Assert.StartsWith("Der Beleg '", Assert.Single(ui.Messages));
+			}
+			Assert.Equal(string.Empty, Row("RE-2024-002")["ColumnBelegImage"]);
+		}
+
+		[Fact]
+		public void AFileNameLongerThanTheFieldIsRefusedAndNotExported()
+		{
+			SettingsService settings = Start();
+			WzdFormAllOposExport page = OpenWizard(WizardAction.OffposExport);
+			Ui.Select(Grid(page), "ColumnBelegNr", "RE-2024-001");
+			using (var ui = new DialogDriver().Input(new string('x', 31) + ".pdf"))
+			{
+				Ui.Menu(Grid(page), page, "belegdateinameEingebenToolStripMenuItem");
+				Assert.StartsWith("Der Dateiname darf eine Länge von 30 Zeichen", Assert.Single(ui.Messages));
+			}
+			Assert.Equal(string.Empty, Ui.Table(Grid(page)).Select("ColumnBelegNr = 'RE-2024-001'")[0]["ColumnBelegImage"]);
+			using (new DialogDriver())
+			{
+				WindowManager.GetInstance.WizardController.NavigateForward();
+			}
+			Assert.True(string.IsNullOrEmpty(settings.OposExportService.ToExportOpenItems.Single(o => o.RechnungsNummer == "RE-2024-001").BelegdateiName));
+		}
+
+		[Fact]
+		public void DraggingAFileOverTheEmptyExcludedViewAllowsNoDrop()
+		{
+			Start();
+			WzdFormAllOposExport page = OpenWizard(WizardAction.OffposExport);
+			page.RefreshAll(1);
+			Assert.Empty(BelegNummern(page));
+			Point mitte = Grid(page).PointToScreen(new Point(20, 40));
+			var drag = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { "/tmp/scan.pdf" }), 0, mitte.X, mitte.Y, DragDropEffects.Copy, DragDropEffects.Copy);
+			Ui.Call(page, "OnDragOver", drag);
+			Assert.Equal(DragDropEffects.None, drag.Effect);
 		}
 
 		[Fact]
