@@ -114,13 +114,18 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         private readonly Image imageUebernehmen;
         private readonly Image imageVerwerfen;
         /// <summary>
+        /// Blank 16×16 image of a valid row, one for all rows and fills.
+        /// </summary>
+        private readonly Image imageLeer = new Bitmap(16, 16);
+        /// <summary>
         /// Filter code stored by RefreshAll and read by GetDebitors. It starts at 0, the
         /// all-debtors view.
         /// </summary>
         private int selection;
         /// <summary>
-        /// True from the start of OnForwardClicked until the next ActionFillDatagrid. While it is
-        /// set, RefreshAll stores a new filter without refilling the grid.
+        /// True from the start of OnForwardClicked until the next ActionFillDatagrid; a forward
+        /// step the page refuses clears it again. While it is set, RefreshAll stores a new filter
+        /// without refilling the grid.
         /// </summary>
         private bool forward;
         /// <summary>
@@ -396,7 +401,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             }
             else
             {
-                dr[(int) DataGridViewDebitors.Columns.ColumnInfo] = new Bitmap(16, 16);
+                dr[(int) DataGridViewDebitors.Columns.ColumnInfo] = imageLeer;
                 dr[(int) DataGridViewDebitors.Columns.ColumnInvalidItems] = false;
                 dr[(int) DataGridViewDebitors.Columns.ColumnInvalidMessageTxt] = string.Empty;
             }
@@ -419,8 +424,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// Rebuilds every row. Change notifications are suspended while rows are cleared and
         /// recreated. Each new row is filled by DataGridViewDebitors and validated after it is
         /// added, and a single ResetBindings then redraws the grid while keeping its scroll
-        /// position. It also clears forward, so RefreshAll refills again after a blocked forward
-        /// step.
+        /// position. It also clears forward, so after any fill RefreshAll refills again. A failed
+        /// fill (no list for the filter code, a row that cannot be added) leaves the rows it got,
+        /// with notifications and the cursor restored.
         /// </summary>
         public void ActionFillDatagrid()
         {
@@ -449,16 +455,19 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                     }
                    
                 }
-                bindingSourceDebitoren.RaiseListChangedEvents = true;
-                ResetBindings(false);
                 forward = false;
-                Cursor = Cursors.Default;
             }
             catch (NullReferenceException)
             {
             }
             catch (ArgumentException)
             {
+            }
+            finally
+            {
+                bindingSourceDebitoren.RaiseListChangedEvents = true;
+                ResetBindings(false);
+                Cursor = Cursors.Default;
             }
         }
 
@@ -506,6 +515,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                         // ... andernfalls wird die WizardNavigation abgebrochen
                     else
                     {
+                        forward = false;
+                        bindingSourceDebitoren.RaiseListChangedEvents = true;
                         return false;
                     }
                 }
@@ -522,6 +533,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                     MessageBox.Show(Strings.WzdFormDebitorExport_OnForwardClicked_, FormVersionInfo.ProgrammName,
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Exclamation);
+                    forward = false;
                     bindingSourceDebitoren.RaiseListChangedEvents = true;
                     return false;
                 }
@@ -546,6 +558,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 MessageBox.Show(Strings.WzdFormDebitorExport_OnForwardClicked_,
                    FormVersionInfo.ProgrammName, MessageBoxButtons.OK,
                    MessageBoxIcon.Exclamation);
+                forward = false;
+                bindingSourceDebitoren.RaiseListChangedEvents = true;
                 return false;
             }
         }
@@ -685,11 +699,11 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                         // Convert.ToDecimal parses with the current culture. Text that is not a
                         // number ends in the FormatException handler below.
                         decimal newlimit = Convert.ToDecimal(ib.ValueAsstring);
-                        // The amount is rounded before the sign check, and Runde maps zero and
-                        // negative amounts to 0.
-                        newlimit = Runde(newlimit);
+                        // A negative amount is refused; the others are rounded by Runde, which
+                        // maps zero to 0.
                         if (newlimit >= 0)
                         {
+                            newlimit = Runde(newlimit);
                             foreach (DataGridViewRow row in dataRowMarked)
                             {
                                 SetLimitAndLimitKzInDatagridAndLocalDebitor(((DataTable)bindingSourceDebitoren.DataSource).Select(string.Format("ColumnKundenNr = '{0}'", row.Cells["ColumnKundenNr"].Value))[0], newlimit, mode);
@@ -1078,7 +1092,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
         /// <summary>
         /// Entry point for a filter change. It stores the code and refills the grid, except while
-        /// forward is still set from a forward attempt.
+        /// forward is still set from a forward step that left the page.
         /// </summary>
         public void RefreshAll(int selectionValue)
         {
@@ -1967,13 +1981,18 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         private ToolStripMenuItem debitorenObligonummerVerwerfenToolStripMenuItem;
 
         /// <summary>
-        /// Disposes the designer's component container along with the page.
+        /// Disposes the designer's component container along with the page and leaves the
+        /// manager's list-changed event, which the constructor joined.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                settingsService.DebManagerService.DebitorListChanged -= DebitorListChanged;
             }
             base.Dispose(disposing);
         }

@@ -309,6 +309,21 @@ namespace ObleZo.Tests
 		}
 
 		[Fact]
+		public void AfterARefusedWeiterAnotherViewFillsTheGrid()
+		{
+			using (Page page = Open())
+			{
+				using (var ui = new DialogDriver())
+				{
+					((Button)WzdFormMain.GetWzdFormMain("").NavigateNext).PerformClick();
+					Assert.Single(ui.Messages);
+				}
+				Ui.Field<ToolStripComboBox>(page.Main, "toolStripComboBoxGlobal").SelectedIndex = 8;
+				Assert.Equal(new[] { "20002" }, page.Table.Rows.Cast<DataRow>().Select(r => (string)r["ColumnKundenNr"]));
+			}
+		}
+
+		[Fact]
 		public void AktualisierenReadsNewAndChangedDebtorsFromTheAccountingAgain()
 		{
 			using (Page page = Open())
