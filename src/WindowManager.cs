@@ -218,6 +218,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation {
 				// WizardAction property already reports the new action while the pages are being
 				// built.
 				m_WizardAction = wAction;
+				// The previous wizard is closed; its controller lets go of its dialog and pages.
+				if(null != m_WizardController)
+					m_WizardController.Dispose();
 				m_WizardController = new TORDEREL.Factoring.WizardController.WizardController();
 
 				// Each branch follows the same order: create the titled host dialog, make it an

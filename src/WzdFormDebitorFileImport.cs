@@ -699,10 +699,11 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// <summary>
         /// Returns true only when the wizard may move to the next step. That requires the returned
         /// file to pass CheckDispoFile and the merge to yield at least one entry. Otherwise a
-        /// warning is shown and the result is whatever forward already holds.
+        /// warning is shown and the result is false.
         /// </summary>
         public override bool OnForwardClicked()
         {
+            this.forward = false;
             if (
                settingsService.WorkFlowDispoImportService.
                    CheckDispoFile())

@@ -2,8 +2,8 @@
  * Hosts a wizard in one form: the upper panel holds the current step page and the lower panel
  * carries the back, next, post and cancel buttons, which are exposed as plain Controls so a wizard
  * controller can wire them. Only one instance is kept, in a static field that GetWzdFormMain fills
- * on demand and that hiding through Display or closing the form clears, so the next request builds
- * a fresh form. List commands that come in through IMdiChild, and LoadView, go to the first
+ * on demand and that closing the form (Display = false closes it) clears, so the next request
+ * builds a fresh form. List commands that come in through IMdiChild, and LoadView, go to the first
  * control of the wizard controller; clipboard requests go to the first child of the upper panel.
  */
 using System;
@@ -126,7 +126,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         }
 
         /// <summary>
-        /// Show / hide the window
+        /// Show / close the window
         /// </summary>
         public bool Display
         {
@@ -140,10 +140,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 else
                 {
                     // Hiding first tells subscribers that copying is no longer possible, then
-                    // hides the form, then drops the static reference so that the next
-                    // GetWzdFormMain call constructs a new form.
+                    // closes the form, which disposes it with its pages, then drops the static
+                    // reference so that the next GetWzdFormMain call constructs a new form.
                     OnCanCopyDataToClipboard(false);
-                    Visible = false;
+                    Close();
                     m_singleton = null;
                 }
             }
@@ -156,8 +156,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// <param name="e"></param>
         private void WzdFormMain_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // Closing clears the reference as well, so after either closing or hiding through
-            // Display, DoesWindowExist returns false.
+            // Closing clears the reference, whether the user closes the window or Display = false
+            // does, so DoesWindowExist then returns false.
             m_singleton = null;
         }
 
