@@ -598,8 +598,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             {
                 // Only the limit request (column 8) and the limit answer (column 9) react to a
                 // double-click. The listed exceptions end the edit without a message.
-                var columnIndex = e.ColumnIndex;
-                if (columnIndex.Equals(ColumnIndexOfLimitantrag) )
+                if (e.ColumnIndex.Equals(ColumnIndexOfLimitantrag) )
                 {
                     EditLimit(LimitInsertModeAnfrage);
                 }
@@ -1001,9 +1000,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             // Marks the VkMoerne search button disabled before the dialog opens.
             selectDebitors.MarkToolStripButtonDisabled(SearchType.VkMoerne);
 
-            DialogResult result = selectDebitors.ShowDialog();
-
-            if (result != DialogResult.OK)
+            if (selectDebitors.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
@@ -1286,7 +1283,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 return test;
             }
             test /= 1000; //--> jetzt liegt get steht unser wert in tausendern
-            test = (decimal)Math.Round(test,0); //--> die ganzen kommastellen werden hier entfernt
+            test = Math.Round(test,0); //--> die ganzen kommastellen werden hier entfernt
             test *=1000; //-. wir multiplizieren wieder mal 1000
 
             return test;
@@ -1419,11 +1416,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                     if (clickedCellRect.Contains(e.X, e.Y))
                     {
                         Cursor = Cursors.WaitCursor;
-                        var bindingSourceTable = (DataTable)bindingSourceDebitoren.DataSource;
-
                         var boolDebitorExport =
                             Convert.ToBoolean(
-                                bindingSourceTable.Select(string.Format("ColumnKundenNr = '{0}'",
+                                ((DataTable)bindingSourceDebitoren.DataSource).Select(string.Format("ColumnKundenNr = '{0}'",
                                     dGV_DebitorOverview.Rows[e.RowIndex].Cells["ColumnKundenNr"].Value))[0]["ColumnExport"]);
 
                         //flickern im datagrid bei thread selection start
@@ -1841,9 +1836,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             {
                 selbox.Text = Strings.WzdFormDebitorExport_DebitorenObligonummerZuweisenToolStripMenuItemClick_Af_Nummer_auswählen;
                     
-                DialogResult sbResult = selbox.ShowDialog();
-
-                if (sbResult != DialogResult.OK)
+                if (selbox.ShowDialog() != DialogResult.OK)
                 {
                     return;
                 }
