@@ -329,7 +329,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// </summary>
         private SortedList<int, IDebitor> GetDebitors()
         {
-            SetDebitorVisibility(selection == 8);
+            SetDebitorVisibility(selection == Debitorvomfactoringausgeschlossen);
             switch (selection)
             {
                 case Withoutfactoringnrandopos:
@@ -1405,7 +1405,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             // together: if the clicked row is ticked all are unticked, otherwise all are ticked.
             // On an unselected row, the cell value is flipped directly. Right-clicks elsewhere
             // prepare the context menu.
-            if ((e.RowIndex != ColumnIndexOfCheckbox-1) && (e.ColumnIndex == 0))
+            if ((e.RowIndex != -1) && (e.ColumnIndex == ColumnIndexOfCheckbox))
             {
                 // Both the content bounds and e.X/e.Y are relative to the cell, so the test checks
                 // whether the box itself was hit rather than the cell padding.
@@ -1508,7 +1508,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         private void DGvDebitorOverviewCellToolTipTextNeeded(object sender,
                                                              DataGridViewCellToolTipTextNeededEventArgs e)
         {
-            if ((e.RowIndex != ColumnIndexOfCheckbox-1) && (e.ColumnIndex == 1))
+            if ((e.RowIndex != -1) && (e.ColumnIndex == ColumnIndexOfInfo))
             {
                 e.ToolTipText =
                     dGV_DebitorOverview.Rows[e.RowIndex].Cells["ColumnInvalidMessageTxt"].Value.ToString();
