@@ -47,7 +47,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         private const int ColumnIndexOfCheckbox      = 0;
         private const int ColumnIndexOfInfo          = 1;
         private const int ColumnIndexOfExported      = 2;
-        private const int ColumnIndexOfAfNummer      = 3;
+        private const int ColumnIndexOfWithFactoringNr = 3;
         /// <summary>
         /// Column 5 holds the customer number, read as text, when excluding, releasing or assigning
         /// contract numbers.
@@ -290,7 +290,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 toolStripMenuItemZumFactoringFreigeben.Visible            = false;
                 dGV_DebitorOverview.Columns[ColumnIndexOfCheckbox].Visible        = true;
                 dGV_DebitorOverview.Columns[ColumnIndexOfExported].Visible        = true;
-                dGV_DebitorOverview.Columns[ColumnIndexOfAfNummer].Visible        = true;
+                dGV_DebitorOverview.Columns[ColumnIndexOfWithFactoringNr].Visible        = true;
                 dGV_DebitorOverview.Columns[ColumnIndexOfCheckbox].Visible        = true;
                 debitorenSelektierenToolStripMenuItem.Visible             = true;
                 limitantwortSetzenToolStripMenuItem.Visible               = true;
@@ -306,7 +306,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 toolStripMenuItemZumFactoringFreigeben.Visible            = true;
                 dGV_DebitorOverview.Columns[ColumnIndexOfCheckbox].Visible        = false;
                 dGV_DebitorOverview.Columns[ColumnIndexOfExported].Visible        = false;
-                dGV_DebitorOverview.Columns[ColumnIndexOfAfNummer].Visible        = false;
+                dGV_DebitorOverview.Columns[ColumnIndexOfWithFactoringNr].Visible        = false;
                 dGV_DebitorOverview.Columns[ColumnIndexOfCheckbox].Visible        = false;
                 debitorenSelektierenToolStripMenuItem.Visible             = false;
                 limitantwortSetzenToolStripMenuItem.Visible               = false;
@@ -815,22 +815,22 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             }
             // The customer number is read from the DataTable row itself, so the caller must
             // already have found that row.
-            int deb = Convert.ToInt32(row["ColumnKundenNr"]);
+            int debitorennummer = Convert.ToInt32(row["ColumnKundenNr"]);
             var debitoren = (GetDebitors());
-            if (debitoren.ContainsKey(deb))
+            if (debitoren.ContainsKey(debitorennummer))
             {
                 if (mode == LimitInsertModeAnfrage)
                 {
-                    debitoren[deb].Limit.LimitAnfrageBetrag = newlimit;
+                    debitoren[debitorennummer].Limit.LimitAnfrageBetrag = newlimit;
                     return;
                 }
 
                 if (mode == LimitInsertModeAntwort)
                 {
-                    if (debitoren[deb].Limit.StatusLimitStatusID.Equals(LimitStatus.LimitAnfrageGestellt))
+                    if (debitoren[debitorennummer].Limit.StatusLimitStatusID.Equals(LimitStatus.LimitAnfrageGestellt))
                     {
-                        debitoren[deb].Limit.LimitAntwortBetrag = newlimit;
-                        SettingsService.GetInstance.DBService.Procedures.InsertDebitor(debitoren[deb]);
+                        debitoren[debitorennummer].Limit.LimitAntwortBetrag = newlimit;
+                        SettingsService.GetInstance.DBService.Procedures.InsertDebitor(debitoren[debitorennummer]);
                         settingsService.DebManagerService.Refresh(DebitorSynchronization.Local);
                     }
                     else
@@ -847,7 +847,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             {
                 // Shown when the customer is not in the current filter's list. The formatted cell
                 // value has already been written by then.
-                MessageBox.Show(string.Format("Debitor {0} konnte nicht gefunden werden", deb.ToString()),
+                MessageBox.Show(string.Format("Debitor {0} konnte nicht gefunden werden", debitorennummer.ToString()),
                                        FormVersionInfo.ProgrammName,
                                        MessageBoxButtons.OK, MessageBoxIcon.Information);
             
@@ -1271,22 +1271,22 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// half-to-even rule and multiplied back. Examples: 999 gives 1000, 1499 gives 1000, 2500
         /// gives 2000 and 3500 gives 4000.
         /// </summary>
-        private decimal Runde(decimal test)
+        private decimal Runde(decimal betrag)
         {
-            if (test <= 0)
+            if (betrag <= 0)
             {
                 return 0;
             }
-            if (test < 1000)
+            if (betrag < 1000)
             {
-                test = 1000;
-                return test;
+                betrag = 1000;
+                return betrag;
             }
-            test /= 1000; //--> jetzt liegt get steht unser wert in tausendern
-            test = Math.Round(test,0); //--> die ganzen kommastellen werden hier entfernt
-            test *=1000; //-. wir multiplizieren wieder mal 1000
+            betrag /= 1000; //--> jetzt liegt get steht unser wert in tausendern
+            betrag = Math.Round(betrag,0); //--> die ganzen kommastellen werden hier entfernt
+            betrag *=1000; //-. wir multiplizieren wieder mal 1000
 
-            return test;
+            return betrag;
         }
 
         /// <summary>
@@ -1682,13 +1682,13 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
             }
 
-            DataGridViewColumn myColumnKundenNr18 = dGV_DebitorOverview.Columns["ColumnKundenNr"];
-            if (myColumnKundenNr18 != null)
+            DataGridViewColumn myColumnKundenNr = dGV_DebitorOverview.Columns["ColumnKundenNr"];
+            if (myColumnKundenNr != null)
             {
-                myColumnKundenNr18.HeaderText = Strings.WzdFormDebitorExport_OnLoad_Kunden_Nr_;
-                myColumnKundenNr18.ReadOnly = true;
-                myColumnKundenNr18.Width = 80;
-                myColumnKundenNr18.SortMode = DataGridViewColumnSortMode.Automatic;
+                myColumnKundenNr.HeaderText = Strings.WzdFormDebitorExport_OnLoad_Kunden_Nr_;
+                myColumnKundenNr.ReadOnly = true;
+                myColumnKundenNr.Width = 80;
+                myColumnKundenNr.SortMode = DataGridViewColumnSortMode.Automatic;
             }
             DataGridViewColumn myColumnName1 = dGV_DebitorOverview.Columns["ColumnName"];
             if (myColumnName1 != null)
