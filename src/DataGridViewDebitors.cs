@@ -106,29 +106,29 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             // Both icons are read from the resources on every call, one meaning yes and one
             // meaning no, and are reused for the two status columns below.
-            Image img = Presentation.Properties.Resources.Spezial_Uebernehmen_IRW_16x16;
-            Image img1 = Presentation.Properties.Resources.Spezial_Verwerfen_IRW_16x16;
+            Image imageUebernehmen = Presentation.Properties.Resources.Spezial_Uebernehmen_IRW_16x16;
+            Image imageVerwerfen = Presentation.Properties.Resources.Spezial_Verwerfen_IRW_16x16;
 
             // The accept icon appears only when the limit status is LimitAnfrageGestellt; every
             // other status shows the discard icon.
             if (deb.Limit.StatusLimitStatusID == LimitStatus.LimitAnfrageGestellt)
             {
-                dr["ColumnExported"] = img;
+                dr["ColumnExported"] = imageUebernehmen;
             }
             else
             {
-                dr["ColumnExported"] = img1;
+                dr["ColumnExported"] = imageVerwerfen;
             }
 
             // A null or empty Masterdebitornummer2 counts as having no factoring number and gets
             // the discard icon.
             if (!String.IsNullOrEmpty(deb.Masterdebitornummer2))
             {
-                dr["ColumnWithFactoringNr"] = img;
+                dr["ColumnWithFactoringNr"] = imageUebernehmen;
             }
             else
             {
-                dr["ColumnWithFactoringNr"] = img1;
+                dr["ColumnWithFactoringNr"] = imageVerwerfen;
             }
 
             // Every new row starts with its export box unchecked, whatever the debtor's status.
@@ -150,11 +150,11 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             dr["ColumnPlz"] = FeldinhaltFacade.GetValue(deb.Plz, Feldinhalt.Postleitzahl);
             dr["ColumnTelefon"] = FeldinhaltFacade.GetValue(deb.Telefonnummer, Feldinhalt.Telefon);
             dr["ColumnFax"] = FeldinhaltFacade.GetValue(deb.Faxnummer, Feldinhalt.Telefax);
-            dr["ColumnLaenderKz"] = FeldinhaltFacade.GetValue((string)deb.Land, Feldinhalt.Länderkennzeichen);
+            dr["ColumnLaenderKz"] = FeldinhaltFacade.GetValue(deb.Land, Feldinhalt.Länderkennzeichen);
             dr["ColumnPostfach"] = FeldinhaltFacade.GetValue(deb.Postfach, Feldinhalt.Postfach);
             // Currency is written in its string form directly, without the
             // FeldinhaltFacade.GetValue step that the address fields go through.
-            dr["ColumnBasisWaehrung"] = (string)deb.Limit.Waehrung;
+            dr["ColumnBasisWaehrung"] = deb.Limit.Waehrung;
             dr["ColumnEMail"] = FeldinhaltFacade.GetValue(deb.EMail, Feldinhalt.EMailAdresse);
 
             return dr;
