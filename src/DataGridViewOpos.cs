@@ -99,7 +99,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             // be null.
             dr["ColumnBelegInfo"] = FeldinhaltFacade.BelegFileExists(opos, mandant.ExportPfad) ? imageVorhanden : imageVerwerfen;
             dr["ColumnBelegImage"] = FeldinhaltFacade.GetBelegdateiName(opos);
-            dr["ColumnWaehrung"] = (string)opos.Waehrung;
+            dr["ColumnWaehrung"] = opos.Waehrung;
             dr["ColumnBetragBasisWaehrung"] = opos.Basisbetrag;
             dr["ColumnBetragFremdwaehrung"] = opos.Fremdwaehrungsbetrag;
             // The tax text is derived from the item together with both tax lists.
