@@ -690,7 +690,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             SelectOpos selectopos = SelectOpos.Instance;
             selectopos.MarkToolStripButtonDisabled(SearchType.Suspect);
-            DialogResult result = ((Form)selectopos).ShowDialog();
+            DialogResult result = selectopos.ShowDialog();
             if (result != DialogResult.OK)
                 return;
             dGV_OposOverview.ClearSelection();
@@ -782,7 +782,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// </summary>
         public void LoadView()
         {
-            SetSelection(0);
+            SetSelection(EntryOpenItems);
 
             if (ChangeVisibility != null)
             {
@@ -1445,9 +1445,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// </summary>
         private void oPOSFürFactoringFreigebenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            String falseHintTxt = "Wollen Sie die selektierten OPOS \n wieder zum Export freigeben?";
-
-            if (MessageBox.Show(falseHintTxt, FormVersionInfo.ProgrammName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+            if (MessageBox.Show("Wollen Sie die selektierten OPOS \n wieder zum Export freigeben?", FormVersionInfo.ProgrammName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
                 DataTable dt = (bindingSourceOPOS.DataSource as DataTable);
                 bindingSourceOPOS.RaiseListChangedEvents = false;
