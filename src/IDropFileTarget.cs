@@ -10,6 +10,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// <summary>
         /// Eine Methode, die über Drag&Drop aufgerufen wird und den Drag&Drop-Dateinamen als Argument bekommt
         /// </summary>
-        void OpenFiles(Array a);
+        void OpenFiles(Array files);
     }
 }

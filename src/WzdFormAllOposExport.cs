@@ -227,7 +227,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                     {
                         // Abfrage, ob Belegnamen von Ra,GS um KÜRZEL verlängert werden sollen
                         DialogResult resultQuestion = MessageBox.Show("Soll der Belegname von Rechnungen und Gutschriften um den Zusatz \"RG\" bzw. \"GS\" erweitert werden?", FormVersionInfo.ProgrammName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                        string sqlAdd = string.Empty;
+                        string suffix = string.Empty;
 
                         string endung = ib.ValueAsstring;
                         // Any extension other than tiff or pdf leaves every row untouched without
@@ -258,11 +258,11 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                                     {
                                         if ((OposType)dr["ColumnBelegart"].ToString() == OposType.TypeRechnung)
                                         {
-                                            sqlAdd = "RG";
+                                            suffix = "RG";
                                         }
                                         else if ((OposType)dr["ColumnBelegart"].ToString() == OposType.TypeGutschrift)
                                         {
-                                            sqlAdd = "GS";
+                                            suffix = "GS";
                                         }
                                     }
 
@@ -272,7 +272,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                                         // Example: document number "4711", an invoice, Yes to the
                                         // suffix and "pdf" give "4711RG.pdf"; a credit note gives
                                         // "4711GS.pdf".
-                                        string belegname = belegNr + sqlAdd + "." + endung;
+                                        string belegname = belegNr + suffix + "." + endung;
                                         dr["ColumnBelegImage"] = belegname;
                                         Beleginformationen(dr);
                                         SetBelegdateiName(row.Cells["ColumnOpKey"].Value.ToString(), belegname);
@@ -894,10 +894,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                         string belegNr = row.Cells["ColumnBelegNr"].Value as string;
                         if (belegNr != null && !String.IsNullOrEmpty(belegNr))
                         {
-                            Array a = (Array)e.Data.GetData(DataFormats.FileDrop);
-                            if (null != a)
+                            Array files = (Array)e.Data.GetData(DataFormats.FileDrop);
+                            if (null != files)
                             {
-                                string path = a.GetValue(0).ToString();
+                                string path = files.GetValue(0).ToString();
                                 string filetype = string.Empty;
                                 //--- prüfen, ob Datei vom korrekten Typ
                                 if (path.EndsWith("pdf"))
@@ -1676,7 +1676,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             dGV_OposOverview.CellEndEdit += dGV_OposOverview_CellEndEdit;
             // Hooked to Opening, so the visibility of the menu items is set each time the menu is
             // about to open.
-            dGV_OposOverview.ContextMenuStrip.Opening += ContextMenuStrip_VisibleChanged;
+            dGV_OposOverview.ContextMenuStrip.Opening += ContextMenuStrip_Opening;
             base.OnLoad(e);
         }
 
@@ -1685,7 +1685,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// a selection, the rejected view offers only release, and the open items view offers
         /// exclude and the file name actions, plus the type submenu in Inhouse mode.
         /// </summary>
-        private void ContextMenuStrip_VisibleChanged(object sender, EventArgs e)
+        private void ContextMenuStrip_Opening(object sender, EventArgs e)
         {
             toolStripMenuItemZelleKopieren.Visible = false;
             oPOSVomFactoringAusschließenToolStripMenuItem.Visible = false;
