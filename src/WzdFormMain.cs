@@ -217,8 +217,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             // InvalidCastException if that first control does not implement IMdiChild.
             if (WindowManager.GetInstance.WizardController.Controls.Count > 0)
             {
-                IMdiChild m = (IMdiChild)WindowManager.GetInstance.WizardController.Controls[0];
-                m.RefreshAll(selection);
+                ((IMdiChild)WindowManager.GetInstance.WizardController.Controls[0]).RefreshAll(selection);
             }
         }
 
@@ -226,8 +225,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             if (WindowManager.GetInstance.WizardController.Controls.Count > 0)
             {
-                IMdiChild m = (IMdiChild)WindowManager.GetInstance.WizardController.Controls[0];
-                m.RefreshView();
+                ((IMdiChild)WindowManager.GetInstance.WizardController.Controls[0]).RefreshView();
             }
         }
 
@@ -235,8 +233,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             if (WindowManager.GetInstance.WizardController.Controls.Count > 0)
             {
-                IMdiChild m = (IMdiChild)WindowManager.GetInstance.WizardController.Controls[0];
-                m.Beleginformationen();
+                ((IMdiChild)WindowManager.GetInstance.WizardController.Controls[0]).Beleginformationen();
             }
         }
 
@@ -244,8 +241,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             if (WindowManager.GetInstance.WizardController.Controls.Count > 0)
             {
-                IMdiChild m = (IMdiChild)WindowManager.GetInstance.WizardController.Controls[0];
-                m.Search();
+                ((IMdiChild)WindowManager.GetInstance.WizardController.Controls[0]).Search();
             }
         }
 
@@ -253,8 +249,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             if (WindowManager.GetInstance.WizardController.Controls.Count > 0)
             {
-                IMdiChild m = (IMdiChild)WindowManager.GetInstance.WizardController.Controls[0];
-                m.Focus();
+                ((IMdiChild)WindowManager.GetInstance.WizardController.Controls[0]).Focus();
             }
         }
 
@@ -264,8 +259,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             if (WindowManager.GetInstance.WizardController.Controls.Count > 0)
             {
-                IMdiChild m = (IMdiChild)WindowManager.GetInstance.WizardController.Controls[0];
-                m.SelectDebitor();
+                ((IMdiChild)WindowManager.GetInstance.WizardController.Controls[0]).SelectDebitor();
             }
         }
 
@@ -273,8 +267,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             if (WindowManager.GetInstance.WizardController.Controls.Count > 0)
             {
-                IMdiChild m = (IMdiChild)WindowManager.GetInstance.WizardController.Controls[0];
-                m.DrawLoader();
+                ((IMdiChild)WindowManager.GetInstance.WizardController.Controls[0]).DrawLoader();
             }
         }
 
@@ -282,8 +275,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             if (WindowManager.GetInstance.WizardController.Controls.Count > 0)
             {
-                IMdiChild m = (IMdiChild)WindowManager.GetInstance.WizardController.Controls[0];
-                m.DeSelectDebitor();
+                ((IMdiChild)WindowManager.GetInstance.WizardController.Controls[0]).DeSelectDebitor();
             }
         }
 
@@ -291,8 +283,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             if (WindowManager.GetInstance.WizardController.Controls.Count > 0)
             {
-                IMdiChild m = (IMdiChild)WindowManager.GetInstance.WizardController.Controls[0];
-                m.DeSelectAllDebitors();
+                ((IMdiChild)WindowManager.GetInstance.WizardController.Controls[0]).DeSelectAllDebitors();
             }
         }
 
@@ -300,8 +291,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             if (WindowManager.GetInstance.WizardController.Controls.Count > 0)
             {
-                IMdiChild m = (IMdiChild)WindowManager.GetInstance.WizardController.Controls[0];
-                m.SelectAllDebitors();
+                ((IMdiChild)WindowManager.GetInstance.WizardController.Controls[0]).SelectAllDebitors();
             }
         }
 
@@ -413,8 +403,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             // throws.
             if (WindowManager.GetInstance.WizardController.Controls.Count > 0)
             {
-                IChangeVisibility m = (IChangeVisibility)WindowManager.GetInstance.WizardController.Controls[0];
-                m.LoadView();
+                ((IChangeVisibility)WindowManager.GetInstance.WizardController.Controls[0]).LoadView();
             }
         }
 
