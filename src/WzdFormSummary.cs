@@ -49,18 +49,18 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// </summary>
         public WzdFormSummary(
             string name,
-            string previos,
+            string previous,
             string next,
-            bool finsih,
+            bool finish,
             bool post,
             WizardController.ButtonType btype,
             bool EnabledState,
             bool isLast )
             : base(
                 name,
-                previos,
+                previous,
                 next,
-                finsih,
+                finish,
                 post,
                 btype,
                 EnabledState,
@@ -87,12 +87,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             // Any non-null path works; a null path throws at the Replace call, but ReadData always
             // passes either the placeholder or a replaced string.
-            string result = String.Empty;
             // The literal stands for two backslash characters, so every doubled backslash becomes
             // one. Example: ReadData doubles C:\Exp to C:\\Exp, and this turns it back into C:\Exp
             // for display.
-            result = path.Replace( "\\\\", "\\" );
-            return result;
+            return path.Replace( "\\\\", "\\" );
         }
 
         #region overrides
@@ -168,7 +166,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             // Saves the cursor so that every return path below can restore it after the wait
             // cursor.
-            Cursor temp = this.Cursor;
+            Cursor savedCursor = this.Cursor;
             this.Cursor = Cursors.WaitCursor;
 
             if (WizardAction.DebitorExport == WindowManager.GetInstance.WizardAction)
@@ -183,7 +181,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Asterisk );
 
-                    this.Cursor = temp;
+                    this.Cursor = savedCursor;
                     return false;
                 }
                 // Wenn die Messagebox gewünscht ist, dann abfragen
@@ -230,7 +228,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Asterisk );
 
-                    this.Cursor = temp;
+                    this.Cursor = savedCursor;
                     return false;
                 }
 
@@ -275,7 +273,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Asterisk );
 
-                    this.Cursor = temp;
+                    this.Cursor = savedCursor;
                     return false;
                 }
 
@@ -305,13 +303,13 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 }
 
                 // This branch returns true whatever the workflow returned, and it does not zip.
-                this.Cursor = temp;
+                this.Cursor = savedCursor;
                 return true;
             }
 
             // Reached after the debitor, DispoImport and plain open-item branches, and also for
             // any other action, which then does nothing and returns true.
-            this.Cursor = temp;
+            this.Cursor = savedCursor;
 
             return true;
         }
@@ -399,13 +397,13 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             add
             {
-                // Stores subscribers in cc; LoadView invokes them.
-                cc += value;
+                // Stores subscribers in changeVisibilityHandlers; LoadView invokes them.
+                changeVisibilityHandlers += value;
             }
 
             remove
             {
-                cc -= value;
+                changeVisibilityHandlers -= value;
             }
         }
         #endregion
@@ -421,12 +419,12 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             add
             {
-                // Subscribers are stored in cd.
-                cd += value;
+                // Subscribers are stored in changeActiveControlsHandlers.
+                changeActiveControlsHandlers += value;
             }
             remove
             {
-                cd -= value;
+                changeActiveControlsHandlers -= value;
             }
         }
 
@@ -471,8 +469,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             // Passes the current displayOption, the never-null StringList and 0 to the
             // subscribers. There must be at least one ChangeVisibility subscriber, because Invoke
-            // on an empty cc throws NullReferenceException.
-            cc.Invoke(displayOption, StringList, 0);
+            // on an empty changeVisibilityHandlers throws NullReferenceException.
+            changeVisibilityHandlers.Invoke(displayOption, StringList, 0);
         }
 
         #endregion
@@ -481,8 +479,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// Backing delegates for the ChangeVisibility and ChangeActiveControls events. They start
         /// as null and are changed only by the event accessors.
         /// </summary>
-        private ChangeVisibilityEventHandler cc ;
-        private ChangeActivateControlsEventHandler cd ;
+        private ChangeVisibilityEventHandler changeVisibilityHandlers ;
+        private ChangeActivateControlsEventHandler changeActiveControlsHandlers ;
 
         /// <summary />
         public int selectedEntry;
@@ -493,7 +491,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
         /// <summary>
         /// Wired to shown in InitializeComponent. It sets displayOption to Weiter and stores
-        /// stringList back unchanged, but does not invoke cc; that happens only in LoadView.
+        /// stringList back unchanged, but does not invoke changeVisibilityHandlers; that happens only in LoadView.
         /// </summary>
         private void WzdFormSummary_shown( object sender, EventArgs e )
         {
