@@ -378,8 +378,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation {
 		private void BindCopyableFormEventHandler(System.Collections.Generic.ICollection<Form> FormCollection) {
 			// Serves the dictionary's Values; the ArrayList overload below serves the controller's
 			// page list.
-			foreach(Form a in FormCollection) {
-				this.BindCopyableForm(a);
+			foreach(Form form in FormCollection) {
+				this.BindCopyableForm(form);
 			}
 		}
 
@@ -407,8 +407,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation {
 		/// </param>
 		private void BindCopyableFormEventHandler(System.Collections.ArrayList FormCollection) {
 			// The foreach casts each element to Control, so the list must hold only controls.
-			foreach(Control a in FormCollection) {
-				this.BindCopyableForm(a);
+			foreach(Control control in FormCollection) {
+				this.BindCopyableForm(control);
 			}
 		}
 
@@ -418,8 +418,8 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation {
 		private void BindEventHandlers() {
 			// Closing is hooked only for the four dictionary forms; wizard forms are not hooked
 			// here.
-			foreach(Form a in m_windows.Values) {
-				a.FormClosing += new FormClosingEventHandler(this.FormClosingHandler);
+			foreach(Form form in m_windows.Values) {
+				form.FormClosing += new FormClosingEventHandler(this.FormClosingHandler);
 			}
 
 			// Copy events from the dictionary forms go through the same forwarding path as those
