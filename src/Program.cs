@@ -51,7 +51,6 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 								// blocking startup work.
 								Application.DoEvents();
 
-								bool launchOk;
 								int beraterNummer, mandantNummer, wirtschaftsJahr, factor;
 								string datenPfad;
 								string zusatz;
@@ -59,14 +58,12 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 								// ParseParams only ever returns true. Malformed input throws from
 								// Convert or from the array index instead, and reaches the general
 								// catch.
-								launchOk = ParseParams(args[0], out beraterNummer, out mandantNummer, out wirtschaftsJahr, out datenPfad, out factor, out zusatz);
-								if (launchOk)
+								if (ParseParams(args[0], out beraterNummer, out mandantNummer, out wirtschaftsJahr, out datenPfad, out factor, out zusatz))
 								{
 									// When the fifth field is absent, factor stays 0 and is cast
 									// to Factors as is.
 									MandantenKey mandantenkey = new MandantenKey(beraterNummer, mandantNummer, wirtschaftsJahr, datenPfad, (Factors)factor);
-									HideSplashScreen hideSplashScreen = new HideSplashScreen(splashScreen.Close);
-									using (SettingsService settingsService = SettingsService.CreateInstance(mandantenkey, datenPfad, hideSplashScreen, (Factors)factor))
+									using (SettingsService settingsService = SettingsService.CreateInstance(mandantenkey, datenPfad, new HideSplashScreen(splashScreen.Close), (Factors)factor))
 									{
 										try
 										{
@@ -77,8 +74,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 											// OK carries on with an uninitialised database. Cancel
 											// leaves Main, and the using blocks dispose the
 											// service and the splash screen.
-											DialogResult result = MessageBox.Show("Die Datenbank konnte nicht initialisiert werden. Möchten Sie den Vorgang trotzdem fortsetzten? \n\n>> Informieren Sie ggf. den Factoring-Support. ", FormVersionInfo.ProgrammName, MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
-											if (result == DialogResult.Cancel)
+											if (MessageBox.Show("Die Datenbank konnte nicht initialisiert werden. Möchten Sie den Vorgang trotzdem fortsetzten? \n\n>> Informieren Sie ggf. den Factoring-Support. ", FormVersionInfo.ProgrammName, MessageBoxButtons.OKCancel, MessageBoxIcon.Error) == DialogResult.Cancel)
 											{
 												return;
 											}
