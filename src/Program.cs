@@ -153,7 +153,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 			beraterNummer = Convert.ToInt32(strArray[0]);
 			mandantNummer = Convert.ToInt32(strArray[1]);
 			wirtschaftsJahr = Convert.ToInt32(strArray[2]);
-			datenPfad = Convert.ToString(strArray[3]);
+			datenPfad = strArray[3];
 			// Fewer than four fields makes the index at 132 or earlier throw
 			// IndexOutOfRangeException.
 			if (strArray.Length > 4)
@@ -163,7 +163,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
 			if (strArray.Length > 5)
 			{
-				zusatz = Convert.ToString(strArray[5]);
+				zusatz = strArray[5];
 			}
 
 
