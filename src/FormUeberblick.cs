@@ -173,7 +173,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         {
             this.m_Mandant.NameLangChanged += new NameLangChangedHandler(m_Mandant_NameLangChanged);
             this.m_Mandant.LastCallChanged += new LastCallChangedHandler(m_Mandant_LetzterAufrufChanged);
-            m_SettService.TransactionManagerService.LastDebitorExportChangedHandler += new TransactionManagerService.TransactionChanged(LastDebExportFileChanded);
+            m_SettService.TransactionManagerService.LastDebitorExportChangedHandler += new TransactionManagerService.TransactionChanged(LastDebExportFileChanged);
             m_SettService.TransactionManagerService.LastOpExportChangedHandler += new TransactionManagerService.TransactionChanged(LastOpExportFileChanged);
         }
 
@@ -194,7 +194,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             this.textBoxFNr.Text = this.m_Mandant.FactoringKundenNummer;
         }
 
-        private void LastDebExportFileChanded(ITransaktion ChangedTransaction)
+        private void LastDebExportFileChanged(ITransaktion ChangedTransaction)
         {
             // The new transaction is what the folder button opens from now on. The button is
             // enabled only when it lists at least one file; the date text is updated in either case.
@@ -540,7 +540,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             {
                 this.m_Mandant.NameLangChanged -= new NameLangChangedHandler(m_Mandant_NameLangChanged);
                 this.m_Mandant.LastCallChanged -= new LastCallChangedHandler(m_Mandant_LetzterAufrufChanged);
-                m_SettService.TransactionManagerService.LastDebitorExportChangedHandler -= new TransactionManagerService.TransactionChanged(LastDebExportFileChanded);
+                m_SettService.TransactionManagerService.LastDebitorExportChangedHandler -= new TransactionManagerService.TransactionChanged(LastDebExportFileChanged);
                 m_SettService.TransactionManagerService.LastOpExportChangedHandler -= new TransactionManagerService.TransactionChanged(LastOpExportFileChanged);
             }
             base.Dispose(disposing);
