@@ -87,7 +87,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// construction and SaveSettings writes it back when the form closes; within this form it
         /// is only read and written back.
         /// </summary>
-        private bool rechnugnsnummerimzusatz;
+        private bool rechnungsnummerimzusatz;
 
         #endregion
         #region "Konstruktoren"
@@ -555,7 +555,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
         private void LoadSettings()
         {
-            rechnugnsnummerimzusatz = SettingsManager.Settings.rechnungsnummerimzusatz;
+            rechnungsnummerimzusatz = SettingsManager.Settings.rechnungsnummerimzusatz;
         }
 
         /// <summary>
@@ -564,7 +564,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// </summary>
         private void SaveSettings()
         {
-            SettingsManager.Settings.rechnungsnummerimzusatz = rechnugnsnummerimzusatz;
+            SettingsManager.Settings.rechnungsnummerimzusatz = rechnungsnummerimzusatz;
             SettingsManager.Settings.Save();
         }
 
@@ -782,7 +782,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             try
             {
                 gegenkontenlist.Columns.Add("Sondererlöskonto");
-                using (var suedgegkon = FormGegenkonten.CreateInstance(gegenkontenlist, 0, 0))
+                using (var suedgegkon = FormGegenkonten.CreateInstance(gegenkontenlist, 0, FormGegenkonten.ModeErloesGegenkonten))
                 {
                     suedgegkon.ShowDialog();
                 }
@@ -1022,8 +1022,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         private void handbuchFactoringToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Cursor = Cursors.WaitCursor;
-            KonfigDB koko = new KonfigDB(setService.Mandant.FactorID);
-            string fileFactorHandbuch = koko.GetProgPath() + @"\Handbuch_ObleZo_FS.pdf";
+            string fileFactorHandbuch = new KonfigDB(setService.Mandant.FactorID).GetProgPath() + @"\Handbuch_ObleZo_FS.pdf";
 
             // If the file does not exist, nothing is shown and only the cursor is reset.
             if (File.Exists(fileFactorHandbuch))
