@@ -13,9 +13,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation {
             InitializeComponent();
             _setService = SettingsService.GetInstance;
 
-            // Casting FactorID to the Factors enum and calling ToString yields the member name, so
-            // the text box reads "Factoring " followed by that name.
-            _factor = ((Factors)_setService.Mandant.FactorID).ToString();
+            // Calling ToString on FactorID yields the member name, so the text box reads
+            // "Factoring " followed by that name.
+            _factor = _setService.Mandant.FactorID.ToString();
             ProgrammName = "Factoring " + _factor;
             txtb_Version.Text = ProgrammVersion;
             txtb_FacVariante.Text = ProgrammName;
