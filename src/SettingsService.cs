@@ -192,8 +192,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
                 // Reading UnGeraffteOposToExport here runs a second full query and also overwrites
                 // the ungeraffteOposToExport field.
-                var saldatorObj = new OposFilterSaldiertObleZo(UnGeraffteOposToExport);
-                ret = saldatorObj.DoFilterJob(ret);
+                ret = new OposFilterSaldiertObleZo(UnGeraffteOposToExport).DoFilterJob(ret);
                 #endregion FilterSaldiert
 
                 var masterDebs = DebManagerService.GetDebitors((DebitorFilterOpportunities.FactoringAllowedFilter));
@@ -305,8 +304,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 {
                     alloposListGathered = OposManagerService.GetOpenItems((OposFilterOpportunities)1585154L);
 
-                    OposFilterSaldiertObleZo saldatorObj = new OposFilterSaldiertObleZo(null);
-                    alloposListGathered = saldatorObj.DoFilterJob(alloposListGathered);
+                    alloposListGathered = new OposFilterSaldiertObleZo(null).DoFilterJob(alloposListGathered);
                     alloposListGatheredcleared = false;
                 }
                 return alloposListGathered;
@@ -470,30 +468,26 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// </summary>
         private OposFilterCombine OpFilterCombineInitializator()
         {
-            OposFilterCombine ret = new OposFilterCombine(
+            return new OposFilterCombine(
                 settingsService.DebManagerService.GetDebitors((DebitorFilterOpportunities.FactoringAllowedFilter)));
-            return ret;
         }
 
 		private OposFilterExportedDebitors OpFilterExportedDebitorsInitializator()
 		{
-            OposFilterExportedDebitors ret = new OposFilterExportedDebitors(
+            return new OposFilterExportedDebitors(
                 settingsService.DebManagerService.GetDebitors((DebitorFilterOpportunities.FactoringAllowedFilter)));
-            return ret;
 		}
 
         private OposFilterNotFactoringRejected OpFilterNotFactRejectedInitializator()
         {
-            OposFilterNotFactoringRejected ret = new OposFilterNotFactoringRejected(
+            return new OposFilterNotFactoringRejected(
                 settingsService.DebManagerService.GetDebitors((DebitorFilterOpportunities.FactoringAllowedFilter)),
                 Mandant);
-            return ret;
         }
 
         private OposFilterToNotifyOPs OpFilterToNotifyOPsInitializator()
         {
-            OposFilterToNotifyOPs ret = new OposFilterToNotifyOPs(Mandant);
-            return ret;
+            return new OposFilterToNotifyOPs(Mandant);
         }
 
         /// <summary>
@@ -513,30 +507,26 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
         private DebitorFilterNewAndUpdatedDebs DebFilterNewAndUpdatedDebsInitializater()
         {
-            DebitorFilterNewAndUpdatedDebs ret = new DebitorFilterNewAndUpdatedDebs();
-            return ret;
+            return new DebitorFilterNewAndUpdatedDebs();
         }
 
         
 
         private DebitorFilterFactoringRejected DebFilterFactoringRejectedInitializater()
         {
-            DebitorFilterFactoringRejected ret = new DebitorFilterFactoringRejected(Mandant);
-            return ret;
+            return new DebitorFilterFactoringRejected(Mandant);
         }
 
         private DebitorFilterNotFactoringRejected DebFilterNotFactoringRejectedInitializater()
         {
-            DebitorFilterNotFactoringRejected ret = new DebitorFilterNotFactoringRejected(Mandant);
-            return ret;
+            return new DebitorFilterNotFactoringRejected(Mandant);
         }
 
         
 
         private OposFilterOPFromDebitor OpFilterOPFromDebitorInitializater()
         {
-            OposFilterOPFromDebitor ret = new OposFilterOPFromDebitor();
-            return ret;
+            return new OposFilterOPFromDebitor();
         }
 
         /// <summary>
@@ -545,28 +535,24 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
         /// </summary>
         private OposFilterNewOPs OpFilterNewOpInitializater()
         {
-            OposFilterNewOPs ret = new OposFilterNewOPs(DBService.Data.DBOpenItems);
-            return ret;
+            return new OposFilterNewOPs(DBService.Data.DBOpenItems);
         }
 
         private OposFilterInvoiceDate OpFilterInvoiceDateInitializater()
         {
-            OposFilterInvoiceDate ret = new OposFilterInvoiceDate(Mandant);
-            return ret;
+            return new OposFilterInvoiceDate(Mandant);
         }
 
         private OposFilterFactoringRejected OpFilterFactRejectedInitializater()
         {
-            OposFilterFactoringRejected ret = new OposFilterFactoringRejected(
+            return new OposFilterFactoringRejected(
                 settingsService.DebManagerService.GetDebitors((DebitorFilterOpportunities.FactoringAllowedFilter)),
                 Mandant);
-            return ret;
         }
 
 		private OposFilterExportedOPs OpFilterExportedOpInitializator()
 		{
-			OposFilterExportedOPs ret = new OposFilterExportedOPs();
-			return ret;
+			return new OposFilterExportedOPs();
 		}
 
         #endregion Filterinitializer
@@ -661,7 +647,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 {
                     formMandantenOptionen = new FormMandantenOptionen(false);
                 }
-                return (IInbetriebnahme)formMandantenOptionen;
+                return formMandantenOptionen;
             }
         }
 
@@ -766,8 +752,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                     // The fixed filter flags and the "nein" marker are passed to the service.
                     // "nein" matches the AusschlussKennzeichen set on the client and the debtor
                     // check in the export lists.
-                    OposFilterOpportunities opFilter = (OposFilterOpportunities)96L;
-                    excludeAndIncludeDebitorService = ExcludeAndIncludeDebitorServicePro.GetService(opFilter, DebManagerService, OposManagerService, "nein", mandantKey);
+                    excludeAndIncludeDebitorService = ExcludeAndIncludeDebitorServicePro.GetService((OposFilterOpportunities)96L, DebManagerService, OposManagerService, "nein", mandantKey);
                 }
                 return excludeAndIncludeDebitorService;
             }
@@ -840,10 +825,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                         #endregion MandantenOptionen
 
                         //Call Data Transformation
-                        Transformation t = new Transformation(DBService, TORDEREL.Factoring.Interfaces.DbVersion.V1Point9);
                         // The return code selects the follow-up: -1 is failure, 4, 5 and 10 run
                         // the post-migration steps below, and any other value runs none.
-                        int val = t.StartTransformation();
+                        int val = new Transformation(DBService, TORDEREL.Factoring.Interfaces.DbVersion.V1Point9).StartTransformation();
 
                         if (val == -1)
                         {
