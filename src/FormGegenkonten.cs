@@ -31,7 +31,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 		/// </summary>
 		public static FormGegenkonten CreateInstance(DataTable dataTable, int primaryColumn, int mode)
 		{
-			instance = instance = new FormGegenkonten(dataTable, primaryColumn, mode);
+			instance = new FormGegenkonten(dataTable, primaryColumn, mode);
 			return instance;
 		}
 		/// <summary>
@@ -60,7 +60,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
 			// Declared outside the try so the finally block can dispose whichever prompts the
 			// chosen mode created; the others stay null.
-			InputBox tmpInputBoxAccount = null;
+			InputBox steuerschluesselEingabe = null;
 			InputBox tmpInputBoxTax = null;
 			InputBox gegenkontoEingabe = null;
 			InputBox buEingabe = null;
@@ -74,7 +74,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 			{
 				switch (mode)
 				{
-					case 0: // Sondergegenkonten
+					case ModeErloesGegenkonten: // Sondergegenkonten
 						gegenkontoEingabe = InputBox.Create("Bitte geben Sie die Gegenkontonummer ein:",
 															 "Gegenkontoeingabe", string.Empty);
 						if (DialogResult.OK == gegenkontoEingabe.ShowDialog())
@@ -99,10 +99,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 						// Turned back on whether the prompt was confirmed, cancelled or rejected.
 						btn_SearchAccount.Enabled = true;
 						break;
-					case 1:
+					case ModeSondersteuerschluessel:
 						gegenkontoEingabe = InputBox.Create("Bitte geben Sie die Gegenkontonummer ein:",
 															 "Gegenkontoeingabe", string.Empty);
-						tmpInputBoxAccount = InputBox.Create("Bitte geben Sie die Steuerschlüssel ein:", "Steuerschlüssel", string.Empty);
+						steuerschluesselEingabe = InputBox.Create("Bitte geben Sie die Steuerschlüssel ein:", "Steuerschlüssel", string.Empty);
 						tmpInputBoxTax = InputBox.Create("Bitte geben Sie die Höhe der Steuer ein:", "Steuerwert", string.Empty);
 						// The account number is asked first, then the tax value; the tax key is
 						// asked only after both have parsed.
@@ -115,14 +115,14 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 							if (int.TryParse(gegenkontoEingabe.ValueAsstring, out account) && float.TryParse(tmpInputBoxTax.ValueAsstring, out tax))
 							{
 
-								if (DialogResult.OK == tmpInputBoxAccount.ShowDialog())
+								if (DialogResult.OK == steuerschluesselEingabe.ShowDialog())
 								{
 									// The grid keeps the tax value as the typed text, while the
 									// Tax object gets the parsed float; BtnAcceptClick parses the
 									// text again when saving.
-									dataGridView.Rows.Add(account, tmpInputBoxAccount.ValueAsstring, tmpInputBoxTax.ValueAsstring);
+									dataGridView.Rows.Add(account, steuerschluesselEingabe.ValueAsstring, tmpInputBoxTax.ValueAsstring);
 
-									var tax2 = new Tax(account, tmpInputBoxAccount.ValueAsstring, tax, string.Empty);
+									var tax2 = new Tax(account, steuerschluesselEingabe.ValueAsstring, tax, string.Empty);
 									SondergegenkontoTaxFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten.Add(tax2);
 								}
 							}
@@ -134,9 +134,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 						}
 						btn_SearchAccount.Enabled = true;
 						break;
-					case 2: // steuerschlüssel
+					case ModeBuSteuerschluessel: // steuerschlüssel
 						buEingabe = InputBox.Create("Bitte geben Sie die BU ein:", "BU-Schlüssel", string.Empty);
-						tmpInputBoxAccount = InputBox.Create("Bitte geben Sie die Steuerschlüssel ein:", "Steuerschlüssel", string.Empty);
+						steuerschluesselEingabe = InputBox.Create("Bitte geben Sie die Steuerschlüssel ein:", "Steuerschlüssel", string.Empty);
 						tmpInputBoxTax = InputBox.Create("Bitte geben Sie die Höhe der Steuer ein:", "Steuerwert", string.Empty);
 						taxIdInputBox = InputBox.Create("Bitte geben Sie die USt-Id ein:", "USt-Id", string.Empty);
 
@@ -151,14 +151,14 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 							float tax;
 							if (int.TryParse(buEingabe.ValueAsstring, out bu) && float.TryParse(tmpInputBoxTax.ValueAsstring, out tax))
 							{
-								if (DialogResult.OK == tmpInputBoxAccount.ShowDialog())
+								if (DialogResult.OK == steuerschluesselEingabe.ShowDialog())
 
 								{
 									// Four values are added, so the grid needs at least four
 									// columns in this mode.
-									dataGridView.Rows.Add(bu, tmpInputBoxAccount.ValueAsstring, tmpInputBoxTax.ValueAsstring, taxIdInputBox.ValueAsstring);
+									dataGridView.Rows.Add(bu, steuerschluesselEingabe.ValueAsstring, tmpInputBoxTax.ValueAsstring, taxIdInputBox.ValueAsstring);
 
-									var tax2 = new Tax(bu, tmpInputBoxAccount.ValueAsstring, tax, taxIdInputBox.ValueAsstring);
+									var tax2 = new Tax(bu, steuerschluesselEingabe.ValueAsstring, tax, taxIdInputBox.ValueAsstring);
 									SondergegenkontoTaxBuFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten.Add(tax2);
 
 								}
@@ -171,7 +171,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 						}
 						btn_SearchAccount.Enabled = true;
 						break;
-					case 3:
+					case ModeSonstigeSollposten:
 						sonstigeSollpostenEingabe = InputBox.Create("Bitte geben Sie die Gegenkontonummer ein:",
 															  "Gegenkontoeingabe", string.Empty);
 						if (DialogResult.OK == sonstigeSollpostenEingabe.ShowDialog())
@@ -190,7 +190,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 						}
 						btn_SearchAccount.Enabled = true;
 						break;
-					case 4: // unklare Gutschriften
+					case ModeUnklareGutschriften: // unklare Gutschriften
 						gutschriftEingabe = InputBox.Create("Bitte geben Sie die Gegenkontonummer ein:",
 															   "Gegenkontoeingabe", string.Empty);
 						if (DialogResult.OK == gutschriftEingabe.ShowDialog())
@@ -209,7 +209,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 						}
 						btn_SearchAccount.Enabled = true;
 						break;
-					case 5: // Teilrechnungen
+					case ModeUnklareTeilrechnungen: // Teilrechnungen
 						teilrechnungsEingabe = InputBox.Create("Bitte geben Sie die Gegenkontonummer ein:",
 													 "Gegenkontoeingabe", string.Empty);
 						if (DialogResult.OK == teilrechnungsEingabe.ShowDialog())
@@ -235,9 +235,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 				// Each mode creates only its own prompts, hence the null checks. Prompts that were
 				// never shown are disposed too, for example the tax-key box in mode 1 when the
 				// account prompt was cancelled.
-				if (tmpInputBoxAccount != null)
+				if (steuerschluesselEingabe != null)
 				{
-					tmpInputBoxAccount.Dispose();
+					steuerschluesselEingabe.Dispose();
 				}
 				if (tmpInputBoxTax != null)
 				{
@@ -319,10 +319,10 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 			}
 			List<int> tmpSondergegenkonten;
 			List<Tax> tmpTax;
-			List<int> tmpUmatzteuerkonten;
+			List<int> tmpSonstigeSollposten;
 			switch (mode)
 			{
-				case 0: // Sondergegenkonten
+				case ModeErloesGegenkonten: // Sondergegenkonten
 					tmpSondergegenkonten = SondergegenkontoErloesFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten;
 					foreach (var sondergegenkonto in tmpSondergegenkonten)
 					{
@@ -332,7 +332,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 					}
 
 					break;
-				case 1:
+				case ModeSondersteuerschluessel:
 					tmpTax = SondergegenkontoTaxFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten;
 					foreach (var tax in tmpTax)
 					{
@@ -341,28 +341,28 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 						dataGridView.Rows.Add(tax.Account, tax.Steuerschluessel, tax.Value);
 					}
 					break;
-				case 2:
+				case ModeBuSteuerschluessel:
 					var tmpTax2 = SondergegenkontoTaxBuFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten;
 					foreach (var tax in tmpTax2)
 					{
 						dataGridView.Rows.Add(tax.Account, tax.Steuerschluessel, tax.Value, tax.Zusatz);
 					}
 					break;
-				case 3:
-					tmpUmatzteuerkonten = SondergegenkontoSonstigeSollpostenFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten;
-					foreach (var tax in tmpUmatzteuerkonten)
+				case ModeSonstigeSollposten:
+					tmpSonstigeSollposten = SondergegenkontoSonstigeSollpostenFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten;
+					foreach (var sonderkonto in tmpSonstigeSollposten)
 					{
-						dataGridView.Rows.Add(tax.ToString(CultureInfo.InvariantCulture));
+						dataGridView.Rows.Add(sonderkonto.ToString(CultureInfo.InvariantCulture));
 					}
 					break;
-				case 4: // unklare Gutschriften
+				case ModeUnklareGutschriften: // unklare Gutschriften
 					var tmpGutschriften = SondergegenkontoGutschriftenFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten;
 					foreach (var sonderkonto in tmpGutschriften)
 					{
 						dataGridView.Rows.Add(sonderkonto.ToString(CultureInfo.InvariantCulture));
 					}
 					break;
-				case 5: // Teilrechnungen
+				case ModeUnklareTeilrechnungen: // Teilrechnungen
 					var tmpTeilrechnungen = SondergegenkontoTeilrechnungenFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten;
 					foreach (var sonderkonto in tmpTeilrechnungen)
 					{
@@ -395,7 +395,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
 			switch (mode)
 			{
-				case 0:
+				case ModeErloesGegenkonten:
 					SondergegenkontoErloesFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten.Clear();
 					// Count - 1 skips the last row, which is the grid's blank new-row line, since
 					// adding rows is left enabled. For example, three accounts show as four rows
@@ -419,7 +419,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 					// empty list.
 					SondergegenkontoErloesFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).SaveData();
 					break;
-				case 1:
+				case ModeSondersteuerschluessel:
 					SondergegenkontoTaxFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten.Clear();
 					for (int i = 0; i < dataGridView.Rows.Count - 1; i++)
 					{
@@ -443,7 +443,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
 					SondergegenkontoTaxFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).SaveData();
 					break;
-				case 2:
+				case ModeBuSteuerschluessel:
 					SondergegenkontoTaxBuFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten.Clear();
 					for (int i = 0; i < dataGridView.Rows.Count - 1; i++)
 					{
@@ -468,7 +468,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 					}
 					SondergegenkontoTaxBuFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).SaveData();
 					break;
-				case 3:
+				case ModeSonstigeSollposten:
 					// Same clear, rebuild and save sequence as mode 0, applied to the Sonstige
 					// Sollposten list.
 					SondergegenkontoSonstigeSollpostenFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten.Clear();
@@ -483,7 +483,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
 					SondergegenkontoSonstigeSollpostenFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).SaveData();
 					break;
-				case 4: // unklare Gutschriften
+				case ModeUnklareGutschriften: // unklare Gutschriften
 					// Same sequence for the unclear credits list, with duplicates again dropped
 					// through Contains.
 					SondergegenkontoGutschriftenFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten.Clear();
@@ -498,7 +498,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
 					SondergegenkontoGutschriftenFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).SaveData();
 					break;
-				case 5: // Teilrechnungen
+				case ModeUnklareTeilrechnungen: // Teilrechnungen
 					// Same sequence for the partial invoices list; SaveData at the end runs even
 					// if every row was deleted.
 					SondergegenkontoTeilrechnungenFunction.GetService(SettingsService.GetInstance.Konfiguration.Datapath).Sondergegenkonten.Clear();
