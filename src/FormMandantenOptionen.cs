@@ -547,9 +547,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
 			// Opens the browser at the folder currently typed in.
 			fBDPath.SelectedPath = this.tBxExportpfad.Text;
-			DialogResult dr = fBDPath.ShowDialog();
-
-			if (dr == DialogResult.OK)
+			if (fBDPath.ShowDialog() == DialogResult.OK)
 			{
 				// Stores the picked folder without a trailing backslash; BtnAcceptClick adds one
 				// later through the ExportPfad setter. The text change also reruns CheckValues.
@@ -855,9 +853,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 			}
 
 			fBDPath.SelectedPath = this.textBoxImportPath.Text;
-			DialogResult dr = fBDPath.ShowDialog();
-
-			if (dr == DialogResult.OK)
+			if (fBDPath.ShowDialog() == DialogResult.OK)
 			{
 				this.textBoxImportPath.Text = fBDPath.SelectedPath;
 			}
@@ -1159,9 +1155,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
             // warning.
             using (var inputBox = InputBox.Create("Geben Sie eineVertragsnummer ein:", "Eingabe Vertragsnummer", String.Empty))
             {
-                var result = inputBox.ShowDialog();
-
-                if (result == System.Windows.Forms.DialogResult.OK)
+                if (inputBox.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     var enteredFactoringCustomerNumber = inputBox.ValueAsstring;
 
