@@ -809,14 +809,12 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
                         #region MandantenOptionen
 
-                        DialogResult res;
                         // The setup dialog opens only when the import or export folder is missing.
                         // On cancel the field is cleared and the getter returns null, so a later
                         // read builds the client again.
                         if (!System.IO.Directory.Exists(mandant.ImportPfad) || !System.IO.Directory.Exists(mandant.ExportPfad))
                         {
-                            res = InbetriebnahmeWindow.ShowDialog(ref mandant);
-                            if (res != DialogResult.OK)
+                            if (InbetriebnahmeWindow.ShowDialog(ref mandant) != DialogResult.OK)
                             {
                                 mandant = null;
                                 return null;
