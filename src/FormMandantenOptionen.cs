@@ -1120,7 +1120,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
                 // Opens the editor on the deviating-tax tab; the tab value is converted from
                 // TabControl to TabPages through int, and the second argument is 0.
-                using (FormGegenkonten fg = FormGegenkonten.CreateInstance(dt, 0, (TabPages) (int)TabControl.AbweichendeSteuerschluessel))
+                using (FormGegenkonten fg = FormGegenkonten.CreateInstance(dt, 0, (TabPages)TabControl.AbweichendeSteuerschluessel))
                 {
                     fg.ShowDialog();
                 }
@@ -1140,7 +1140,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
                 Cursor = Cursors.Default;
 
-                using (FormGegenkonten fg = FormGegenkonten.CreateInstance(dt, 0, (TabPages)(int)TabControl.BuSchluessel))
+                using (FormGegenkonten fg = FormGegenkonten.CreateInstance(dt, 0, (TabPages)TabControl.BuSchluessel))
                 {
                     fg.ShowDialog();
                 }
@@ -1224,7 +1224,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 // Absetzungskonten tab.
                 dt.Columns.Add("Gegenkonten - sonstige Sollposten");
 
-                using (FormGegenkonten fg = FormGegenkonten.CreateInstance(dt, 0, (TabPages)(int)TabControl.Absetzungskonten))
+                using (FormGegenkonten fg = FormGegenkonten.CreateInstance(dt, 0, (TabPages)TabControl.Absetzungskonten))
                 {
                     fg.ShowDialog();
                 }
@@ -1238,7 +1238,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 // Single-column table for the credit-note counter accounts tab.
                 dt.Columns.Add("Gegenkonten - Gutschriften");
 
-                using (FormGegenkonten fg = FormGegenkonten.CreateInstance(dt, 0, (TabPages)(int)TabControl.Gutschriftenkonten))
+                using (FormGegenkonten fg = FormGegenkonten.CreateInstance(dt, 0, (TabPages)TabControl.Gutschriftenkonten))
                 {
                     fg.ShowDialog();
                 }
@@ -1252,7 +1252,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
                 // Single-column table for the partial-invoice counter accounts tab.
                 dt.Columns.Add("Gegenkonten - Teilrechnungen");
 
-                using (FormGegenkonten fg = FormGegenkonten.CreateInstance(dt, 0, (TabPages) (int)TabControl.Teilrechnungskonten))
+                using (FormGegenkonten fg = FormGegenkonten.CreateInstance(dt, 0, (TabPages)TabControl.Teilrechnungskonten))
                 {
                     fg.ShowDialog();
                 }

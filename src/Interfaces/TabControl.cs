@@ -1,6 +1,6 @@
 /*
  * The special account lists of the options dialog, one per FormGegenkonten mode. FormMandantenOptionen
- * casts a member through int to TabPages and hands it to FormGegenkonten.CreateInstance, so each
+ * casts a member to TabPages and hands it to FormGegenkonten.CreateInstance, so each
  * value is the number of the FormGegenkonten mode that edits the list.
  */
 namespace TORDEREL.Factoring.Interfaces
