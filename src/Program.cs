@@ -154,7 +154,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 			mandantNummer = Convert.ToInt32(strArray[1]);
 			wirtschaftsJahr = Convert.ToInt32(strArray[2]);
 			datenPfad = strArray[3];
-			// Fewer than four fields makes the index at 132 or earlier throw
+			// Fewer than four fields makes one of the four indexes above throw
 			// IndexOutOfRangeException.
 			if (strArray.Length > 4)
 			{
