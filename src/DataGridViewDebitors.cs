@@ -139,9 +139,9 @@ namespace TORDEREL.Factoring.FS.ObleZo.Presentation
 
             dr["ColumnKundenNr"] = deb.KontonummerRewe;
             dr["ColumnName"] = FeldinhaltFacade.GetName(deb.Name, deb.Name2, Feldinhalt.Name);
-            // The explicit int cast drops any fractional part of SaisonAnfrageBetrag before the
+            // The explicit int cast drops any fractional part of LimitKennzeichen before the
             // lookup, so 1500.75 is looked up as 1500.
-            dr["ColumnLimitKennzeichen"] = Limiterlaeuterung.GetKennzeichen((int)deb.Limit.SaisonAnfrageBetrag);
+            dr["ColumnLimitKennzeichen"] = Limiterlaeuterung.GetKennzeichen((int)deb.Limit.LimitKennzeichen);
             dr["ColumnLimitantrag"] = deb.Limit.LimitAnfrageBetrag.ToString("N2");
             dr["ColumnLimitantwort"] = deb.Limit.LimitAntwortBetrag.ToString("N2");
             dr["ColumnIntLimit"] = deb.KrwLimit.ToString("N2");

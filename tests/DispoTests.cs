@@ -64,7 +64,7 @@ namespace ObleZo.Tests
 				Assert.Contains("Albrecht Werkzeuge KG", protokoll);
 				Assert.Contains(D2Datei, protokoll);
 				Assert.Equal(40000m, Debitor(client, 10001).Limit.LimitAntwortBetrag);
-				Assert.Equal(2m, Debitor(client, 20001).Limit.SaisonAnfrageBetrag);
+				Assert.Equal(2m, Debitor(client, 20001).Limit.LimitKennzeichen);
 				Assert.Single(Directory.GetFiles(export, "Rueckdateien_*.zip"));
 				Assert.Empty(Directory.GetFiles(DynaZipFilePathInfoService.Instanz.GetDebitorImportDateienUserTempDir));
 				WindowManager.GetInstance.NavigateWizardToFinish(true);
@@ -85,7 +85,7 @@ namespace ObleZo.Tests
 			client.Start();
 			IDebitor debitor = Debitor(client, 10001);
 			Assert.Equal(40000m, debitor.Limit.LimitAntwortBetrag);
-			Assert.Equal(1m, debitor.Limit.SaisonAnfrageBetrag);
+			Assert.Equal(1m, debitor.Limit.LimitKennzeichen);
 			Assert.Equal(LimitStatus.LimitAntwortErhalten, debitor.Limit.StatusLimitStatusID);
 		}
 
@@ -172,11 +172,11 @@ namespace ObleZo.Tests
 			WorkFlowDispoImport workflow = client.Settings.WorkFlowDispoImportService;
 			ILimit bekannt = Debitor(client, 10001).Limit;
 			bekannt.LimitAntwortBetrag = 40000m;
-			bekannt.SaisonAnfrageBetrag = 1m;
+			bekannt.LimitKennzeichen = 1m;
 			bekannt.StatusLimitStatusID = LimitStatus.LimitAntwortErhalten;
 			ILimit beantragt = Debitor(client, 20001).Limit;
 			beantragt.LimitAntwortBetrag = 15000m;
-			beantragt.SaisonAnfrageBetrag = 2m;
+			beantragt.LimitKennzeichen = 2m;
 			beantragt.StatusLimitStatusID = LimitStatus.LimitAnfrageGestellt;
 
 			workflow.GetNewFiles(client.Settings.Konfiguration.Datapath);

@@ -137,7 +137,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 			ILimit limit = info.Debitor.Limit;
 			return limit.StatusLimitStatusID == LimitStatus.LimitAnfrageGestellt
 				|| limit.LimitAntwortBetrag != info.LimitAntwort
-				|| limit.SaisonAnfrageBetrag != info.LimitKennzeichen;
+				|| limit.LimitKennzeichen != info.LimitKennzeichen;
 		}
 
 		/// <summary>
@@ -200,7 +200,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Business
 		private static void Uebernehmen(IRueckInfo info, ILimit limit)
 		{
 			limit.LimitAntwortBetrag = info.LimitAntwort;
-			limit.SaisonAnfrageBetrag = info.LimitKennzeichen;
+			limit.LimitKennzeichen = info.LimitKennzeichen;
 			limit.StatusLimitStatusID = LimitStatus.LimitAntwortErhalten;
 		}
 	}

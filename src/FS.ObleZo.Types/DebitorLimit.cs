@@ -14,7 +14,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Types
 
 		public LimitStatus StatusLimitStatusID { get; set; }
 
-		public decimal SaisonAnfrageBetrag { get; set; }
+		public decimal LimitKennzeichen { get; set; }
 
 		public string Waehrung { get; set; }
 	}

@@ -1,7 +1,6 @@
 /*
  * The limit data of one debtor: the limit request sent to the factor, the answer it gave, the
- * status of the request, the limit code (Limitkennzeichen, kept in SaisonAnfrageBetrag, which the
- * debtor grid reads as the code) and the currency.
+ * status of the request, the limit code (Limitkennzeichen) and the currency.
  */
 namespace TORDEREL.Factoring.FS.ObleZo.Types
 {
@@ -19,7 +18,7 @@ namespace TORDEREL.Factoring.FS.ObleZo.Types
 		/// <summary>
 		/// Hält das Limitkennzeichen der letzten Antwort des Factors (siehe Limiterlaeuterung).
 		/// </summary>
-		decimal SaisonAnfrageBetrag { get; set; }
+		decimal LimitKennzeichen { get; set; }
 
 		string Waehrung { get; set; }
 	}

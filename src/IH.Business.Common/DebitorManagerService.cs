@@ -197,7 +197,7 @@ namespace TORDEREL.Factoring.IH.Business.Common
 			nach.Limit.LimitAnfrageBetrag = von.Limit.LimitAnfrageBetrag;
 			nach.Limit.LimitAntwortBetrag = von.Limit.LimitAntwortBetrag;
 			nach.Limit.StatusLimitStatusID = von.Limit.StatusLimitStatusID;
-			nach.Limit.SaisonAnfrageBetrag = von.Limit.SaisonAnfrageBetrag;
+			nach.Limit.LimitKennzeichen = von.Limit.LimitKennzeichen;
 			nach.Limit.Waehrung = von.Limit.Waehrung;
 			nach.IndividuellesFeld10 = von.IndividuellesFeld10;
 			nach.NeuOderGeaendert = von.NeuOderGeaendert;

@@ -94,7 +94,7 @@ namespace TORDEREL.Factoring.IH.Database
 			d.Limit.LimitAnfrageBetrag = row.IsNull("LimitAnfrageBetrag") ? 0m : (decimal)row["LimitAnfrageBetrag"];
 			d.Limit.LimitAntwortBetrag = row.IsNull("LimitAntwortBetrag") ? 0m : (decimal)row["LimitAntwortBetrag"];
 			d.Limit.StatusLimitStatusID = row.IsNull("LimitStatus") ? LimitStatus.KeinLimitantrag : (LimitStatus)(int)row["LimitStatus"];
-			d.Limit.SaisonAnfrageBetrag = row.IsNull("Limitkennzeichen") ? 0m : (decimal)row["Limitkennzeichen"];
+			d.Limit.LimitKennzeichen = row.IsNull("Limitkennzeichen") ? 0m : (decimal)row["Limitkennzeichen"];
 			d.Limit.Waehrung = Text(row, "Waehrung");
 			return d;
 		}
@@ -118,7 +118,7 @@ namespace TORDEREL.Factoring.IH.Database
 			row["LimitAnfrageBetrag"] = d.Limit.LimitAnfrageBetrag;
 			row["LimitAntwortBetrag"] = d.Limit.LimitAntwortBetrag;
 			row["LimitStatus"] = (int)d.Limit.StatusLimitStatusID;
-			row["Limitkennzeichen"] = d.Limit.SaisonAnfrageBetrag;
+			row["Limitkennzeichen"] = d.Limit.LimitKennzeichen;
 			row["Waehrung"] = (object)d.Limit.Waehrung ?? DBNull.Value;
 		}
 
